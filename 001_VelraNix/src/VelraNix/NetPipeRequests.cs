@@ -1,0 +1,10 @@
+namespace VelraNix
+{
+	/// <summary>
+	/// Holds no state and defines no members beyond the constructor.
+	/// </summary>
+	public class NetPipeRequests
+	{
+			public NetPipeRequests() {}
+	}
+}

@@ -1,0 +1,45 @@
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace ZendaLix.ServiceMessages;
+
+/// <summary>
+/// Members are written as the EnumMember strings, so a C# rename leaves the JSON text unchanged.
+/// Changing a Value string breaks peers that still send the old text.
+/// </summary>
+[JsonConverter(typeof(StringEnumConverter))]
+public enum ProgressState {
+    [EnumMember(Value = "Downloading")]
+    Downloading,
+
+    [EnumMember(Value = "Verifying")]
+    Verifying,
+
+    [EnumMember(Value = "Installing")]
+    Installing,
+
+    [EnumMember(Value = "StartedInstall")]
+    StartedInstall,
+
+    [EnumMember(Value = "UpToDate")]
+    UpToDate,
+
+    [EnumMember(Value = "OutOfDate")]
+    OutOfDate,
+
+    [EnumMember(Value = "InvalidManifest")]
+    InvalidManifest,
+
+    [EnumMember(Value = "InstallError")]
+    InstallError,
+
+    [EnumMember(Value = "DownloadError")]
+    DownloadError,
+
+    [EnumMember(Value = "InvalidHash")]
+    InvalidHash,
+
+    [EnumMember(Value = "InvalidCredential")]
+    InvalidCredential
+}

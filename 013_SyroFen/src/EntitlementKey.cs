@@ -1,0 +1,8 @@
+namespace SyroFen
+{
+    public enum EntitlementKey
+    {
+        DesktopLogin,
+    }
+
+}

@@ -1,0 +1,6 @@
+namespace QuavaLin;
+
+public interface ICredentialInfo
+{
+    string ID { get; }
+}

@@ -1,0 +1,24 @@
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Reflection;
+using System;
+
+namespace ALLATIA
+{
+    /// <summary>
+    /// Targets for focus and navigation requests; None means no focus change.
+    /// </summary>
+    [CompilationMapping(SourceConstructFlags.ObjectType)]
+    [Serializable]
+    public enum FocusAction
+    {
+        None,
+        Back,
+        Next,
+        Cancel,
+        Title,
+        Description,
+        ShowPasskey,
+        ShowInfo,
+        ShowGPGKeys,
+    }
+}

@@ -1,0 +1,12 @@
+namespace KeyMaker.MainWindowViews;
+
+/// <summary>
+/// None means no import dialog content is shown.
+/// </summary>
+public enum ImportDialogMode
+{
+    None,
+    Camera,
+    Code,
+    Progress
+}

@@ -1,0 +1,10 @@
+namespace KeyMaker;
+
+/// <summary>
+/// Revocation is either skipped or checked across the whole chain.
+/// </summary>
+enum RevocationCheckFlags
+{
+    None,
+    WholeChain
+};

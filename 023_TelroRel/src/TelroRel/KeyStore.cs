@@ -1,0 +1,9 @@
+namespace TelroRel {
+    /// <summary>
+    /// Private constructor with no members prevents creating instances from outside the class.
+    /// </summary>
+    public class KeyStore {
+
+        private KeyStore() { }
+    }
+}

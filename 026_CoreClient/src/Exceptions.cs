@@ -1,0 +1,44 @@
+using System;
+
+using System.Net.Sockets;
+
+namespace CoreClient {
+public static class Exceptions {
+  /// <summary>
+  /// Every exception from the callback becomes an Error result, so callers handle failures as
+  /// values instead of catch blocks.
+  /// </summary>
+  public static Microsoft.FSharp.Core.FSharpResult<T, System.Exception> unthrow<T>(Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, T> cb) {
+    try {
+      return Microsoft.FSharp.Core.FSharpResult<T, System.Exception>.NewOk(cb.Invoke(null));
+    }
+
+    catch (System.Exception e) {
+      // Non-Exception objects thrown from other languages arrive wrapped; unwrapping returns the
+      // thrown value itself as the error.
+      if (e is System.Runtime.CompilerServices.RuntimeWrappedException re) {
+        var ex = (System.Exception)re.WrappedException;
+        return Microsoft.FSharp.Core.FSharpResult<T, System.Exception>.NewError(ex);
+      }
+      else {
+        System.Exception ee = e;
+        return Microsoft.FSharp.Core.FSharpResult<T, System.Exception>.NewError(ee);
+      }
+    }
+  }
+
+  [Serializable]
+  public class FlattenedException: System.Exception {
+    internal string errorType;
+    internal string customMessage;
+    public string ErrorType => errorType;
+
+    /// <summary>
+    /// Empty or missing messages yield null; otherwise trailing whitespace is trimmed.
+    /// </summary>
+    public string CustomMessage => EltaRio.OptionEx.ofStringEmpty(customMessage) is { } em ? em.Value.TrimEnd() : null;
+
+  }
+
+}
+}

@@ -1,0 +1,31 @@
+using KmLocalization.Plurals.Extensions;
+
+namespace KmLocalization.Plurals.Providers;
+
+internal class ManxProvider : IPluralProvider
+{
+    public PluralTypeEnum ComputePlural(decimal n)
+    {
+        var i = n.IsInt();
+        // The cast runs before the integer check, so it also runs for fractional input.
+        var v = (int)n;
+
+        if (i)
+        {
+            if (v % 10 == 1)
+                return PluralTypeEnum.ONE;
+
+            if (v % 10 == 2)
+                return PluralTypeEnum.TWO;
+
+            // Multiples of 20, zero included, are FEW after the ONE and TWO checks.
+            if (v % 20 == 0)
+                return PluralTypeEnum.FEW;
+
+            return PluralTypeEnum.OTHER;
+        }
+
+        // Any fractional value is MANY.
+        return PluralTypeEnum.MANY;
+    }
+}

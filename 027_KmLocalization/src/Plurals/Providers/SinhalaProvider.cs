@@ -1,0 +1,14 @@
+using KmLocalization.Plurals.Extensions;
+
+namespace KmLocalization.Plurals.Providers;
+
+internal class SinhalaProvider : IPluralProvider
+{
+    public PluralTypeEnum ComputePlural(decimal n)
+    {
+        // A fractional part equal to 1, as in 0.1, also gives ONE.
+        return n == 0 || n == 1 || n.DigitsAfterDecimal() == 1
+            ? PluralTypeEnum.ONE
+            : PluralTypeEnum.OTHER;
+    }
+}
