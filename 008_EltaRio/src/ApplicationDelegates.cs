@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using WeldaTo;
 using EltaRio;
 using QuavaLin;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using Notifications;
+using static EltaRio.Notifications;
 
 namespace EltaRio
 {
@@ -20,7 +19,7 @@ namespace EltaRio
             delegate { return new Tuple<BindCredentialType, CredentialV0, string, string>(BindCredentialType.Unknown, null, null, null); };
 
         public static ExportCredentialDelegate exportCredential { get; set; } =
-            delegate { return Array.Empty<ICredential>(); };
+            delegate { };
 
         public static CancelExportDelegate cancelExport { get; set; } =
             delegate { };
@@ -29,16 +28,16 @@ namespace EltaRio
             delegate { };
 
         public static UpdateCredentialsDelegate updateCredentials { get; set; } =
-            delegate { };
+            delegate { return Array.Empty<ICredential>(); };
 
         public static UpdateAllCredentialInfoDelegate updateAllCredentialInfo { get; set; } =
-           delegate { };
+           delegate { return FSharpResult<Basic.RetirementResponse, string>.NewError("invalid operation"); };
 
         public static CredentialStateChangedDelegate credentialStateChanged { get; set; } =
             delegate { };
 
         public static HandleRetirement handleRetirement { get; set; } =
-            delegate { return FSharpResult<Basic.RetirementResponse, string>.NewError("invalid operation"); };
+            delegate { };
 
         public static DLEnrollDelegate dlEnroll { get; set; } =
             delegate { return "invalid operation"; };
@@ -110,13 +109,13 @@ namespace EltaRio
             delegate { return false; };
         
         public static ImportV3Delegate importV3 {get; set;} =
-            delegate { return FSharpResult<FSharpOption<string>, string>.NewError("Invalid operation"); };
+            delegate { return FSharpResult<Tuple<CredentialV1, FSharpOption<string>>, string>.NewError("Invalid operation"); };
 
         public static CancelImportV3Delegate cancelImportV3 {get; set;} =
             delegate { };
 
         public static ExportCredentialV3Delegate exportCredentialV3 {get; set;} =
-            delegate { return FSharpResult<Tuple<CredentialV1, FSharpOption<string>>, string>.NewError("invalid operation"); };
+            delegate { return FSharpResult<FSharpOption<string>, string>.NewError("invalid operation"); };
            
         public static CancelExportV3Delegate cancelExportV3 {get; set;} =
             delegate { };

@@ -409,7 +409,7 @@ namespace EltaRio
         /// Re-reads OntologyAndDefaults.CoreConfigMock on every access, so callers get whatever
         /// that member returns each time.
         /// </summary>
-        public static CoreConfig CoreConfigMock => OntologyAndDefaults.CoreConfigMock;
+        public static CoreConfig CoreConfigMock => Internal.CoreDefaults.Config;
 
         /// <summary>
         /// Closed set of three trust levels, each backed by a single shared instance. Equality,
@@ -418,6 +418,7 @@ namespace EltaRio
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         [JsonConverter(typeof(CustomJsonConverter.UnionTypeConverter))]
         public sealed class TrustedSource : IEquatable<TrustedSource>, IStructuralEquatable, IComparable<TrustedSource>, IComparable, IStructuralComparable
         {
@@ -442,8 +443,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            public static TrustedSource InactiveFeature => _unique_InactiveFeature;
+            public static TrustedSource InactiveFeature { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_InactiveFeature; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -451,8 +451,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-            public static TrustedSource UntrustedSource => _unique_UntrustedSource;
+            public static TrustedSource UntrustedSource { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_UntrustedSource; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -460,8 +459,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-            public static TrustedSource Trusted => _unique_TrustedSource;
+            public static TrustedSource Trusted { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_TrustedSource; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -622,6 +620,7 @@ namespace EltaRio
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         [JsonConverter(typeof(CustomJsonConverter.UnionSnakeCaseTypeConverter))]
         public sealed class FlowType : IEquatable<FlowType>, IStructuralEquatable, IComparable<FlowType>, IComparable, IStructuralComparable
         {
@@ -652,8 +651,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            public static FlowType Copy => _unique_Copy;
+            public static FlowType Copy { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Copy; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -661,8 +659,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-            public static FlowType Localhost => _unique_Localhost;
+            public static FlowType Localhost { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_Localhost; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -670,8 +667,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-            public static FlowType RoamingAuth => _unique_RoamingAuth;
+            public static FlowType RoamingAuth { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_RoamingAuth; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -679,8 +675,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
-            public static FlowType Scheme => _unique_Scheme;
+            public static FlowType Scheme { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_Scheme; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -688,8 +683,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
-            public static FlowType UniversalLink => _unique_UniversalLink;
+            public static FlowType UniversalLink { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get => _unique_UniversalLink; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -697,8 +691,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
-            public static FlowType Pipe => _unique_Pipe;
+            public static FlowType Pipe { [CompilationMapping(SourceConstructFlags.UnionCase, 5)] get => _unique_Pipe; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -706,8 +699,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
-            public static FlowType AndroidAccessibility => _unique_AndroidAccessibility;
+            public static FlowType AndroidAccessibility { [CompilationMapping(SourceConstructFlags.UnionCase, 6)] get => _unique_AndroidAccessibility; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -715,8 +707,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
-            public static FlowType AndroidAutofill => _unique_AndroidAutofill;
+            public static FlowType AndroidAutofill { [CompilationMapping(SourceConstructFlags.UnionCase, 7)] get => _unique_AndroidAutofill; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -724,8 +715,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
-            public static FlowType Unknown => _unique_Unknown;
+            public static FlowType Unknown { [CompilationMapping(SourceConstructFlags.UnionCase, 8)] get => _unique_Unknown; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -1285,6 +1275,7 @@ namespace EltaRio
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         [JsonConverter(typeof(CustomJsonConverter.UnionTypeConverter))]
         public sealed class PathType : IEquatable<PathType>, IStructuralEquatable, IComparable<PathType>, IComparable, IStructuralComparable
         {
@@ -1307,8 +1298,7 @@ namespace EltaRio
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            public static PathType OsQuery => _unique_OsQuery;
+            public static PathType OsQuery { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_OsQuery; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]

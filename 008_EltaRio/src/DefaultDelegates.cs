@@ -185,48 +185,48 @@ namespace EltaRio
 			// fields keep calling the old one; they only change when reassigned here. Calls pass
 			// straight through, so a null or throwing handler on the application side shows up at
 			// the caller.
-			handleUrl = new HandleURLDelegate(ApplicationDelegates.f.Invoke);
-			logException = new LogExceptionDelegate(ApplicationDelegates.g.Invoke);
-			bindCredential = new BindCredentialDelegate(ApplicationDelegates.h.Invoke);
-			exportCredential = new ExportCredentialDelegate(ApplicationDelegates.j.Invoke);
-			cancelExport = new CancelExportDelegate(ApplicationDelegates.k.Invoke);
-			cancelDesktopLogin = new CancelDesktopLoginDelegate(ApplicationDelegates.l.Invoke);
-			updateCredentials = new UpdateCredentialsDelegate(ApplicationDelegates.m.Invoke);
-			updateAllCredentialInfo = new UpdateAllCredentialInfoDelegate(ApplicationDelegates.o.Invoke);
-			credentialStateChanged = new CredentialStateChangedDelegate(ApplicationDelegates.p.Invoke);
+			handleUrl = new HandleURLDelegate(ApplicationDelegates.handleURL.Invoke);
+			logException = new LogExceptionDelegate(ApplicationDelegates.logException.Invoke);
+			bindCredential = new BindCredentialDelegate(ApplicationDelegates.bindCredential.Invoke);
+			exportCredential = new ExportCredentialDelegate(ApplicationDelegates.exportCredential.Invoke);
+			cancelExport = new CancelExportDelegate(ApplicationDelegates.cancelExport.Invoke);
+			cancelDesktopLogin = new CancelDesktopLoginDelegate(ApplicationDelegates.cancelDesktopLogin.Invoke);
+			updateCredentials = new UpdateCredentialsDelegate(ApplicationDelegates.updateCredentials.Invoke);
+			updateAllCredentialInfo = new UpdateAllCredentialInfoDelegate(ApplicationDelegates.updateAllCredentialInfo.Invoke);
+			credentialStateChanged = new CredentialStateChangedDelegate(ApplicationDelegates.credentialStateChanged.Invoke);
 			// HandleRetirement and FlushBreadcrumbsToAuth break the "Delegate" suffix pattern of
 			// the other types, so search by type name with that in mind.
-			handleRetirement = new HandleRetirement(ApplicationDelegates.q.Invoke);
-			dlEnroll = new DLEnrollDelegate(ApplicationDelegates.r.Invoke);
-			dlUnenroll = new DLUnenrollDelegate(ApplicationDelegates.u.Invoke);
-			modernWdlEnroll = new ModernWDLEnrollDelegate(ApplicationDelegates.w.Invoke);
-			mainWindowHandle = new MainWindowHandleDelegate(ApplicationDelegates.x.Invoke);
-			mainWindow = new MainWindowDelegate(ApplicationDelegates.y.Invoke);
-			authenticationPrompt = new AuthenticationPromptDelegate(ApplicationDelegates.z.Invoke);
-			continuousAuth = new ContinuousAuthDelegate(ApplicationDelegates.aa.Invoke);
-			selectCredential = new SelectCredentialDelegate(ApplicationDelegates.ab.Invoke);
-			selectCredentialV1 = new SelectCredentialV1Delegate(ApplicationDelegates.ac.Invoke);
-			getPgpKeys = new GetPgpKeysDelegate(ApplicationDelegates.ad.Invoke);
-			getOptimizelyFlags = new GetOptimizelyFlagsDelegate(ApplicationDelegates.ae.Invoke);
-			getSentryVerboseFlag = new GetSentryVerboseFlagDelegate(ApplicationDelegates.af.Invoke);
-			flushBreadcrumbsToAuth = new FlushBreadcrumbsToAuth(ApplicationDelegates.ag.Invoke);
-			dlSetRecoveryKeys = new DLSetRecoveryKeysDelegate(ApplicationDelegates.ah.Invoke);
-			externalToast = new ExternalToastDelegate(ApplicationDelegates.ai.Invoke);
-			isCredentialEnrolled = new IsCredentialEnrolledDelegate(ApplicationDelegates.aj.Invoke);
-			secureFleetInit = new SecureFleetInitDelegate(ApplicationDelegates.ak.Invoke);
-			updateProgress = new UpdateProgressDelegate(ApplicationDelegates.al.Invoke);
-			updateAvailable = new UpdateAvailableDelegate(ApplicationDelegates.am.Invoke);
-			setCoreAppInstanceId = new SetCoreAppInstanceIdDelegate(ApplicationDelegates.an.Invoke);
-			generateLogs = new GenerateLogsDelegate(ApplicationDelegates.ao.Invoke);
-			generateLogsWithInfo = new GenerateLogsWithInfoDelegate(ApplicationDelegates.ap.Invoke);
-			autoProxySupport = new AutoProxySupportDelegate(ApplicationDelegates.aq.Invoke);
+			handleRetirement = new HandleRetirement(ApplicationDelegates.handleRetirement.Invoke);
+			dlEnroll = new DLEnrollDelegate(ApplicationDelegates.dlEnroll.Invoke);
+			dlUnenroll = new DLUnenrollDelegate(ApplicationDelegates.dlUnenroll.Invoke);
+			modernWdlEnroll = new ModernWDLEnrollDelegate(ApplicationDelegates.modernWdlEnroll.Invoke);
+			mainWindowHandle = new MainWindowHandleDelegate(ApplicationDelegates.mainWindowHandle.Invoke);
+			mainWindow = new MainWindowDelegate(ApplicationDelegates.mainWindow.Invoke);
+			authenticationPrompt = new AuthenticationPromptDelegate(ApplicationDelegates.authenticationPrompt.Invoke);
+			continuousAuth = new ContinuousAuthDelegate(ApplicationDelegates.continuousAuth.Invoke);
+			selectCredential = new SelectCredentialDelegate(ApplicationDelegates.selectCredential.Invoke);
+			selectCredentialV1 = new SelectCredentialV1Delegate(ApplicationDelegates.selectCredentialV1.Invoke);
+			getPgpKeys = new GetPgpKeysDelegate(ApplicationDelegates.getPgpKeys.Invoke);
+			getOptimizelyFlags = new GetOptimizelyFlagsDelegate(ApplicationDelegates.getOptimizelyFlags.Invoke);
+			getSentryVerboseFlag = new GetSentryVerboseFlagDelegate(ApplicationDelegates.getSentryVerboseFlag.Invoke);
+			flushBreadcrumbsToAuth = new FlushBreadcrumbsToAuth(ApplicationDelegates.flushBreadcrumbsToAuth.Invoke);
+			dlSetRecoveryKeys = new DLSetRecoveryKeysDelegate(ApplicationDelegates.dlSetRecoveryKeys.Invoke);
+			externalToast = new ExternalToastDelegate(ApplicationDelegates.externalToast.Invoke);
+			isCredentialEnrolled = new IsCredentialEnrolledDelegate(ApplicationDelegates.isCredentialEnrolled.Invoke);
+			secureFleetInit = new SecureFleetInitDelegate(ApplicationDelegates.secureFleetInit.Invoke);
+			updateProgress = new UpdateProgressDelegate(ApplicationDelegates.updateProgress.Invoke);
+			updateAvailable = new UpdateAvailableDelegate(ApplicationDelegates.updateAvailable.Invoke);
+			setCoreAppInstanceId = new SetCoreAppInstanceIdDelegate(ApplicationDelegates.setCoreAppInstanceId.Invoke);
+			generateLogs = new GenerateLogsDelegate(ApplicationDelegates.generateLogs.Invoke);
+			generateLogsWithInfo = new GenerateLogsWithInfoDelegate(ApplicationDelegates.generateLogsWithInfo.Invoke);
+			autoProxySupport = new AutoProxySupportDelegate(ApplicationDelegates.getAutoProxySupport.Invoke);
 			// The V3 import and export callbacks, with their cancel pairs, sit beside the older
 			// exportCredential and cancelExport. Each cancel field is a separate delegate, so
 			// rebinding an operation does not rebind its cancel.
-			importV3 = new ImportV3Delegate(ApplicationDelegates.ar.Invoke);
-			cancelImportV3 = new CancelImportV3Delegate(ApplicationDelegates.at.Invoke);
-			exportCredentialV3 = new ExportCredentialV3Delegate(ApplicationDelegates.au.Invoke);
-			cancelExportV3 = new CancelExportV3Delegate(ApplicationDelegates.av.Invoke);
+			importV3 = new ImportV3Delegate(ApplicationDelegates.importV3.Invoke);
+			cancelImportV3 = new CancelImportV3Delegate(ApplicationDelegates.cancelImportV3.Invoke);
+			exportCredentialV3 = new ExportCredentialV3Delegate(ApplicationDelegates.exportCredentialV3.Invoke);
+			cancelExportV3 = new CancelExportV3Delegate(ApplicationDelegates.cancelExportV3.Invoke);
 		}
     }
 }

@@ -7,10 +7,10 @@ using System.Runtime.InteropServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
-using Effect = DaldaBex.FSharp.Effect;
-using DaldaBex.FSharp;
-using Store = DaldaBex.FSharp.Store;
-using Reducer = DaldaBex.FSharp.Reducer;
+using Effect = DaldaBex.Effect;
+using DaldaBex;
+using Store = DaldaBex.Store;
+using Reducer = DaldaBex.Reducer;
 
 namespace DaldaBex
 {
@@ -100,7 +100,7 @@ namespace DaldaBex
         /// Creates a <see cref="T:Store.StoreService"/> that records every dispatched action and the
         /// resulting state, allowing verification of the action sequence and intermediate states.
         /// </summary>
-        public static Store.StoreService<RecordingStore.StateRecord<State, Action>, Action> recording<State, Action>(State initialState, Reducer.Reducer<State, Action> reducer)
+        public static Store.Store<RecordingStore.StateRecord<State, Action>, Action> recording<State, Action>(State initialState, Reducer.Reducer<State, Action> reducer)
         {
             // The store starts with an empty history. The initial state is kept separately from
             // it.
@@ -111,7 +111,7 @@ namespace DaldaBex
             // once by readers and subscribers.
             FSharpFunc<Action, Unit> send = new RecordingStore.SendFunc<State, Action>(initialState, reducer, stateRef, subscribers);
 
-            return new Store.StoreService<RecordingStore.StateRecord<State, Action>, Action>(new RecordingStore.GetStateFunc<State, Action>(stateRef), new RecordingStore.SubscribeFunc<State, Action>(stateRef, subscribers), send);
+            return new Store.Store<RecordingStore.StateRecord<State, Action>, Action>(new RecordingStore.GetStateFunc<State, Action>(stateRef), new RecordingStore.SubscribeFunc<State, Action>(stateRef, subscribers), send);
         }
 
         [Serializable]
@@ -194,6 +194,7 @@ namespace DaldaBex
         {
             public FSharpRef<FSharpMap<Guid, FSharpFunc<RecordingStore.StateRecord<State, Action>, Unit>>> subscribers;
             public Guid key;
+            internal StoreSubscription(FSharpRef<FSharpMap<Guid, FSharpFunc<RecordingStore.StateRecord<State, Action>, Unit>>> subscribers, Guid key) { this.subscribers = subscribers; this.key = key; }
             /// <summary>
             /// Removing a key that is already gone leaves the map unchanged, so disposing twice
             /// does no harm.

@@ -8,7 +8,7 @@ using Microsoft.FSharp.Core;
 namespace DaldaBex {
 
 [CompilationMapping(SourceConstructFlags.Module)]
-public static partial class Reducer {
+public abstract partial class ReducerTypes {
 
 [CompilationMapping(SourceConstructFlags.Module)]
 public static class Lifecycle {
@@ -220,34 +220,36 @@ public abstract class Action<Param, Resource> : IEquatable<Action<Param, Resourc
 
 [Serializable]
 [CompilationMapping(SourceConstructFlags.ObjectType)]
-public partial class StateReducer<State, Action> {
-    internal FSharpFunc<State, FSharpFunc<Action, Tuple<State, FSharpList<Effect.bi<Action>>>>> reduce;
+public partial class Reducer<State, Action> {
+    internal FSharpFunc<State, FSharpFunc<Action, Tuple<State, FSharpList<Effect.Effect<Action>>>>> reduce;
 
-    public StateReducer<State, Action> Compose(StateReducer<State, Action> rhs) {
-        return new StateReducer<State, Action>(new ComposeFn<State, Action>(this, rhs));
+    public Reducer(FSharpFunc<State, FSharpFunc<Action, Tuple<State, FSharpList<Effect.Effect<Action>>>>> reduce) => this.reduce = reduce;
+
+    public Reducer<State, Action> Compose(Reducer<State, Action> rhs) {
+        return new Reducer<State, Action>(new ComposeFn<State, Action>(this, rhs));
     }
 
     /// <summary>
     /// Each access allocates a new reducer, but all of them share the single EmptyFn instance.
     /// </summary>
-    public static StateReducer<State, Action> Empty => new StateReducer<State, Action>(EmptyFn<State, Action>.Instance);
+    public static Reducer<State, Action> Empty => new Reducer<State, Action>(EmptyFn<State, Action>.Instance);
 
     /// <summary>
     /// This is a left fold starting from Empty, so [a; b; c] becomes
     /// Empty.Compose(a).Compose(b).Compose(c) and a runs first. An empty list gives Empty.
     /// </summary>
-    public static StateReducer<State, Action> Merge(FSharpList<StateReducer<State, Action>> reducers) {
-        return ListModule.Fold<StateReducer<State, Action>, StateReducer<State, Action>>(ComposeFolder<State, Action>.Instance, Empty, reducers);
+    public static Reducer<State, Action> Merge(FSharpList<Reducer<State, Action>> reducers) {
+        return ListModule.Fold<Reducer<State, Action>, Reducer<State, Action>>(ComposeFolder<State, Action>.Instance, Empty, reducers);
     }
 }
 
 [Serializable]
-internal sealed class ComposeFn<State, Action> : OptimizedClosures.FSharpFunc<State, Action, Tuple<State, FSharpList<Effect.bi<Action>>>> {
-    public StateReducer<State, Action> lhs;
-    public StateReducer<State, Action> rhs;
+internal sealed class ComposeFn<State, Action> : OptimizedClosures.FSharpFunc<State, Action, Tuple<State, FSharpList<Effect.Effect<Action>>>> {
+    public Reducer<State, Action> lhs;
+    public Reducer<State, Action> rhs;
 
     [DebuggerNonUserCode]
-    internal ComposeFn(StateReducer<State, Action> lhs, StateReducer<State, Action> rhs) : base() {
+    internal ComposeFn(Reducer<State, Action> lhs, Reducer<State, Action> rhs) : base() {
         this.lhs = lhs;
         this.rhs = rhs;
     }
@@ -256,21 +258,21 @@ internal sealed class ComposeFn<State, Action> : OptimizedClosures.FSharpFunc<St
     /// lhs reduces first, and rhs receives the state lhs returned, together with the same action.
     /// Effects keep that order: lhs effects first, then rhs effects.
     /// </summary>
-    public override Tuple<State, FSharpList<Effect.bi<Action>>> Invoke(State s0, Action a) {
-        var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.bi<Action>>>>(this.lhs.reduce, s0, a);
+    public override Tuple<State, FSharpList<Effect.Effect<Action>>> Invoke(State s0, Action a) {
+        var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.Effect<Action>>>>(this.lhs.reduce, s0, a);
         var s1 = tupledArg.Item1;
         var lhs_effects = tupledArg.Item2;
-        var tupledArg2 = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.bi<Action>>>>(this.rhs.reduce, s1, a);
+        var tupledArg2 = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.Effect<Action>>>>(this.rhs.reduce, s1, a);
         var s2 = tupledArg2.Item1;
         var rhs_effects = tupledArg2.Item2;
 
         // Appending copies the lhs list, so the cost grows with the number of lhs effects.
-        return new Tuple<State, FSharpList<Effect.bi<Action>>>(s2, Operators.op_Append<Effect.bi<Action>>(lhs_effects, rhs_effects));
+        return new Tuple<State, FSharpList<Effect.Effect<Action>>>(s2, Operators.op_Append<Effect.Effect<Action>>(lhs_effects, rhs_effects));
     }
 }
 
 [Serializable]
-internal sealed class EmptyFn<State, Action> : OptimizedClosures.FSharpFunc<State, Action, Tuple<State, FSharpList<Effect.bi<Action>>>> {
+internal sealed class EmptyFn<State, Action> : OptimizedClosures.FSharpFunc<State, Action, Tuple<State, FSharpList<Effect.Effect<Action>>>> {
     public static readonly EmptyFn<State, Action> Instance = new EmptyFn<State, Action>();
 
     [DebuggerNonUserCode]
@@ -281,22 +283,22 @@ internal sealed class EmptyFn<State, Action> : OptimizedClosures.FSharpFunc<Stat
     /// This is the identity reducer. It returns the state as given with no effects, which makes it
     /// neutral for Compose.
     /// </summary>
-    public override Tuple<State, FSharpList<Effect.bi<Action>>> Invoke(State s, Action _arg1) => new Tuple<State, FSharpList<Effect.bi<Action>>>(s, FSharpList<Effect.bi<Action>>.Empty);
+    public override Tuple<State, FSharpList<Effect.Effect<Action>>> Invoke(State s, Action _arg1) => new Tuple<State, FSharpList<Effect.Effect<Action>>>(s, FSharpList<Effect.Effect<Action>>.Empty);
 }
 
 [Serializable]
-internal sealed class ComposeFolder<State, Action> : OptimizedClosures.FSharpFunc<StateReducer<State, Action>, StateReducer<State, Action>, StateReducer<State, Action>> {
+internal sealed class ComposeFolder<State, Action> : OptimizedClosures.FSharpFunc<Reducer<State, Action>, Reducer<State, Action>, Reducer<State, Action>> {
     public static readonly ComposeFolder<State, Action> Instance = new ComposeFolder<State, Action>();
 
     [DebuggerNonUserCode]
     internal ComposeFolder() : base() {
     }
 
-    public override StateReducer<State, Action> Invoke(StateReducer<State, Action> arg0, StateReducer<State, Action> arg1) => arg0.Compose(arg1);
+    public override Reducer<State, Action> Invoke(Reducer<State, Action> arg0, Reducer<State, Action> arg1) => arg0.Compose(arg1);
 }
 
 [Serializable]
-internal sealed class PullbackEffectMap<Action, b> : FSharpFunc<Effect.bi<Action>, Effect.bi<b>> {
+internal sealed class PullbackEffectMap<Action, b> : FSharpFunc<Effect.Effect<Action>, Effect.Effect<b>> {
     public Optics.PrismP<b, b, Action, Action> action;
 
     [DebuggerNonUserCode]
@@ -304,29 +306,29 @@ internal sealed class PullbackEffectMap<Action, b> : FSharpFunc<Effect.bi<Action
         this.action = action;
     }
 
-    public override Effect.bi<b> Invoke(Effect.bi<Action> eff) => eff.map<b>(this.action.ej);
+    public override Effect.Effect<b> Invoke(Effect.Effect<Action> eff) => eff.map<b>(this.action.ej);
 }
 
-public partial class StateReducer<State, Action> {
+public partial class Reducer<State, Action> {
 
     /// <summary>
     /// Lifts this reducer to a larger state through a lens and a larger action type through a
     /// prism.
     /// </summary>
     [CompilationArgumentCounts(new int[]{ 1, 1 })]
-    public StateReducer<a, b> Pullback<a, b>(Optics.LensP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) {
-        return new StateReducer<a, b>(new PullbackFn<State, Action, a, b>(this, state, action));
+    public Reducer<a, b> Pullback<a, b>(Optics.LensP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) {
+        return new Reducer<a, b>(new PullbackFn<State, Action, a, b>(this, state, action));
     }
 }
 
 [Serializable]
-internal sealed class PullbackFn<State, Action, a, b> : OptimizedClosures.FSharpFunc<a, b, Tuple<a, FSharpList<Effect.bi<b>>>> {
-    public StateReducer<State, Action> r;
+internal sealed class PullbackFn<State, Action, a, b> : OptimizedClosures.FSharpFunc<a, b, Tuple<a, FSharpList<Effect.Effect<b>>>> {
+    public Reducer<State, Action> r;
     public Optics.LensP<a, a, State, State> state;
     public Optics.PrismP<b, b, Action, Action> action;
 
     [DebuggerNonUserCode]
-    internal PullbackFn(StateReducer<State, Action> r, Optics.LensP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) : base() {
+    internal PullbackFn(Reducer<State, Action> r, Optics.LensP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) : base() {
         this.r = r;
         this.state = state;
         this.action = action;
@@ -336,7 +338,7 @@ internal sealed class PullbackFn<State, Action, a, b> : OptimizedClosures.FSharp
     /// When the prism does not match the action, the global state is returned unchanged with no
     /// effects, and the lens is never read.
     /// </summary>
-    public override Tuple<a, FSharpList<Effect.bi<b>>> Invoke(a globalState, b globalAction) {
+    public override Tuple<a, FSharpList<Effect.Effect<b>>> Invoke(a globalState, b globalAction) {
         // Either.right yields an F# option, and None is null at runtime, so the null test means
         // the action did not match.
         var actionprime = Either.right(this.action.ek.Invoke(globalAction));
@@ -345,10 +347,10 @@ internal sealed class PullbackFn<State, Action, a, b> : OptimizedClosures.FSharp
         if (actionprime != null)
             action_ = actionprime;
         else
-            return new Tuple<a, FSharpList<Effect.bi<b>>>(globalState, FSharpList<Effect.bi<b>>.Empty);
+            return new Tuple<a, FSharpList<Effect.Effect<b>>>(globalState, FSharpList<Effect.Effect<b>>.Empty);
 
         // eh reads the local state out of the global state.
-        var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.bi<Action>>>>(this.r.reduce, this.state.eh.Invoke(globalState), action_.Value);
+        var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.Effect<Action>>>>(this.r.reduce, this.state.eh.Invoke(globalState), action_.Value);
         var updatedState = tupledArg.Item1;
         var actionEffects = tupledArg.Item2;
         // ei takes the old global state and the new local state and returns the updated global
@@ -356,22 +358,22 @@ internal sealed class PullbackFn<State, Action, a, b> : OptimizedClosures.FSharp
         var globalStateprime = FSharpFunc<a, State>.InvokeFast<a>(this.state.ei, globalState, updatedState);
         // Each local effect is mapped through ej, so any action it later emits is wrapped back
         // into the global action type.
-        var effects = ListModule.Map<Effect.bi<Action>, Effect.bi<b>>(new PullbackEffectMap<Action, b>(this.action), actionEffects);
+        var effects = ListModule.Map<Effect.Effect<Action>, Effect.Effect<b>>(new PullbackEffectMap<Action, b>(this.action), actionEffects);
 
-        return new Tuple<a, FSharpList<Effect.bi<b>>>(globalStateprime, effects);
+        return new Tuple<a, FSharpList<Effect.Effect<b>>>(globalStateprime, effects);
     }
 }
 
-public partial class StateReducer<State, Action> {
+public partial class Reducer<State, Action> {
 
     [CompilationArgumentCounts(new int[]{ 1, 1 })]
-    public StateReducer<a, b> PullbackAffine<a, b>(Optics.AffineP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) {
-        return new StateReducer<a, b>(new PullbackAffineFn<State, Action, a, b>(this, state, action));
+    public Reducer<a, b> PullbackAffine<a, b>(Optics.AffineP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) {
+        return new Reducer<a, b>(new PullbackAffineFn<State, Action, a, b>(this, state, action));
     }
 }
 
 [Serializable]
-internal sealed class AffineEffectMap<Action, b> : FSharpFunc<Effect.bi<Action>, Effect.bi<b>> {
+internal sealed class AffineEffectMap<Action, b> : FSharpFunc<Effect.Effect<Action>, Effect.Effect<b>> {
     public Optics.PrismP<b, b, Action, Action> action;
 
     [DebuggerNonUserCode]
@@ -379,17 +381,17 @@ internal sealed class AffineEffectMap<Action, b> : FSharpFunc<Effect.bi<Action>,
         this.action = action;
     }
 
-    public override Effect.bi<b> Invoke(Effect.bi<Action> eff) => eff.map<b>(this.action.ej);
+    public override Effect.Effect<b> Invoke(Effect.Effect<Action> eff) => eff.map<b>(this.action.ej);
 }
 
 [Serializable]
-internal sealed class PullbackAffineFn<State, Action, a, b> : OptimizedClosures.FSharpFunc<a, b, Tuple<a, FSharpList<Effect.bi<b>>>> {
-    public StateReducer<State, Action> r;
+internal sealed class PullbackAffineFn<State, Action, a, b> : OptimizedClosures.FSharpFunc<a, b, Tuple<a, FSharpList<Effect.Effect<b>>>> {
+    public Reducer<State, Action> r;
     public Optics.AffineP<a, a, State, State> state;
     public Optics.PrismP<b, b, Action, Action> action;
 
     [DebuggerNonUserCode]
-    internal PullbackAffineFn(StateReducer<State, Action> r, Optics.AffineP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) : base() {
+    internal PullbackAffineFn(Reducer<State, Action> r, Optics.AffineP<a, a, State, State> state, Optics.PrismP<b, b, Action, Action> action) : base() {
         this.r = r;
         this.state = state;
         this.action = action;
@@ -399,7 +401,7 @@ internal sealed class PullbackAffineFn<State, Action, a, b> : OptimizedClosures.
     /// Unlike Pullback, the state focus may be absent. If either the state or the action does not
     /// match, the global state is returned unchanged with no effects.
     /// </summary>
-    public override Tuple<a, FSharpList<Effect.bi<b>>> Invoke(a globalState, b globalAction) {
+    public override Tuple<a, FSharpList<Effect.Effect<b>>> Invoke(a globalState, b globalAction) {
         // em returns the optional focus together with a setter, and only the focus is used here.
         var stateprime = Either.right(this.state.em.Invoke(globalState).Item1);
         // The action is matched even when the state focus is absent, although the result is then
@@ -413,24 +415,24 @@ internal sealed class PullbackAffineFn<State, Action, a, b> : OptimizedClosures.
             if (actionprime != null)
                 action_ = actionprime;
             else
-                return new Tuple<a, FSharpList<Effect.bi<b>>>(globalState, FSharpList<Effect.bi<b>>.Empty);
+                return new Tuple<a, FSharpList<Effect.Effect<b>>>(globalState, FSharpList<Effect.Effect<b>>.Empty);
 
-            var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.bi<Action>>>>(this.r.reduce, state_.Value, action_.Value);
+            var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.Effect<Action>>>>(this.r.reduce, state_.Value, action_.Value);
             var updatedState = tupledArg.Item1;
             var actionEffects = tupledArg.Item2;
             // em is called a second time on the original global state to obtain the setter that
             // writes the updated local state back.
             var globalStateprime = this.state.em.Invoke(globalState).Item2.Invoke(updatedState);
-            var effects = ListModule.Map<Effect.bi<Action>, Effect.bi<b>>(new AffineEffectMap<Action, b>(this.action), actionEffects);
+            var effects = ListModule.Map<Effect.Effect<Action>, Effect.Effect<b>>(new AffineEffectMap<Action, b>(this.action), actionEffects);
 
-            return new Tuple<a, FSharpList<Effect.bi<b>>>(globalStateprime, effects);
+            return new Tuple<a, FSharpList<Effect.Effect<b>>>(globalStateprime, effects);
         }
-        return new Tuple<a, FSharpList<Effect.bi<b>>>(globalState, FSharpList<Effect.bi<b>>.Empty);
+        return new Tuple<a, FSharpList<Effect.Effect<b>>>(globalState, FSharpList<Effect.Effect<b>>.Empty);
     }
 }
 
 [Serializable]
-internal sealed class OptionEffectMap<Action, b> : FSharpFunc<Effect.bi<Action>, Effect.bi<b>> {
+internal sealed class OptionEffectMap<Action, b> : FSharpFunc<Effect.Effect<Action>, Effect.Effect<b>> {
     public Optics.PrismP<b, b, Action, Action> action;
 
     [DebuggerNonUserCode]
@@ -438,35 +440,35 @@ internal sealed class OptionEffectMap<Action, b> : FSharpFunc<Effect.bi<Action>,
         this.action = action;
     }
 
-    public override Effect.bi<b> Invoke(Effect.bi<Action> eff) => eff.map<b>(this.action.ej);
+    public override Effect.Effect<b> Invoke(Effect.Effect<Action> eff) => eff.map<b>(this.action.ej);
 }
 
-public partial class StateReducer<State, Action> {
+public partial class Reducer<State, Action> {
 
     /// <summary>
     /// The larger state is an option. The reducer runs only when the state prism extracts a value
     /// and the action prism matches.
     /// </summary>
     [CompilationArgumentCounts(new int[]{ 1, 1 })]
-    public StateReducer<FSharpOption<State>, b> PullbackOption<b>(Optics.PrismP<FSharpOption<State>, FSharpOption<State>, State, State> stateprism, Optics.PrismP<b, b, Action, Action> action) {
-        return new StateReducer<FSharpOption<State>, b>(new PullbackOptionFn<State, Action, b>(this, stateprism, action));
+    public Reducer<FSharpOption<State>, b> PullbackOption<b>(Optics.PrismP<FSharpOption<State>, FSharpOption<State>, State, State> stateprism, Optics.PrismP<b, b, Action, Action> action) {
+        return new Reducer<FSharpOption<State>, b>(new PullbackOptionFn<State, Action, b>(this, stateprism, action));
     }
 }
 
 [Serializable]
-internal sealed class PullbackOptionFn<State, Action, b> : OptimizedClosures.FSharpFunc<FSharpOption<State>, b, Tuple<FSharpOption<State>, FSharpList<Effect.bi<b>>>> {
-    public StateReducer<State, Action> r;
+internal sealed class PullbackOptionFn<State, Action, b> : OptimizedClosures.FSharpFunc<FSharpOption<State>, b, Tuple<FSharpOption<State>, FSharpList<Effect.Effect<b>>>> {
+    public Reducer<State, Action> r;
     public Optics.PrismP<FSharpOption<State>, FSharpOption<State>, State, State> stateprism;
     public Optics.PrismP<b, b, Action, Action> action;
 
     [DebuggerNonUserCode]
-    internal PullbackOptionFn(StateReducer<State, Action> r, Optics.PrismP<FSharpOption<State>, FSharpOption<State>, State, State> stateprism, Optics.PrismP<b, b, Action, Action> action) : base() {
+    internal PullbackOptionFn(Reducer<State, Action> r, Optics.PrismP<FSharpOption<State>, FSharpOption<State>, State, State> stateprism, Optics.PrismP<b, b, Action, Action> action) : base() {
         this.r = r;
         this.stateprism = stateprism;
         this.action = action;
     }
 
-    public override Tuple<FSharpOption<State>, FSharpList<Effect.bi<b>>> Invoke(FSharpOption<State> globalState, b globalAction) {
+    public override Tuple<FSharpOption<State>, FSharpList<Effect.Effect<b>>> Invoke(FSharpOption<State> globalState, b globalAction) {
         FSharpOption<State> stateprime;
         var matchValue = this.stateprism.ek.Invoke(globalState);
         // Only a Right result counts as a present state. A null or Left result is treated as no
@@ -481,31 +483,31 @@ internal sealed class PullbackOptionFn<State, Action, b> : OptimizedClosures.FSh
             if (actionprime != null)
                 action_ = actionprime;
             else
-                return new Tuple<FSharpOption<State>, FSharpList<Effect.bi<b>>>(globalState, FSharpList<Effect.bi<b>>.Empty);
+                return new Tuple<FSharpOption<State>, FSharpList<Effect.Effect<b>>>(globalState, FSharpList<Effect.Effect<b>>.Empty);
 
-            var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.bi<Action>>>>(this.r.reduce, state_.Value, action_.Value);
+            var tupledArg = FSharpFunc<State, Action>.InvokeFast<Tuple<State, FSharpList<Effect.Effect<Action>>>>(this.r.reduce, state_.Value, action_.Value);
             var updatedState = tupledArg.Item1;
             var actionEffects = tupledArg.Item2;
             // The new global state is built by ej from the updated local state alone, so nothing
             // of the previous global value is kept.
             var globalStateprep = this.stateprism.ej.Invoke(updatedState);
-            var effects = ListModule.Map<Effect.bi<Action>, Effect.bi<b>>(new OptionEffectMap<Action, b>(this.action), actionEffects);
+            var effects = ListModule.Map<Effect.Effect<Action>, Effect.Effect<b>>(new OptionEffectMap<Action, b>(this.action), actionEffects);
 
-            return new Tuple<FSharpOption<State>, FSharpList<Effect.bi<b>>>(globalStateprep, effects);
+            return new Tuple<FSharpOption<State>, FSharpList<Effect.Effect<b>>>(globalStateprep, effects);
         }
-        return new Tuple<FSharpOption<State>, FSharpList<Effect.bi<b>>>(globalState, FSharpList<Effect.bi<b>>.Empty);
+        return new Tuple<FSharpOption<State>, FSharpList<Effect.Effect<b>>>(globalState, FSharpList<Effect.Effect<b>>.Empty);
     }
 }
 
-public partial class StateReducer<State, Action> {
+public partial class Reducer<State, Action> {
 
     /// <summary>
     /// The state is the resource currently held. It is None until an Available action has been
     /// reduced, and None again after Stop.
     /// </summary>
     [CompilationArgumentCounts(new int[]{ 1, 1 })]
-    public static StateReducer<FSharpOption<Resource>, Lifecycle.Action<Param, Resource>> Bracket<Param, Resource>(FSharpFunc<Param, Effect.bi<Resource>> beforeEffect, FSharpFunc<FSharpOption<Resource>, Effect.bi<Nothing>> afterEffect) {
-        return new StateReducer<FSharpOption<Resource>, Lifecycle.Action<Param, Resource>>(new BracketFn<Param, Resource>(beforeEffect, afterEffect));
+    public static Reducer<FSharpOption<Resource>, Lifecycle.Action<Param, Resource>> Bracket<Param, Resource>(FSharpFunc<Param, Effect.Effect<Resource>> beforeEffect, FSharpFunc<FSharpOption<Resource>, Effect.Effect<Nothing>> afterEffect) {
+        return new Reducer<FSharpOption<Resource>, Lifecycle.Action<Param, Resource>>(new BracketFn<Param, Resource>(beforeEffect, afterEffect));
     }
 }
 
@@ -538,12 +540,12 @@ internal sealed class NeverCase<Param, Resource> : FSharpFunc<Nothing, Lifecycle
 }
 
 [Serializable]
-internal sealed class BracketFn<Param, Resource> : OptimizedClosures.FSharpFunc<FSharpOption<Resource>, Lifecycle.Action<Param, Resource>, Tuple<FSharpOption<Resource>, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>>> {
-    public FSharpFunc<Param, Effect.bi<Resource>> beforeEffect;
-    public FSharpFunc<FSharpOption<Resource>, Effect.bi<Nothing>> afterEffect;
+internal sealed class BracketFn<Param, Resource> : OptimizedClosures.FSharpFunc<FSharpOption<Resource>, Lifecycle.Action<Param, Resource>, Tuple<FSharpOption<Resource>, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>>> {
+    public FSharpFunc<Param, Effect.Effect<Resource>> beforeEffect;
+    public FSharpFunc<FSharpOption<Resource>, Effect.Effect<Nothing>> afterEffect;
 
     [DebuggerNonUserCode]
-    internal BracketFn(FSharpFunc<Param, Effect.bi<Resource>> beforeEffect, FSharpFunc<FSharpOption<Resource>, Effect.bi<Nothing>> afterEffect) : base() {
+    internal BracketFn(FSharpFunc<Param, Effect.Effect<Resource>> beforeEffect, FSharpFunc<FSharpOption<Resource>, Effect.Effect<Nothing>> afterEffect) : base() {
         this.beforeEffect = beforeEffect;
         this.afterEffect = afterEffect;
     }
@@ -554,13 +556,13 @@ internal sealed class BracketFn<Param, Resource> : OptimizedClosures.FSharpFunc<
     /// resource as Some. Stop clears the state to None and emits the release effect with the state
     /// as it was, which is None if Stop arrives before any Available.
     /// </summary>
-    public override Tuple<FSharpOption<Resource>, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>> Invoke(FSharpOption<Resource> state, Lifecycle.Action<Param, Resource> action) {
+    public override Tuple<FSharpOption<Resource>, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>> Invoke(FSharpOption<Resource> state, Lifecycle.Action<Param, Resource> action) {
         var matchValue = action;
         // Available is tested first, and any action that is neither Available nor Stop is handled
         // as Start, so the cast in that branch relies on the union having exactly three cases.
         if (!(matchValue is Lifecycle.Action<Param, Resource>.Available))
             if (matchValue is Lifecycle.Action<Param, Resource>._Stop)
-                return new Tuple<FSharpOption<Resource>, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>>(null, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>.Cons(this.afterEffect.Invoke(state).map<Lifecycle.Action<Param, Resource>>(NeverCase<Param, Resource>.Instance), FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>.Empty));
+                return new Tuple<FSharpOption<Resource>, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>>(null, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>.Cons(this.afterEffect.Invoke(state).map<Lifecycle.Action<Param, Resource>>(NeverCase<Param, Resource>.Instance), FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>.Empty));
             else {
                 var action2 = (Lifecycle.Action<Param, Resource>.Start)action;
                 var item = action2.item;
@@ -568,7 +570,7 @@ internal sealed class BracketFn<Param, Resource> : OptimizedClosures.FSharpFunc<
                 // when the Available action produced by this effect is reduced later.
                 var effect = this.beforeEffect.Invoke(item);
 
-                return new Tuple<FSharpOption<Resource>, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>>(state, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>.Cons(Effect.effectMap<Resource, Lifecycle.Action<Param, Resource>>(AvailableCase<Param, Resource>.Instance, effect), FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>.Empty));
+                return new Tuple<FSharpOption<Resource>, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>>(state, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>.Cons(Effect.effectMap<Resource, Lifecycle.Action<Param, Resource>>(AvailableCase<Param, Resource>.Instance, effect), FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>.Empty));
             }
         else {
             var action3 = (Lifecycle.Action<Param, Resource>.Available)action;
@@ -577,9 +579,16 @@ internal sealed class BracketFn<Param, Resource> : OptimizedClosures.FSharpFunc<
             // the one it replaces.
             var state_ = FSharpOption<Resource>.Some(x_2);
 
-            return new Tuple<FSharpOption<Resource>, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>>(state_, FSharpList<Effect.bi<Lifecycle.Action<Param, Resource>>>.Empty);
+            return new Tuple<FSharpOption<Resource>, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>>(state_, FSharpList<Effect.Effect<Lifecycle.Action<Param, Resource>>>.Empty);
         }
     }
 }
+}
+
+/// <summary>
+/// The F# module Reducer. Its type Reducer&lt;State, Action&gt; and the Lifecycle module are declared in
+/// ReducerTypes, so DaldaBex.Reducer.Reducer&lt;S, A&gt; resolves as the callers write it.
+/// </summary>
+public abstract class Reducer : ReducerTypes {
 }
 }

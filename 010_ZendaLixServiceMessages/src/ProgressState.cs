@@ -41,5 +41,9 @@ public enum ProgressState {
     InvalidHash,
 
     [EnumMember(Value = "InvalidCredential")]
-    InvalidCredential
+    InvalidCredential,
+
+    // Other names the service's update store sends the same states under.
+    Errored = InvalidManifest,
+    Complete = UpToDate
 }

@@ -4,9 +4,9 @@ using SyroFenEnvironment;
 using SyroFenLogic.ServiceClient;
 using SyroFenLogic.UpdateMonad;
 using DaldaBex.Dependencies;
-using DaldaBex.Effect;
-using DaldaBex.Optics;
-using DaldaBex.Reducer;
+using static DaldaBex.Effect;
+using static DaldaBex.Optics;
+using static DaldaBex.Reducer;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
@@ -26,7 +26,7 @@ namespace SyroFenLogic
         Tuple<ApplicationState, FSharpList<Effect<ApplicationAction>>> (ApplicationState state, ApplicationAction action) => action switch
         {
           ApplicationAction.Update applicationAction => new(state, ListModule.Empty<Effect<ApplicationAction>>()),
-          _ => new(state, ListModule.OfSeq<Effect<ApplicationAction>>(new[] { ApplicationAction.NewUpdate(UpdateAction.Initialize).pureEffect() })),
+          _ => new(state, ListModule.OfSeq<Effect<ApplicationAction>>(new[] { pureEffect(ApplicationAction.NewUpdate(UpdateAction.Initialize)) })),
         }));
 
     public static LensP<ApplicationState, ApplicationState, UpdateState, UpdateState> _UpdateState =>

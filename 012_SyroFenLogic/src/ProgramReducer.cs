@@ -1,7 +1,7 @@
 using SyroFenEnvironment;
-using DaldaBex.Effect;
-using DaldaBex.Optics;
-using DaldaBex.Reducer;
+using static DaldaBex.Effect;
+using static DaldaBex.Optics;
+using static DaldaBex.Reducer;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
@@ -30,15 +30,15 @@ namespace SyroFenLogic
                             ($"Error: {applicationAction.Item} received before initialization.") is String error ?
                             new(
                               state,
-                              ListModule.Cons(
+                              FSharpList<Effect<ProgramAction>>.Cons(
                                 EnvironmentModule.Current.log.Invoke(error).map(FuncConvert.FromFunc(new Func<Nothing, ProgramAction>(x => throw new Exception("never called")))),
-                                ListModule.Cons(
+                                FSharpList<Effect<ProgramAction>>.Cons(
                                   EnvironmentModule.Current.fatal.Invoke(error).map(FuncConvert.FromFunc(new Func<Nothing, ProgramAction>(x => throw new Exception("never called")))),
                                   ListModule.Empty<Effect<ProgramAction>>()))) : null
                 },
                 ProgramAction.Start s =>
                   state != null
-                    ? new(state, ListModule.Cons(EnvironmentModule.Current.fatal.Invoke("Error: Program already started.").map(FuncConvert.FromFunc(new Func<Nothing, ProgramAction>(x => throw new Exception("never called")))), FSharpList<Effect<ProgramAction>>.Empty))
+                    ? new(state, FSharpList<Effect<ProgramAction>>.Cons(EnvironmentModule.Current.fatal.Invoke("Error: Program already started.").map(FuncConvert.FromFunc(new Func<Nothing, ProgramAction>(x => throw new Exception("never called")))), FSharpList<Effect<ProgramAction>>.Empty))
                     : new(FSharpOption<ApplicationState>.Some(new ApplicationState(s.Item, UpdateReducer.makeUpdateState)), ListModule.Empty<Effect<ProgramAction>>()),
             }));
 

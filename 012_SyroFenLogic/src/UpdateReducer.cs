@@ -8,6 +8,8 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core.CompilerServices;
 using TelleNex;
+using KmEnvironment;
+using static TelleNex.UpdateMonad;
 
 namespace SyroFenLogic
 {

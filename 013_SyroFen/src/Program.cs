@@ -1,4 +1,4 @@
-using DorraFen;
+using EndPointVars = DorraFen.EndPointVars;
 using Sentry;
 using System;
 using System.Globalization;
@@ -18,7 +18,7 @@ namespace SyroFen
     {
       // Configuration must load first because the Sentry settings below come from it. If it fails,
       // the process exits with -1.
-      if (!EndPointVars.InitJsonConfig())
+      if (!EndPointVars.EndPointVars.InitJsonConfig())
       {
         return -1;
       }

@@ -10,6 +10,7 @@ using System.Windows.Media;
 using QuavaLin;
 using DorraFen.EndPointVars;
 using KmLocalization;
+using Localization = KmLocalization.Localization;
 
 #nullable enable
 

@@ -16,7 +16,7 @@ namespace BICrypto
     /// It will return <c>null</c> if successful, and an error message otherwise.
     /// </summary>
     [Serializable]
-    public static class CryptoInterface {
+    public static partial class CryptoInterface {
         /// <summary>
         /// Converts the F# Result from Crypto.newKey into the string convention callers expect:
         /// null means success, otherwise the error value. The success payload is ignored.

@@ -74,6 +74,16 @@ public sealed partial class Nothing : IEquatable<Nothing>, IComparable<Nothing>,
         return CompareTo((Nothing)obj);
     }
 
+    public int CompareTo(object obj, IComparer comp)
+    {
+        Nothing other = (Nothing)obj;
+        if (other == null)
+        {
+            return 1;
+        }
+        return item.CompareTo((object)other.item, comp);
+    }
+
     public int GetHashCode(IEqualityComparer comp)
     {
         // Seed 0 adds nothing, so the result is -1640531527 + the item's hash.
@@ -84,6 +94,24 @@ public sealed partial class Nothing : IEquatable<Nothing>, IComparable<Nothing>,
     public sealed override int GetHashCode()
     {
         return GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+    }
+
+    public bool Equals(Nothing obj, IEqualityComparer comp)
+    {
+        if (obj == null)
+        {
+            return false;
+        }
+        return item.Equals(obj.item, comp);
+    }
+
+    public bool Equals(Nothing obj)
+    {
+        if (obj == null)
+        {
+            return false;
+        }
+        return item.Equals(obj.item);
     }
 
     /// <summary>
@@ -355,4 +383,13 @@ public abstract class Either<a, b> : IEquatable<Either<a, b>>, IComparable<Eithe
             get { return _obj.item; }
         }
     }
+}
+
+/// <summary>
+/// The F# prelude module. Its uninhabited type is <see cref="Nothing"/>; files open the module
+/// with <c>using static Prelude;</c>.
+/// </summary>
+[CompilationMapping(SourceConstructFlags.Module)]
+public static class Prelude
+{
 }

@@ -11,6 +11,7 @@ using KmEnvironment;
 using KmLocalization;
 using JalriTro;
 using Microsoft.FSharp.Core;
+using Unit = Microsoft.FSharp.Core.Unit;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using Sentry;

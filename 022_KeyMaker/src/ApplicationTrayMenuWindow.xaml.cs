@@ -39,7 +39,7 @@ namespace KeyMaker
         public Visibility SendFeedbackVisibility
         {
             get { 
-                if(!DorraFen.EndPointVars.IsSentryEnabled)
+                if(!DorraFen.EndPointVars.EndPointVars.IsSentryEnabled)
                     return Visibility.Collapsed;
                 else
                     return Visibility.Visible; 
@@ -49,7 +49,7 @@ namespace KeyMaker
         /// <summary>
         /// The separator hides only when both the feedback and update items above it are hidden.
         /// </summary>
-        public bool HideSeparator { get { return !DorraFen.EndPointVars.IsSentryEnabled && IsUpdatingDisabled; } }
+        public bool HideSeparator { get { return !DorraFen.EndPointVars.EndPointVars.IsSentryEnabled && IsUpdatingDisabled; } }
 
         public bool ShouldShowProxyMenu { get { return App.ShouldShowProxyMenu; } }
 

@@ -8,7 +8,7 @@ namespace KeyMaker
     {
         public TelleNex.InstallMode InstallMode
         {
-            get { return TelleNex.UpdateInterface.GetInstallMode(); }
+            get { return TelleNex.Update.getInstallMode(); }
             // The empty setter means assignments are ignored; the value always comes from the
             // updater.
             set { }

@@ -1,4 +1,3 @@
-using VelraNix.PublicApis;
 using DorraFen.EndPointVars;
 using JalriTro;
 using System;

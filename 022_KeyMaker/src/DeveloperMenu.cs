@@ -649,7 +649,7 @@ public static partial class DeveloperMenu
         DLEnroll.inTesting = true;
         var sid = WindowsIdentity.GetCurrent().User.Value;
         string upn;
-        if (AzureADUtils.GetUpn(out upn) != AzureADUtils.ReturnCode.Ok)
+        if (AzureADUtils.GetUpn(out upn) != AzureADUtils.ReturnCode.RC_Ok)
         {
             upn = "test.user@tenant.example";
         }

@@ -35,7 +35,7 @@ namespace KeyMaker
         /// </summary>
         public Dictionary<EltaRio.OptimizelyFlag, bool> Refresh(IReadOnlyDictionary<string, string> features, ICredential? selectedCredential)
         {
-            if (DorraFen.EndPointVars.IsOptimizelyEnabled)
+            if (DorraFen.EndPointVars.EndPointVars.IsOptimizelyEnabled)
             {
                 if (selectedCredential != null)
                 {

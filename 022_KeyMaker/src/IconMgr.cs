@@ -1,4 +1,4 @@
-using DorraFen;
+using EndPointVars = DorraFen.EndPointVars;
 using KmClient;
 using KmLocalization;
 using System.Drawing;
@@ -347,11 +347,11 @@ namespace KeyMaker
                     // Select User Or Machine Mode Notification Icon Guid
                     if (App.Globals.InstallMode == TelleNex.InstallMode.UserMode)
                     {
-                        guid = EndPointVars.GetValue("ZEROENV_WINDOWS_USER_NOTIFY_ICON");
+                        guid = EndPointVars.EndPointVars.GetValue("ZEROENV_WINDOWS_USER_NOTIFY_ICON");
                     }
                     else
                     {
-                        guid = EndPointVars.GetValue("ZEROENV_WINDOWS_SYSTEM_NOTIFY_ICON");
+                        guid = EndPointVars.EndPointVars.GetValue("ZEROENV_WINDOWS_SYSTEM_NOTIFY_ICON");
                     }
                     BILogging.Log.Write("IconMgr:ShowIcon Creating TaskTray Icon.");
                     _notifyIcon = new NotifyIcon(App.CurrentApplication.AppWindow, guid, icon);

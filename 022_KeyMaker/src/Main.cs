@@ -20,7 +20,7 @@ namespace KeyMaker
 
             // The configuration must load first because the Sentry options below read the DSN,
             // channel and version from it.
-            if (!DorraFen.EndPointVars.InitJsonConfig())
+            if (!DorraFen.EndPointVars.EndPointVars.InitJsonConfig())
             {
                 MessageBox.Show("Error: Unable to start Authenticator. Configuration file not found.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;

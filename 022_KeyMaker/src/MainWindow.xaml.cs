@@ -38,7 +38,7 @@ using CoreBridge;
 using Application = System.Windows.Application;
 using Brushes = System.Windows.Media.Brushes;
 using Point = System.Windows.Point;
-using DorraFen;
+using EndPointVars = DorraFen.EndPointVars;
 
 namespace KeyMaker
 {
@@ -138,7 +138,7 @@ namespace KeyMaker
 		public Visibility SendFeedbackVisibility
 		{
 			get {
-				return (EndPointVars.IsSentryEnabled ?Visibility.Visible :Visibility.Collapsed );
+				return (EndPointVars.EndPointVars.IsSentryEnabled ?Visibility.Visible :Visibility.Collapsed );
 			}
 		}
 

@@ -1,4 +1,4 @@
-using DorraFen;
+using EndPointVars = DorraFen.EndPointVars;
 using EltaRio;
 using ZendaLix;
 using ZendaLix.ServiceMessages;

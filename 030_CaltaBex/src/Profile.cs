@@ -1,4 +1,4 @@
-using RalveBex;
+using BILogging;
 using Newtonsoft.Json;
 using System;
 using System.Text;

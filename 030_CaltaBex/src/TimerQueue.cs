@@ -6,6 +6,8 @@ using System.Threading;
 
 namespace CaltaBex
 {
+    public delegate void TimerQueueDelegate<T>(ulong id, T obj);
+
     /// <summary>
     /// Runs callbacks on one background thread once their delay elapses. Entries are grouped by due
     /// time in milliseconds, so callbacks due at the same tick share one list and run in insertion

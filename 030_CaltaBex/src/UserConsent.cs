@@ -11,6 +11,8 @@ using WinRT;
 
 namespace CaltaBex
 {
+    public delegate void RequestVerificationCallback(UserConsentVerificationResult result);
+
     public static class UserConsent
     {
         private const int WM_CLOSE = 0x0010;

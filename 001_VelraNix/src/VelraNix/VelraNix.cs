@@ -13,6 +13,10 @@ namespace VelraNix
         private BILoggingCallback m_Logger;
         private GCHandle m_Ptr;
 
+        public BILoggingInterface(BILoggingCallback logger)
+        {
+            m_Logger = logger;
+        }
         private void ReleaseNative()
         {
         }
@@ -82,6 +86,19 @@ namespace VelraNix
                     return Position - 245;
                 }
                 return -1;
+            }
+        }
+        // WinBio ANSI 381 positions 1..10, then the unspecified slots 01..10
+        private static readonly string[] Names = { "Unknown", "Right thumb", "Right index finger", "Right middle finger", "Right ring finger", "Right little finger", "Left thumb", "Left index finger", "Left middle finger", "Left ring finger", "Left little finger" };
+        public string PositionName
+        {
+            get
+            {
+                if (IsUnspecifiedPosition)
+                {
+                    return "Unspecified " + (UnspecifiedPositionIndex + 1);
+                }
+                return Position < Names.Length ? Names[Position] : "Unknown";
             }
         }
     }

@@ -4,7 +4,7 @@ namespace VelraNix;
 /// <summary>
 /// This class has no members, and constructing it has no effect.
 /// </summary>
-public class WTSFunctions
+public partial class WTSFunctions
     {
         public WTSFunctions()
         {

@@ -1,6 +1,7 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
+using Unit = Microsoft.FSharp.Core.Unit;
 using DaldaBex;
 using CaltaBex;
 using EltaRio;

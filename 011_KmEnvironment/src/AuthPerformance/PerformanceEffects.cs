@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using CoreClient;
-using DaldaBex.Effect;
+using static DaldaBex.Effect;
 using Microsoft.FSharp.Core;
 using Sentry;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 using BILogging;
-using DorraFen;
+using EndPointVars = DorraFen.EndPointVars;
 using EltaRio;
 using EltaRio.Notifications;
 using QuavaLin;

@@ -58,8 +58,8 @@ public static partial class Environment
                 // Both schedulers take AsyncEnvironment.live directly rather than the
                 // asyncEnvironment local. Any change to which async environment is used has to be
                 // made in both places.
-                var schedulerA = Scheduler.SchedulerHandle.main(AsyncEnvironment.live);
-                var schedulerB = Scheduler.SchedulerHandle.background(AsyncEnvironment.live);
+                var schedulerA = Scheduler.Dispatcher.main(AsyncEnvironment.live);
+                var schedulerB = Scheduler.Dispatcher.background(AsyncEnvironment.live);
                 Effect.Effect<string> stringEffectA = new(ReadDistinctId.Instance);
                 Effect.Effect<Microsoft.Win32.PowerModes> powerModeEffect = new(SubscribePowerModeEvent.Instance);
                 var deviceInfoLookupFn = CollectDeviceInfoEffect.Instance;
@@ -139,8 +139,8 @@ public static partial class Environment
                 var stringSinkFn = NoOpStringHandlerD.Instance;
                 // The mock schedulers are built on the mock async environment, so any scheduling
                 // runs through that mock and not through real threads.
-                var schedulerA = Scheduler.SchedulerHandle.main(AsyncEnvironment.mock);
-                var schedulerB = Scheduler.SchedulerHandle.background(AsyncEnvironment.mock);
+                var schedulerA = Scheduler.Dispatcher.main(AsyncEnvironment.mock);
+                var schedulerB = Scheduler.Dispatcher.background(AsyncEnvironment.mock);
                 Effect.Effect<string> stringEffectA = new(MachineIdProvider.Instance);
                 Effect.Effect<Microsoft.Win32.PowerModes> powerModeEffect = Effect.Effect<Microsoft.Win32.PowerModes>.empty;
                 var deviceInfoLookupFn = NoOpDeviceInfoHandler.Instance;

@@ -4,6 +4,7 @@ using CaltaBex;
 using TelleNex;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
+using Unit = Microsoft.FSharp.Core.Unit;
 using Microsoft.FSharp.Core.CompilerServices;
 
 namespace KmEnvironment {

@@ -8,9 +8,10 @@ using BILogging;
 using BINativeOps;
 using TelleNex;
 using CaltaBex;
-using DaldaBex.Effect;
+using static DaldaBex.Effect;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
+using Unit = Microsoft.FSharp.Core.Unit;
 
 namespace KmEnvironment {
   

@@ -9,7 +9,7 @@ using BIDB;
 using PelreTec;
 using EltaRio.Basic;
 using DorraFen.EndPointVars;
-using DaldaBex.Effect;
+using static DaldaBex.Effect;
 
 
 public static partial class Environment
@@ -272,7 +272,7 @@ public static partial class Environment
         {
             // The current time comes from the mock scheduler instead of the system clock, so
             // time-dependent logic sees the scheduler's value.
-            return cb.Invoke(MockScheduler.mockScheduler.asv);
+            return cb.Invoke(MockScheduler.mockScheduler.Date);
         }
 
         internal static readonly SchedulerNowProvider Instance = new SchedulerNowProvider();

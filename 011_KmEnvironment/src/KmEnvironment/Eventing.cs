@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using EltaRio.Basic;
 using BIEventClient;
 using BILogging;
-using DaldaBex.Effect;
+using static DaldaBex.Effect;
 using Microsoft.FSharp.Core;
 
 [CompilationMapping(SourceConstructFlags.Module)]
@@ -551,7 +551,7 @@ public static partial class Eventing
 
         public override Effect<Nothing> Invoke(IEventLogger elog)
         {
-            return new DaldaBex.Effect.Effect<DaldaBex.Effect.Nothing>(new PopClosure(elog));
+            return new DaldaBex.Effect.Effect<Nothing>(new PopClosure(elog));
         }
 
         internal static readonly PopFunc Instance = new PopFunc();
@@ -609,7 +609,7 @@ public static partial class Eventing
         {
             // Deferred the same way: building this effect writes no log line and emits nothing
             // until it is run.
-            return new DaldaBex.Effect.Effect<DaldaBex.Effect.Nothing>(new EmitEventClosure(elog, clientEvent));
+            return new DaldaBex.Effect.Effect<Nothing>(new EmitEventClosure(elog, clientEvent));
         }
 
         internal static readonly EmitEventFunc Instance = new EmitEventFunc();
@@ -650,7 +650,7 @@ public static partial class Eventing
         public override Effect<Nothing> Invoke(CoreConfig config)
         {
             // Only captures the config; the sending happens when the effect is run.
-            return new DaldaBex.Effect.Effect<DaldaBex.Effect.Nothing>(new SendEventsClosure(config));
+            return new DaldaBex.Effect.Effect<Nothing>(new SendEventsClosure(config));
         }
 
         internal static readonly SendEventsFunc Instance = new SendEventsFunc();

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using CoreClient.Performance;
-using DaldaBex.Effect;
+using static DaldaBex.Effect;
 using Microsoft.FSharp.Core;
 using Sentry;
 using static Prelude;

@@ -1746,7 +1746,7 @@ namespace KmEnvironment
         // the main scheduler. That covers the first NotificationId and the later
         // notification-driven DataFile or Exception events, even when the SDK raises them
         // elsewhere.
-        return Scheduler.observeOn<RemoteConfigEnvironment.RemoteConfigUpdateEvent>(Scheduler.SchedulerHandle.main(AsyncEnvironment.live), new DaldaBex.Effect.Effect<RemoteConfigEnvironment.RemoteConfigUpdateEvent>(new RemoteConfigEnvironment.StartListeningFunction(client)));
+        return Scheduler.observeOn<RemoteConfigEnvironment.RemoteConfigUpdateEvent>(Scheduler.Dispatcher.main(AsyncEnvironment.live), new DaldaBex.Effect.Effect<RemoteConfigEnvironment.RemoteConfigUpdateEvent>(new RemoteConfigEnvironment.StartListeningFunction(client)));
       }
 
       internal static readonly RemoteConfigEnvironment.StartListeningHandler StartListeningInstance = new RemoteConfigEnvironment.StartListeningHandler();
@@ -1843,7 +1843,7 @@ namespace KmEnvironment
         // Order matters here. subscribeOn background runs the start and the download off the main
         // scheduler, and the inner observeOn main brings the single resulting event back to main.
         // Dropping subscribeOn would run the download on the caller's scheduler.
-        return Scheduler.subscribeOn<RemoteConfigEnvironment.RemoteConfigStartEvent>(Scheduler.SchedulerHandle.background(AsyncEnvironment.live), Scheduler.observeOn<RemoteConfigEnvironment.RemoteConfigStartEvent>(Scheduler.SchedulerHandle.main(AsyncEnvironment.live), new DaldaBex.Effect.Effect<RemoteConfigEnvironment.RemoteConfigStartEvent>(new RemoteConfigEnvironment.StartWithoutDataFileFunction(client))));
+        return Scheduler.subscribeOn<RemoteConfigEnvironment.RemoteConfigStartEvent>(Scheduler.Dispatcher.background(AsyncEnvironment.live), Scheduler.observeOn<RemoteConfigEnvironment.RemoteConfigStartEvent>(Scheduler.Dispatcher.main(AsyncEnvironment.live), new DaldaBex.Effect.Effect<RemoteConfigEnvironment.RemoteConfigStartEvent>(new RemoteConfigEnvironment.StartWithoutDataFileFunction(client))));
       }
 
       internal static readonly RemoteConfigEnvironment.StartWithoutDataFileHandler StartWithoutDataFileInstance = new RemoteConfigEnvironment.StartWithoutDataFileHandler();

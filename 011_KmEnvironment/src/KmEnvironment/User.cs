@@ -4,7 +4,7 @@ namespace KmEnvironment
     using EltaRio;
     using DalriLio;
     using BILogging;
-    using DaldaBex.Effect;
+    using static DaldaBex.Effect;
     using Microsoft.FSharp.Core;
     using System;
     using System.Collections;
@@ -509,8 +509,8 @@ namespace KmEnvironment
                         // Filled in by the native call through ref. The value is used only when
                         // the return code is SUCCESS.
                         var upn = "";
-                        var result = CaltaBex.AzureADUtils.GetUpn(ref upn);
-                        if (result == CaltaBex.AzureADUtils.ReturnCode.SUCCESS)
+                        var result = CaltaBex.AzureADUtils.GetUpn(out upn);
+                        if (result == CaltaBex.AzureADUtils.ReturnCode.RC_Ok)
                             return FSharpResult<string, string>.NewOk(upn);
                         else
                         {
@@ -542,8 +542,8 @@ namespace KmEnvironment
                 case var _ when (joinType.IsHybridADJoined || joinType.IsAzureADJoined):
                     {
                         var deviceId = "";
-                        var result = CaltaBex.AzureADUtils.GetDeviceId(ref deviceId);
-                        if (result == CaltaBex.AzureADUtils.ReturnCode.SUCCESS)
+                        var result = CaltaBex.AzureADUtils.GetDeviceId(out deviceId);
+                        if (result == CaltaBex.AzureADUtils.ReturnCode.RC_Ok)
                             return FSharpResult<string, string>.NewOk(deviceId);
                         else
                         {
@@ -571,8 +571,8 @@ namespace KmEnvironment
                 case var _ when joinType.IsAzureADJoined:
                     {
                         var tenantId = "";
-                        var result = CaltaBex.AzureADUtils.GetTenantId(ref tenantId);
-                        if (result == CaltaBex.AzureADUtils.ReturnCode.SUCCESS)
+                        var result = CaltaBex.AzureADUtils.GetTenantId(out tenantId);
+                        if (result == CaltaBex.AzureADUtils.ReturnCode.RC_Ok)
                             return FSharpResult<FSharpOption<string>, string>.NewOk(FSharpOption<string>.Some(tenantId));
                         else
                         {

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.FSharp.Core;
+using Unit = Microsoft.FSharp.Core.Unit;
 using Microsoft.FSharp.Collections;
 using CaltaBex;
 using static CaltaBex.WinEventWatcher;

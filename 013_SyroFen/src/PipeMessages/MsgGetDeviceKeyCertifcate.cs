@@ -31,7 +31,7 @@ namespace SyroFen.PipeMessages {
                     // Any return code other than Success stops the request, and the client gets a
                     // generic message while the code itself goes only to the log.
                     aadResult = AzureADUtils.GetDeviceId(out deviceId);
-                    if (aadResult != AzureADUtils.ReturnCode.Success) {
+                    if (aadResult != AzureADUtils.ReturnCode.RC_Ok) {
                         Log.Write($"Desktop Login is not enabled client: {client.Handle}  Error: {aadResult}");
                         client.WriteError($"Failed to get azure Device ID.", context);
                         return;

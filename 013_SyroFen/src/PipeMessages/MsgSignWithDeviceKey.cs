@@ -30,7 +30,7 @@ namespace SyroFen.PipeMessages
                     }
 
                     var proc = CaltaBex.AzureADUtils.GetDeviceId(out string deviceID);
-                    if (CaltaBex.AzureADUtils.ReturnCode.SUCCESS != proc) {
+                    if (CaltaBex.AzureADUtils.ReturnCode.RC_Ok != proc) {
                         BILogging.Log.Write($"Failed to get device id for client: {client.Handle}  Error: {proc}");
                         client.WriteError($"Failed to get azure Device ID.", context);
                         return;

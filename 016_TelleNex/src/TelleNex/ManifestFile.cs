@@ -32,6 +32,8 @@ namespace TelleNex
         /// <summary>Arguments for the command line</summary>
         public string CommandArgs { get; }
 
+        internal string ba => Type; internal string bb => URL; internal string bc => SHA256; internal string bd => CommandLine; internal string be => CommandArgs;
+
         /// <summary>
         /// Prints one field per line with '\n' regardless of platform, in a record-like form.
         /// </summary>

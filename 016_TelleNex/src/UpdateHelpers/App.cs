@@ -195,5 +195,11 @@ namespace TelleNex
         User = 0,
         System = 1,
         DesktopLogin = 2,
+        UserMode = User,
+        Machine = System,
+        Website = System,
+        DesktopAuth = DesktopLogin,
+        DeveloperMenu = DesktopLogin,
+        http = DesktopLogin,
     }
 }

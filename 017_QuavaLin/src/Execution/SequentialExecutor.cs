@@ -1,6 +1,6 @@
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
-using EldeLor;
+using BILogging;
 
 namespace QuavaLin.Execution;
 

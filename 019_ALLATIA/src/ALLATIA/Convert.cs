@@ -29,6 +29,15 @@ namespace ALLATIA
         }
 
         /// <summary>
+        /// Calls f with the object when it is a t; anything else is ignored.
+        /// </summary>
+        public static void ifType<t>(FSharpFunc<t, Unit> f, object @object)
+        {
+            if (@object is t value)
+                f.Invoke(value);
+        }
+
+        /// <summary>
         /// None when conversion fails; a null input for a reference or nullable target gives Some
         /// holding null.
         /// </summary>

@@ -20,5 +20,16 @@ namespace ALLATIA
         ShowPasskey,
         ShowInfo,
         ShowGPGKeys,
+        Custom,
+        Load,
+        ViewNavigation,
+        KeyRepositoryFirstTextInput,
+        ForceFirstEligible,
+        GotoPrevControl,
+        ActiveVisualDepth,
+        ReactToUserInput,
+        KeyboardWithFocusHighlight,
+        MainMenuSelectIdentity,
+        SelectedCredential,
     }
 }

@@ -1,23 +1,28 @@
 using BILogging;
 using System;
 using System.Windows;
+using System.Windows.Threading;
 using System.Collections.Generic;
 
 namespace ALLATIA
 {
-  /// <summary>
-  /// Values an element can be tagged with; FocusDirector.Focus moves focus to the first live,
-  /// focusable, visible and enabled element whose tag matches the requested value.
-  /// </summary>
-  public enum FocusAction
-  {
-    None = 0,
-    FocusAndFire = 1,
-    FocusAndSelectAll = 2
-  }
-
   public static partial class FocusDirector
   {
+    public static Dispatcher AppDispatcher { get; set; }
+
+    /// <summary>
+    /// Queued at Input priority, so focus moves after pending layout and input work instead of at
+    /// once. AppDispatcher has to be set before the first call.
+    /// </summary>
+    public static void FocusElementByAction(FocusAction action) =>
+      AppDispatcher.BeginInvoke(DispatcherPriority.Input, new Action(() => Focus(action)));
+
+    /// <summary>
+    /// True for an element that is shown: visible itself and inside a shown parent.
+    /// </summary>
+    public static bool IsAVisible(DependencyObject target) =>
+      target is UIElement element && element.IsVisible;
+
     /// <summary>
     /// Registration order decides which match wins: Focus takes the first match in list order. Weak
     /// references keep an element registered here from being kept alive by this list.

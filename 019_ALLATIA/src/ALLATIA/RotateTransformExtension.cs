@@ -23,4 +23,7 @@ public partial class RotateTransformExtension : MarkupExtension
     public double CenterX { get => CenterXValue; set => CenterXValue = value; }
 
     public double CenterY { get => CenterYValue; set => CenterYValue = value; }
+
+    public override object ProvideValue(IServiceProvider serviceProvider) =>
+        new System.Windows.Media.RotateTransform(Angle, CenterX, CenterY);
 }

@@ -27,4 +27,7 @@ public partial class ScaleTransformExtension : MarkupExtension
     public double CenterX { get => CenterXOffsetValue; set => CenterXOffsetValue = value; }
 
     public double CenterY { get => CenterYOffsetValue; set => CenterYOffsetValue = value; }
+
+    public override object ProvideValue(IServiceProvider serviceProvider) =>
+        new System.Windows.Media.ScaleTransform(ScaleX, ScaleY, CenterX, CenterY);
 }

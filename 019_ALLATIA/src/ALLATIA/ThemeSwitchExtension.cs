@@ -51,4 +51,23 @@ public partial class ThemeSwitchExtension : MarkupExtension
 
         return null;
     }
+
+    /// <summary>
+    /// Binds to the current theme's IsLight, so the value follows both a theme switch and a
+    /// light/dark change; the chosen value is converted to the target's type.
+    /// </summary>
+    internal Binding createBinding(object light, object dark) =>
+        new Binding("Current.IsLight") { Source = Themes.Instance, Converter = new LightDarkConverter(light, dark) };
+
+    private sealed class LightDarkConverter(object light, object dark) : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            var converted = ALLATIA.Convert.toType(targetType, Equals(value, true) ? light : dark);
+            return converted != null ? converted.Value : DependencyProperty.UnsetValue;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
+            throw new NotSupportedException();
+    }
 }

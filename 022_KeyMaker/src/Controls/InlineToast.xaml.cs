@@ -82,7 +82,7 @@ public partial class InlineToast
     {
         get
         {
-            if (_toast is null || !DorraFen.EndPointVars.IsSentryEnabled)
+            if (_toast is null || !DorraFen.EndPointVars.EndPointVars.IsSentryEnabled)
             {
                 return false;
             }

@@ -10,7 +10,7 @@ namespace KeyMaker.MainWindowViews
     using ALLATIA;
     using DalriLio;
     using Microsoft.FSharp.Core;
-    using DaldaBex.Store;
+    using static DaldaBex.Store;
     using KmLocalization;
     using JalriTro;
     /// <summary>

@@ -4,7 +4,7 @@ namespace KeyMaker.MainWindowViews
     using VelraNix;
     using ALLATIA;
     using JalriTro;
-    using DaldaBex.Store;
+    using static DaldaBex.Store;
     using System;
     using System.Media;
     using System.Runtime.InteropServices;

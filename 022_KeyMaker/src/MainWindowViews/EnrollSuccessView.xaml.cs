@@ -58,7 +58,7 @@ namespace KeyMaker.MainWindowViews
             JalriTro.NetMap.DesktopLoginIStore.Send(JalriTro.DLAction.Cancel);
         }
 
-        public bool OnPreCloseDialog(GalreTo.ThemedWindow window)
+        public override bool OnPreCloseDialog(ALLATIA.MainWindowView window)
         {
             // Same prompt as the Done button; returning true lets the close go ahead whatever the
             // answer.

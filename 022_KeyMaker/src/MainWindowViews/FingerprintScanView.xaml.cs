@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using VelraNix;
 using DalriLio;
 using JalriTro;
-using DaldaBex.Store;
+using static DaldaBex.Store;
 using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews

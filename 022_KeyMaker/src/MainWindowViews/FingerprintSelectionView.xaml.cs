@@ -2,7 +2,7 @@ using Microsoft.FSharp.Core;
 using DalriLio;
 using ALLATIA;
 using JalriTro;
-using DaldaBex.Store;
+using static DaldaBex.Store;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -43,13 +43,13 @@ namespace KeyMaker.MainWindowViews
 						ErrorTitle = null; 
 						ErrorText = null;
 						// NONE clears the texts but still allows a report when Sentry is enabled.
-						SendErrorReport = DorraFen.EndPointVars.IsSentryEnabled;
+						SendErrorReport = DorraFen.EndPointVars.EndPointVars.IsSentryEnabled;
 						break;
 
 					case RegistrationErrorType.UNABLE_TO_REGISTER:
 
 						ErrorTitle = Localization.registrationFailureUnableToRegisterCredential;
-						if(DorraFen.EndPointVars.IsSentryEnabled)
+						if(DorraFen.EndPointVars.EndPointVars.IsSentryEnabled)
 						{
 							// The feedback line and report button are offered only when Sentry is
 							// enabled.

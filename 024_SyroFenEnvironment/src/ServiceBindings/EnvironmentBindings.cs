@@ -2,7 +2,7 @@ using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using System;
 using System.Diagnostics;
-using ZendaLix;
+using ServiceMessages = ZendaLix.ServiceMessages;
 using FSharpEffect = DaldaBex.Effect.Effect<Nothing>;
 
 namespace ServiceBindings
@@ -214,7 +214,7 @@ namespace ServiceBindings
     {
       // Mock time comes from the mock scheduler, so clock and scheduled work advance together in
       // tests.
-      return cb.Invoke(SyroFenEnvironment.MockScheduler.mockScheduler.ek);
+      return cb.Invoke(KmEnvironment.MockScheduler.mockScheduler.Date);
     }
   }
 

@@ -4,9 +4,10 @@ using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using ServiceBindings;
-using static ZendaLix.ServiceMessages;
+using ZendaLix.ServiceMessages;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using static Scheduler;
+using KmEnvironment;
+using static KmEnvironment.Scheduler;
 using FSharpEffect = DaldaBex.Effect.Effect<Nothing>;
 
 namespace SyroFenEnvironment
@@ -34,9 +35,9 @@ namespace SyroFenEnvironment
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal FSharpFunc<string, FSharpEffect> LogFn;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal ai MainSchedulerRef;
+    internal Dispatcher MainSchedulerRef;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal ai BackgroundSchedulerRef;
+    internal Dispatcher BackgroundSchedulerRef;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal FSharpFunc<UpdateProgress, FSharpEffect> SendProgressFn;
     [CompilationMapping(SourceConstructFlags.Field, 0)]
@@ -61,10 +62,10 @@ namespace SyroFenEnvironment
     public FSharpFunc<string, FSharpEffect> log => LogFn;
 
     [CompilationMapping(SourceConstructFlags.Field, 7)]
-    public ai mainScheduler => MainSchedulerRef;
+    public Dispatcher mainScheduler => MainSchedulerRef;
 
     [CompilationMapping(SourceConstructFlags.Field, 8)]
-    public ai backgroundScheduler => BackgroundSchedulerRef;
+    public Dispatcher backgroundScheduler => BackgroundSchedulerRef;
 
     [CompilationMapping(SourceConstructFlags.Field, 9)]
     public FSharpFunc<UpdateProgress, FSharpEffect> sendUpdateProgress => SendProgressFn;
@@ -74,7 +75,7 @@ namespace SyroFenEnvironment
     /// reads them by reflection.
     /// </summary>
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(Environment))]
-    public Environment(FSharpFunc<string, FSharpEffect> fatal, DaldaBex.Effect.Effect<FSharpOption<string>> requestUpdate, DaldaBex.Effect.Effect<bool> getUpdatesDisabled, DaldaBex.Effect.Effect<DateTime> getCurrentTime, DaldaBex.Effect.Effect<FSharpOption<DateTime>> getNextUpdateTime, FSharpFunc<FSharpOption<DateTime>, FSharpEffect> setNextUpdateTime, FSharpFunc<string, FSharpEffect> log, ai mainScheduler, ai backgroundScheduler, FSharpFunc<UpdateProgress, FSharpEffect> sendUpdateProgress)
+    public Environment(FSharpFunc<string, FSharpEffect> fatal, DaldaBex.Effect.Effect<FSharpOption<string>> requestUpdate, DaldaBex.Effect.Effect<bool> getUpdatesDisabled, DaldaBex.Effect.Effect<DateTime> getCurrentTime, DaldaBex.Effect.Effect<FSharpOption<DateTime>> getNextUpdateTime, FSharpFunc<FSharpOption<DateTime>, FSharpEffect> setNextUpdateTime, FSharpFunc<string, FSharpEffect> log, Dispatcher mainScheduler, Dispatcher backgroundScheduler, FSharpFunc<UpdateProgress, FSharpEffect> sendUpdateProgress)
     {
       FatalFn = fatal;
       RequestUpdateFn = requestUpdate;
@@ -100,7 +101,7 @@ namespace SyroFenEnvironment
       {
         // Update checks only consult the manifest in the http install mode; the live requestUpdate
         // in any other mode yields None.
-        return new Environment(FatalEffectFactory.Instance, new DaldaBex.Effect.Effect<FSharpOption<string>>(UpdateRequestHandler.Instance), new DaldaBex.Effect.Effect<bool>(UpdatesDisabledQuery.Instance), new DaldaBex.Effect.Effect<DateTime>(UtcNowQuery.Instance), new DaldaBex.Effect.Effect<FSharpOption<DateTime>>(NextUpdateTimeQuery.Instance), NextUpdateTimeSetFactory.Instance, LogEffectFactory.Instance, ai.main(AsyncEnvironment.live), ai.background(AsyncEnvironment.live), ProgressEffectFactory.Instance);
+        return new Environment(FatalEffectFactory.Instance, new DaldaBex.Effect.Effect<FSharpOption<string>>(UpdateRequestHandler.Instance), new DaldaBex.Effect.Effect<bool>(UpdatesDisabledQuery.Instance), new DaldaBex.Effect.Effect<DateTime>(UtcNowQuery.Instance), new DaldaBex.Effect.Effect<FSharpOption<DateTime>>(NextUpdateTimeQuery.Instance), NextUpdateTimeSetFactory.Instance, LogEffectFactory.Instance, Dispatcher.main(AsyncEnvironment.live), Dispatcher.background(AsyncEnvironment.live), ProgressEffectFactory.Instance);
       }
     }
 
@@ -109,7 +110,7 @@ namespace SyroFenEnvironment
     /// registry, the log or the progress callback; reads give None or false, and time comes from
     /// MockTimeQuery.
     /// </summary>
-    public static Environment mock => new Environment(EmptyStringEffectFactory.Instance, DaldaBex.Effect.Effect<FSharpOption<string>>.__n0e9efe4d1b1b67cd996719c2(null), DaldaBex.Effect.Effect<bool>.__n0e9efe4d1b1b67cd996719c2(false), new DaldaBex.Effect.Effect<DateTime>(MockTimeQuery.Instance), DaldaBex.Effect.Effect<FSharpOption<DateTime>>.__n0e9efe4d1b1b67cd996719c2(null), EmptyNextUpdateTimeEffectFactory.Instance, EmptyLogEffectFactory.Instance, ai.main(AsyncEnvironment.mock), ai.background(AsyncEnvironment.mock), EmptyProgressEffectFactory.Instance);
+    public static Environment mock => new Environment(EmptyStringEffectFactory.Instance, DaldaBex.Effect.Effect<FSharpOption<string>>.__n0e9efe4d1b1b67cd996719c2(null), DaldaBex.Effect.Effect<bool>.__n0e9efe4d1b1b67cd996719c2(false), new DaldaBex.Effect.Effect<DateTime>(MockTimeQuery.Instance), DaldaBex.Effect.Effect<FSharpOption<DateTime>>.__n0e9efe4d1b1b67cd996719c2(null), EmptyNextUpdateTimeEffectFactory.Instance, EmptyLogEffectFactory.Instance, Dispatcher.main(AsyncEnvironment.mock), Dispatcher.background(AsyncEnvironment.mock), EmptyProgressEffectFactory.Instance);
   }
 
   [CompilationMapping(SourceConstructFlags.Module)]

@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Core;
 using System;
 using System.Diagnostics;
-using ZendaLix;
+using ServiceMessages = ZendaLix.ServiceMessages;
 using ServiceBindings;
 
 namespace SyroFenEnvironment

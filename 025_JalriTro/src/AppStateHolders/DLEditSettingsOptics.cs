@@ -1,6 +1,6 @@
 using JalriTro;
-using DaldaBex.Optics;
-using DaldaBex.Reducer;
+using static DaldaBex.Optics;
+using static DaldaBex.Reducer;
 using Microsoft.FSharp.Core;
 using System.Security;
 

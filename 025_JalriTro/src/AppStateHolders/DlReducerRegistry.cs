@@ -1,7 +1,7 @@
 using EltaRio.Basic;
 using JalriTro;
-using DaldaBex.Optics;
-using DaldaBex.Reducer;
+using static DaldaBex.Optics;
+using static DaldaBex.Reducer;
 using Microsoft.FSharp.Core;
 using System;
 using System.Diagnostics;

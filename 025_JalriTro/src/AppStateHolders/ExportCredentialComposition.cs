@@ -1,6 +1,6 @@
 using JalriTro;
-using DaldaBex.Reducer;
-using DaldaBex.Optics;
+using static DaldaBex.Reducer;
+using static DaldaBex.Optics;
 using Microsoft.FSharp.Core;
 
 namespace AppStateHolders

@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using DaldaBex.Reducer;
+using static DaldaBex.Reducer;
 using Microsoft.FSharp.Core;
 using JalriTro;
 

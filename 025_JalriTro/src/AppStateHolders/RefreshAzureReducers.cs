@@ -1,9 +1,8 @@
 using Microsoft.FSharp.Core;
 using JalriTro;
 using DaldaBex;
-using DaldaBex.Reducer;
-using DaldaBex.Optics;
-using static DaldaBex.Reducer.Reducer_Module;
+using static DaldaBex.Reducer;
+using static DaldaBex.Optics;
 
 namespace AppStateHolders
 {

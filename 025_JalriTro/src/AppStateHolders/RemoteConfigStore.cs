@@ -3,9 +3,9 @@ using Microsoft.FSharp.Core;
 using KmEnvironment.RemoteConfig;
 using KmEnvironment.RemoteConfigEnvironment;
 using JalriTro;
-using DaldaBex.Optics;
-using DaldaBex.Reducer;
-using DaldaBex.Reducer.Lifecycle;
+using static DaldaBex.Optics;
+using static DaldaBex.Reducer;
+using static DaldaBex.Reducer.Lifecycle;
 
 namespace AppStateHolders
 {

@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using DaldaBex.Optics;
+using static DaldaBex.Optics;
 
 namespace AppStateHolders;
 

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using Prelude;
+using static Prelude;
 using Newtonsoft.Json;
 using KmEnvironment;
 using DaldaBex;

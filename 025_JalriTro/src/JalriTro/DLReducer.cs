@@ -2,7 +2,7 @@ using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using DaldaBex;
-using DaldaBex.Optics;
+using static DaldaBex.Optics;
 using BIEventClient;
 using EltaRio.Basic;
 

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using Prelude;
+using static Prelude;
 namespace JalriTro
 {
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]

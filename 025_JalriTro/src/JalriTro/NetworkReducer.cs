@@ -4,7 +4,7 @@ using Microsoft.FSharp.Core;
 using CoreBridge;
 using KmEnvironment;
 using DaldaBex;
-using DaldaBex.Reducer;
+using static DaldaBex.Reducer;
 using static DaldaBex.Effect;
 using Environment = KmEnvironment.Environment;
 

@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Newtonsoft.Json;
 using KmEnvironment;
-using DaldaBex.Reducer;
+using static DaldaBex.Reducer;
 using static DaldaBex.Effect;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static Microsoft.FSharp.Collections.ListModule;

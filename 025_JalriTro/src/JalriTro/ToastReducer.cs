@@ -1,9 +1,9 @@
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
-using DaldaBex.Reducer;
+using static DaldaBex.Reducer;
 using KmEnvironment;
-using DaldaBex.Optics;
+using static DaldaBex.Optics;
 using static DaldaBex.Effect;
 using JalriTro.Utils;
 using EltaRio.Notifications;

@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using TelleNex;
+using static TelleNex.UpdateMonad;
 using KmEnvironment;
 using KmLocalization;
 using DaldaBex;
@@ -66,7 +67,7 @@ public static partial class UpdateReducer {
 
     // A missing response becomes an error with no log effect, which means a failed download still
     // ends in MarkUpToDate but writes nothing to the log.
-    var response = UnitResultToEffects<string, UpdateAction>(ToResult<string>(res));
+    var response = UnitResultToEffects<string, UpdateAction>(toUnitResult<string>(res));
 
     var manifest = ResultModule.Bind(
       CreateResultPipeline<string, Manifest, UpdateAction>(FSharpFunc<string, FSharpResult<Manifest, string>>.FromConverter(json => Update.parseManifest(json))),
@@ -78,7 +79,7 @@ public static partial class UpdateReducer {
 
     var versioned = ResultModule.Bind(
       CreateErrorLogger<ManifestUpdate, Tuple<ManifestUpdate, Version>, UpdateAction>("Invalid version number.").Invoke(
-        FSharpFunc<ManifestUpdate, FSharpResult<Tuple<ManifestUpdate, Version>, Unit>>.FromConverter(u => ToResult<Tuple<ManifestUpdate, Version>>(TryPair<ManifestUpdate, Version>(u, Update.parseVersion(u.Version))))),
+        FSharpFunc<ManifestUpdate, FSharpResult<Tuple<ManifestUpdate, Version>, Unit>>.FromConverter(u => toUnitResult<Tuple<ManifestUpdate, Version>>(pairWith<ManifestUpdate, Version>(u, Update.parseVersion(u.Version))))),
       update);
 
     // versionFilter compares the newest manifest version against state.appVersion. A result of
@@ -86,7 +87,7 @@ public static partial class UpdateReducer {
     // never offers an update.
     var newer = ResultModule.Bind(
       CreateErrorLogger<Tuple<ManifestUpdate, Version>, Tuple<ManifestUpdate, Version>, UpdateAction>("Version is up-to-date").Invoke(
-        FSharpFunc<Tuple<ManifestUpdate, Version>, FSharpResult<Tuple<ManifestUpdate, Version>, Unit>>.FromConverter(tupledArg => ToResult<Tuple<ManifestUpdate, Version>>(TryPair<ManifestUpdate, Version>(tupledArg.Item1, Update.versionFilter(tupledArg.Item2, state.appVersion))))),
+        FSharpFunc<Tuple<ManifestUpdate, Version>, FSharpResult<Tuple<ManifestUpdate, Version>, Unit>>.FromConverter(tupledArg => toUnitResult<Tuple<ManifestUpdate, Version>>(pairWith<ManifestUpdate, Version>(tupledArg.Item1, Update.versionFilter(tupledArg.Item2, state.appVersion))))),
       versioned);
 
     var release = ResultModule.Bind(
@@ -95,10 +96,10 @@ public static partial class UpdateReducer {
           var u = tupledArg.Item1;
           var version = tupledArg.Item2;
           var selected = Update.selectRelease(u);
-          // selectRelease returning null means no release fits, so ToResult turns it into the Unit
+          // selectRelease returning null means no release fits, so toUnitResult turns it into the Unit
           // error that the "Release not found." logger reports. The last tuple field records
           // whether this pass was started by the user.
-          return ToResult<Tuple<Version, ManifestRelease, bool, bool>>(selected == null
+          return toUnitResult<Tuple<Version, ManifestRelease, bool, bool>>(selected == null
             ? null
             : FSharpOption<Tuple<Version, ManifestRelease, bool, bool>>.Some(new Tuple<Version, ManifestRelease, bool, bool>(version, selected.Value, u.Automatic, state.status.Equals(UpdateStatus.ManualChecking))));
         })),

@@ -96,7 +96,7 @@ namespace KmEnvironment
       get
       {
         // Each read builds a new instance around the scheduling closures.
-        return new AsyncEnvironment(AppState.AsyncClosures.MainThreadStarter.Shared, AppState.AsyncClosures.MainThreadDelayedStarter.Shared, AppState.AsyncClosures.CallbackStarter.Shared, AppState.AsyncClosures.TimedDelayedStarter.Shared);
+        return new AsyncEnvironment(AuthPerformance.AsyncClosures.MainThreadStarter.Shared, AuthPerformance.AsyncClosures.MainThreadDelayedStarter.Shared, AuthPerformance.AsyncClosures.CallbackStarter.Shared, AuthPerformance.AsyncClosures.TimedDelayedStarter.Shared);
       }
     }
 
@@ -105,7 +105,7 @@ namespace KmEnvironment
       get
       {
         // Each read builds a new instance around closures meant for tests.
-        return new AsyncEnvironment(AppState.AsyncClosures.MockImmediateScheduler.Shared, AppState.AsyncClosures.MockDelayedScheduler.Shared, AppState.AsyncClosures.MockImmediateRecurring.Shared, AppState.AsyncClosures.MockDelayedRecurring.Shared);
+        return new AsyncEnvironment(AuthPerformance.AsyncClosures.MockImmediateScheduler.Shared, AuthPerformance.AsyncClosures.MockDelayedScheduler.Shared, AuthPerformance.AsyncClosures.MockImmediateRecurring.Shared, AuthPerformance.AsyncClosures.MockDelayedRecurring.Shared);
       }
     }
   }

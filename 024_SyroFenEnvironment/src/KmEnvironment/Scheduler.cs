@@ -38,7 +38,7 @@ public static partial class Scheduler {
         /// <summary>
         /// Thunks dispatched here go to the main-thread runners of async.
         /// </summary>
-        public static Dispatcher CreateMain(AsyncEnvironment async) {
+        public static Dispatcher main(AsyncEnvironment async) {
             return new Dispatcher(new MainDispatch(async));
         }
     }
