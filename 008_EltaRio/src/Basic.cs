@@ -140,7 +140,7 @@ namespace EltaRio
             /// Uses FSharp.Core's structured "%+A" formatting, which builds a fresh format object
             /// on every call. Keep it off hot paths.
             /// </summary>
-            public override string ToString() => PrintfModule.PrintFormatToString<FSharpFunc<CoreConfig, string>>(new PrintfFormat<FSharpFunc<CoreConfig, string>, Unit, string, string, CoreConfig>("%+A")).Invoke(this);
+            public override string ToString() => PrintfModule.PrintFormatToStringThen<FSharpFunc<CoreConfig, string>>(new PrintfFormat<FSharpFunc<CoreConfig, string>, Unit, string, string, CoreConfig>("%+A")).Invoke(this);
 
             /// <summary>
             /// Sorts by Channel, then DeviceGatewayUrl, then the remaining fields through
@@ -406,7 +406,7 @@ namespace EltaRio
         }
 
         /// <summary>
-        /// Re-reads OntologyAndDefaults.CoreConfigMock on every access, so callers get whatever
+        /// Re-reads Internal.CoreDefaults.Config on every access, so callers get whatever
         /// that member returns each time.
         /// </summary>
         public static CoreConfig CoreConfigMock => Internal.CoreDefaults.Config;
@@ -471,9 +471,9 @@ namespace EltaRio
 
             [SpecialName]
             [DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString<FSharpFunc<TrustedSource, string>>(new PrintfFormat<FSharpFunc<TrustedSource, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => PrintfModule.PrintFormatToStringThen<FSharpFunc<TrustedSource, string>>(new PrintfFormat<FSharpFunc<TrustedSource, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString<FSharpFunc<TrustedSource, string>>(new PrintfFormat<FSharpFunc<TrustedSource, string>, Unit, string, string, TrustedSource>("%+A")).Invoke(this);
+            public override string ToString() => PrintfModule.PrintFormatToStringThen<FSharpFunc<TrustedSource, string>>(new PrintfFormat<FSharpFunc<TrustedSource, string>, Unit, string, string, TrustedSource>("%+A")).Invoke(this);
 
             public int CompareTo(Basic.TrustedSource obj)
             {
@@ -727,9 +727,9 @@ namespace EltaRio
 
             [SpecialName]
             [DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString<FSharpFunc<FlowType, string>>(new PrintfFormat<FSharpFunc<FlowType, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => PrintfModule.PrintFormatToStringThen<FSharpFunc<FlowType, string>>(new PrintfFormat<FSharpFunc<FlowType, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString<FSharpFunc<FlowType, string>>(new PrintfFormat<FSharpFunc<FlowType, string>, Unit, string, string, FlowType>("%+A")).Invoke(this);
+            public override string ToString() => PrintfModule.PrintFormatToStringThen<FSharpFunc<FlowType, string>>(new PrintfFormat<FSharpFunc<FlowType, string>, Unit, string, string, FlowType>("%+A")).Invoke(this);
 
             public int CompareTo(Basic.FlowType obj)
             {
@@ -928,7 +928,7 @@ namespace EltaRio
                 _failure = failure;
             }
 
-            public override string ToString() => PrintfModule.PrintFormatToString<FSharpFunc<WebServerRequest, string>>(new PrintfFormat<FSharpFunc<WebServerRequest, string>, Unit, string, string, WebServerRequest>("%+A")).Invoke(this);
+            public override string ToString() => PrintfModule.PrintFormatToStringThen<FSharpFunc<WebServerRequest, string>>(new PrintfFormat<FSharpFunc<WebServerRequest, string>, Unit, string, string, WebServerRequest>("%+A")).Invoke(this);
 
             /// <summary>
             /// Hashes the failure callback first, then success, then the URL. This is the reverse
@@ -1083,7 +1083,7 @@ namespace EltaRio
                 _detail = detail;
             }
 
-            public override string ToString() => PrintfModule.PrintFormatToString<FSharpFunc<PromptDetails, string>>(new PrintfFormat<FSharpFunc<PromptDetails, string>, Unit, string, string, PromptDetails>("%+A")).Invoke(this);
+            public override string ToString() => PrintfModule.PrintFormatToStringThen<FSharpFunc<PromptDetails, string>>(new PrintfFormat<FSharpFunc<PromptDetails, string>, Unit, string, string, PromptDetails>("%+A")).Invoke(this);
 
             /// <summary>
             /// Label decides first. Detail is compared only when the labels tie, so prompts with
@@ -1306,9 +1306,9 @@ namespace EltaRio
 
             [SpecialName]
             [DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString<FSharpFunc<PathType, string>>(new PrintfFormat<FSharpFunc<PathType, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => PrintfModule.PrintFormatToStringThen<FSharpFunc<PathType, string>>(new PrintfFormat<FSharpFunc<PathType, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString<FSharpFunc<PathType, string>>(new PrintfFormat<FSharpFunc<PathType, string>, Unit, string, string, PathType>("%+A")).Invoke(this);
+            public override string ToString() => PrintfModule.PrintFormatToStringThen<FSharpFunc<PathType, string>>(new PrintfFormat<FSharpFunc<PathType, string>, Unit, string, string, PathType>("%+A")).Invoke(this);
 
             public int CompareTo(Basic.PathType obj)
             {
