@@ -7,6 +7,12 @@ namespace ZendaLix.ServiceMessages {
         NotEnrolled,
         EnrolledWithThisProfile,
         EnrolledWithKnownProfile,
-        EnrolledWithUnknownProfile
+        EnrolledWithUnknownProfile,
+
+        // The service's names (013 MsgQueryEnrollment, after TelroRel's VSC.EnrollmentProfileResult), same values.
+        NO_ENROLLMENT = NotEnrolled,
+        VALID_ENROLLMENT = EnrolledWithThisProfile,
+        SYSTEM_NOT_PREPARED = EnrolledWithKnownProfile,
+        WRONG_ENROLLMENT = EnrolledWithUnknownProfile
     }
 }

@@ -27,7 +27,11 @@ namespace ZendaLix.ServiceMessages
             /// this enum, so renaming them changes the wire format.
             /// </summary>
             [EnumMember(Value = "verified")] Verified,
-            [EnumMember(Value = "invalidScan")] InvalidScan
+            [EnumMember(Value = "invalidScan")] InvalidScan,
+
+            // The service's names (013 MsgBiometricGestureInput).
+            GreenGesture = Verified,
+            YellowGesture = InvalidScan
         }
 
         [DataMember]

@@ -45,5 +45,12 @@ public enum ProgressState {
 
     // Other names the service's update store sends the same states under.
     Errored = InvalidManifest,
-    Complete = UpToDate
+    Complete = UpToDate,
+
+    // The names the service's update manager (013 SvcUpdateMgr) sends them under.
+    VersionNotAvailable = OutOfDate,
+    VerifyingDownload = Verifying,
+    InstallingDownload = Installing,
+    InvalidCertificate = InvalidCredential,
+    FailedToInstall = InstallError
 }

@@ -8,9 +8,11 @@ using SyroFenLogic;
 using TelleNex;
 using CaltaBex;
 using KeyMaker;
+using Update = KeyMaker.Update;
 using KmLocalization;
 using System.Diagnostics;
 using System.Reflection.Metadata;
+using Microsoft.FSharp.Core;
 
 namespace SyroFen
 {

@@ -2,7 +2,7 @@ namespace QuavaLin;
 
 public enum ResultType { Error, Success }
 public enum RegistrationErrorType { None, General, LinkInvalid, DuplicateCredential }
-public enum CredentialState { Active, UserSuspended, UserDeleted, DeviceDeleted, Invalid }
+public enum CredentialState { Active, UserSuspended, UserDeleted, DeviceDeleted, Invalid, Deleted }
 /// <summary>
 /// The kind of link being handled.
 /// </summary>

@@ -1,5 +1,5 @@
 using EltaRio;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using QuavaLin;
 using CaltaBex;
 using DalriLio;

@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using GalreTo;
 using DalriLio;
 using BIPipes;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using Microsoft.Toolkit.Uwp.Notifications;
 using Windows.UI.Notifications;
 using Microsoft.FSharp.Core;

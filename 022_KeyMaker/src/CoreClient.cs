@@ -22,7 +22,7 @@ using JalriTro.Layered;
 using CoreClient;
 
 using EltaRio;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 using QuavaLin;
 

@@ -1,4 +1,4 @@
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using DalriLio;
 using KmLocalization;
 using Microsoft.Toolkit.Uwp.Notifications;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Concurrent;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using CoreClient;
 using JalriTro;
 using BILogging;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Configuration;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Threading;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using QuavaLin;
 using CoreBridge;
 using CoreClient;

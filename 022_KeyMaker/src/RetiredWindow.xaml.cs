@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Diagnostics;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 using JalriTro;
 using GalreTo;

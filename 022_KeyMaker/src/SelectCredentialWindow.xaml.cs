@@ -8,7 +8,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Timers;
 using JalriTro;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 using Application = System.Windows.Application;
 using Button = System.Windows.Controls.Button;

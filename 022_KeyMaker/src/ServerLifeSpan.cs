@@ -7,6 +7,6 @@ namespace KeyMaker
         /// <summary>
         /// Single shared reference to the local web server, null until assigned.
         /// </summary>
-        public static Server Server;
+        public static WebServer Server;
     }
 }

@@ -1,4 +1,4 @@
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using QuavaLin;
 using System;
 using System.Globalization;

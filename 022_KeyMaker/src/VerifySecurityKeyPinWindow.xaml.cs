@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using CaltaBex;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using CoreClient;
 using CoreClient.CoreMsg;
 

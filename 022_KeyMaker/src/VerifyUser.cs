@@ -1,4 +1,4 @@
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using BIDB;
 using System;
 using ALLATIA;

@@ -24,7 +24,7 @@ using JalriTro;
 using SelleTia;
 using KmClient;
 using KmClient.Sdk.Common;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 
 namespace KeyMaker;
 

@@ -1,14 +1,14 @@
 using System;
 using CaltaBex;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using BICrypto;
 using BILogging;
 using DorraFen.EndPointVars;
 using EltaRio;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using Microsoft.FSharp.Core;
 using System.Linq;
-using Performance;
+using static CoreClient.Performance;
 
 namespace CoreClient;
 
@@ -345,20 +345,20 @@ public static partial class Callbacks
                     new OkResponse<CoreMsg.ClientEnvironmentResponse>(
                         new CoreMsg.ClientEnvironmentResponse(
                             new CoreMsg.ClientEnvironment(
-                                source: keySource,
-                                storageStrategy: keyShareStrategy,
-                                usePgp: optimizelyFlags[OptimizelyFlag.PgpEnabled],
-                                secureFleetEnabled: optimizelyFlags[OptimizelyFlag.SecureFleetEnabled],
-                                gdcURL: EndPointVars.GdcURL,
-                                authBaseURL: EndPointVars.AuthBaseUrl,
-                                kmUriScheme: EndPointVars.KeyMakerURIScheme,
-                                kmAllowedDomains: EndPointVars.KeyMakerAllowedDomains,
-                                unattestedEventUrl: EndPointVars.UnattestedEventUrl,
-                                appStoreUrl: "",
-                                marketingUrl: "",
-                                kmSocketFileName: EndPointVars.KeyMakerSocketFileName,
-                                useDesktopLogin: autoProxyingEnabled,
-                                desktopLoginAuthBaseUrl: EndPointVars.DesktopLoginAuthBaseUrl
+                                keySource,
+                                keyShareStrategy,
+                                optimizelyFlags[OptimizelyFlag.PgpEnabled],
+                                optimizelyFlags[OptimizelyFlag.SecureFleetEnabled],
+                                EndPointVars.GdcURL,
+                                EndPointVars.AuthBaseUrl,
+                                EndPointVars.KeyMakerURIScheme,
+                                EndPointVars.KeyMakerAllowedDomains,
+                                EndPointVars.UnattestedEventUrl,
+                                "",
+                                "",
+                                EndPointVars.KeyMakerSocketFileName,
+                                autoProxyingEnabled,
+                                EndPointVars.DesktopLoginAuthBaseUrl
                             )
                         )
                     )

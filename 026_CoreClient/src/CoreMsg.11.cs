@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using Microsoft.FSharp.Core;
 using Newtonsoft.Json;
 

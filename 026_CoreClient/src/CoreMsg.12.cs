@@ -9,7 +9,7 @@ namespace CoreClient
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-        public sealed class ClientEnvironment : global::System.IEquatable<global::CoreClient.CoreMsg.ClientEnvironment>, global::System.IComparable, global::System.IComparable<global::CoreClient.CoreMsg.ClientEnvironment>, global::System.Collections.IStructuralEquatable, global::System.Collections.IStructuralComparable
+        public sealed partial class ClientEnvironment : global::System.IEquatable<global::CoreClient.CoreMsg.ClientEnvironment>, global::System.IComparable, global::System.IComparable<global::CoreClient.CoreMsg.ClientEnvironment>, global::System.Collections.IStructuralEquatable, global::System.Collections.IStructuralComparable
         {
             /// <summary>
             /// Backing fields are hidden from the debugger, so watch windows show only the public

@@ -140,7 +140,7 @@ namespace CoreClient
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class UsedFactor : IEquatable<UsedFactor>, IStructuralEquatable,
+    public sealed partial class UsedFactor : IEquatable<UsedFactor>, IStructuralEquatable,
       IComparable<UsedFactor>, IComparable, IStructuralComparable
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -458,7 +458,6 @@ namespace CoreClient
       /// CompilationMapping below, and all three must stay the same.
       /// </summary>
       [Serializable]
-      [DebuggerTypeProxy(typeof(CreateProfileDebugTypeProxy))]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
       [SpecialName]
       public class CreateProfile : CoreMsgRequest
@@ -504,7 +503,6 @@ namespace CoreClient
       /// Request case with tag 3. Its base call and CompilationMapping use the same number.
       /// </summary>
       [Serializable]
-      [DebuggerTypeProxy(typeof(DeleteProfileV2DebugTypeProxy))]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
       [SpecialName]
       public class DeleteProfileV2 : CoreMsgRequest
@@ -539,7 +537,6 @@ namespace CoreClient
       }
 
       [Serializable]
-      [DebuggerTypeProxy(typeof(CredentialBindDebugTypeProxy))]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
       [SpecialName]
       public partial class CredentialBind : CoreMsgRequest

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using Microsoft.FSharp.Core;
 using Newtonsoft.Json;
 
@@ -29,7 +29,6 @@ namespace CoreClient
             /// wrapping that text in quotes.
             /// </summary>
             [Serializable]
-            [DebuggerTypeProxy(typeof(ModernWDLUpdatePINProxy))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class ModernWDLUpdatePIN : CoreMsgRequest
             {
@@ -62,7 +61,6 @@ namespace CoreClient
             /// construction.
             /// </summary>
             [Serializable]
-            [DebuggerTypeProxy(typeof(ModernWDLFactoryResetProxy))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class ModernWDLFactoryReset : CoreMsgRequest
             {
@@ -85,7 +83,6 @@ namespace CoreClient
             /// one number staying the same.
             /// </summary>
             [Serializable]
-            [DebuggerTypeProxy(typeof(CreateCredentialV2Proxy))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class CreateCredentialV2 : CoreMsgRequest
             {
@@ -104,7 +101,6 @@ namespace CoreClient
             /// other case already uses.
             /// </summary>
             [Serializable]
-            [DebuggerTypeProxy(typeof(DeleteAllProfilesProxy))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class DeleteAllProfiles : CoreMsgRequest
             {

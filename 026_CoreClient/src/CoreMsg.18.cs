@@ -1,4 +1,4 @@
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using Microsoft.FSharp.Core;
 using Newtonsoft.Json;
 using System;

@@ -5,7 +5,7 @@ namespace CoreClient
 {
     public static partial class CoreMsg
     {
-        public abstract partial class kx : IEquatable<kx>, System.Collections.IStructuralEquatable
+        public abstract partial class CoreMessage : IEquatable<CoreMessage>, System.Collections.IStructuralEquatable
         {
             [System.Runtime.CompilerServices.SpecialName]
             [DebuggerNonUserCode]
@@ -13,13 +13,13 @@ namespace CoreClient
             {
                 // The debugger display uses the %+0.8A format. Its precision limits how deep the
                 // structure is printed so the display stays short.
-                return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<kx, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
+                return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<CoreMessage, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
             public override string ToString()
             {
                 // The %+A format prints the full structured form, including non-public members,
                 // for use in logs.
-                return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<kx, string>, Microsoft.FSharp.Core.Unit, string, string, kx>("%+A")).Invoke(this);
+                return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<CoreMessage, string>, Microsoft.FSharp.Core.Unit, string, string, CoreMessage>("%+A")).Invoke(this);
             }
 
             /// <summary>
@@ -33,9 +33,9 @@ namespace CoreClient
                     int hash = 0;
                     // Anything that is not a request is treated as a response. Adding a third case
                     // here would make the cast in the else branch throw.
-                    if (this is kx.CoreMsgRequest)
+                    if (this is CoreMessage.CoreMsgRequest)
                     {
-                        var obj = (kx.CoreMsgRequest)this;
+                        var obj = (CoreMessage.CoreMsgRequest)this;
                         hash = 0;
                         // With the seed at 0, the mix term (0 << 6) + (0 >> 2) is 0, so a request
                         // hashes to -1640531527 plus the item's hash. The sum wraps on overflow
@@ -45,7 +45,7 @@ namespace CoreClient
                     }
                     else
                     {
-                        var obj = (kx.CoreMsgResponse)this;
+                        var obj = (CoreMessage.CoreMsgResponse)this;
                         hash = 1;
                         // The seed of 1 gives a mix term of (1 << 6) + (1 >> 2) = 64, so a
                         // response hashes 64 higher than a request whose item has the same hash.
@@ -70,7 +70,7 @@ namespace CoreClient
             /// Equality requires the same case and equal items. A null argument equals only a null
             /// receiver.
             /// </summary>
-            public bool Equals(kx obj, System.Collections.IEqualityComparer comp)
+            public bool Equals(CoreMessage obj, System.Collections.IEqualityComparer comp)
             {
                 if (this != null)
                 {
@@ -79,20 +79,20 @@ namespace CoreClient
                         // The tag is 0 for a request and 1 for a response, matching the case
                         // numbers in the CompilationMapping attributes. Cases are compared before
                         // the casts below so that a request is never cast as a response.
-                        var thisTag = this is kx.CoreMsgResponse ? 1 : 0;
-                        var otherTag = obj is kx.CoreMsgResponse ? 1 : 0;
+                        var thisTag = this is CoreMessage.CoreMsgResponse ? 1 : 0;
+                        var otherTag = obj is CoreMessage.CoreMsgResponse ? 1 : 0;
                         if (thisTag == otherTag)
                         {
-                            if (this is kx.CoreMsgRequest)
+                            if (this is CoreMessage.CoreMsgRequest)
                             {
-                                var self = (kx.CoreMsgRequest)this;
-                                var other = (kx.CoreMsgRequest)obj;
+                                var self = (CoreMessage.CoreMsgRequest)this;
+                                var other = (CoreMessage.CoreMsgRequest)obj;
                                 return self.item.Equals(other.item, comp);
                             }
                             else
                             {
-                                var self = (kx.CoreMsgResponse)this;
-                                var other = (kx.CoreMsgResponse)obj;
+                                var self = (CoreMessage.CoreMsgResponse)this;
+                                var other = (CoreMessage.CoreMsgResponse)obj;
                                 return self.item.Equals(other.item, comp);
                             }
                         }
@@ -113,15 +113,15 @@ namespace CoreClient
             }
 
             /// <summary>
-            /// Any argument that is not a kx, including null, compares unequal without reaching the
+            /// Any argument that is not a CoreMessage, including null, compares unequal without reaching the
             /// typed overload.
             /// </summary>
             public bool Equals(object obj, System.Collections.IEqualityComparer comp)
             {
-                return obj is kx ? Equals((kx)obj, comp) : false;
+                return obj is CoreMessage ? Equals((CoreMessage)obj, comp) : false;
             }
 
-            public bool Equals(kx obj)
+            public bool Equals(CoreMessage obj)
             {
                 if (this != null)
                 {
@@ -129,20 +129,20 @@ namespace CoreClient
                     {
                         // This uses the same 0/1 tagging as the comparer overload. Here the items
                         // are compared with their own Equals and no comparer is passed down.
-                        var thisTag = this is kx.CoreMsgResponse ? 1 : 0;
-                        var otherTag = obj is kx.CoreMsgResponse ? 1 : 0;
+                        var thisTag = this is CoreMessage.CoreMsgResponse ? 1 : 0;
+                        var otherTag = obj is CoreMessage.CoreMsgResponse ? 1 : 0;
                         if (thisTag == otherTag)
                         {
-                            if (this is kx.CoreMsgRequest)
+                            if (this is CoreMessage.CoreMsgRequest)
                             {
-                                var self = (kx.CoreMsgRequest)this;
-                                var other = (kx.CoreMsgRequest)obj;
+                                var self = (CoreMessage.CoreMsgRequest)this;
+                                var other = (CoreMessage.CoreMsgRequest)obj;
                                 return self.item.Equals(other.item);
                             }
                             else
                             {
-                                var self = (kx.CoreMsgResponse)this;
-                                var other = (kx.CoreMsgResponse)obj;
+                                var self = (CoreMessage.CoreMsgResponse)this;
+                                var other = (CoreMessage.CoreMsgResponse)obj;
                                 return self.item.Equals(other.item);
                             }
                         }
@@ -168,7 +168,7 @@ namespace CoreClient
             /// </summary>
             public sealed override bool Equals(object obj)
             {
-                return obj is kx ? Equals((kx)obj) : false;
+                return obj is CoreMessage ? Equals((CoreMessage)obj) : false;
             }
 
             /// <summary>
@@ -178,16 +178,16 @@ namespace CoreClient
             [Serializable]
             [System.Runtime.CompilerServices.SpecialName]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
-            [DebuggerTypeProxy(typeof(kx.CoreMsgRequestDebugView))]
-            public class CoreMsgRequest : kx
+            [DebuggerTypeProxy(typeof(CoreMessage.CoreMsgRequestDebugView))]
+            public class CoreMsgRequest : CoreMessage
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal readonly CoreMsg.CoreMsgRequest item;
                 /// <summary>
-                /// This keeps the kx fields and properties from being trimmed, because printing and
+                /// This keeps the CoreMessage fields and properties from being trimmed, because printing and
                 /// the debugger views reach them by reflection.
                 /// </summary>
-                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(kx))]
+                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMessage))]
                 [DebuggerNonUserCode]
                 internal CoreMsgRequest(CoreMsg.CoreMsgRequest item) : base()
                 {
@@ -212,12 +212,12 @@ namespace CoreClient
             [Serializable]
             [System.Runtime.CompilerServices.SpecialName]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
-            [DebuggerTypeProxy(typeof(kx.CoreMsgResponseDebugView))]
-            public class CoreMsgResponse : kx
+            [DebuggerTypeProxy(typeof(CoreMessage.CoreMsgResponseDebugView))]
+            public class CoreMsgResponse : CoreMessage
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal readonly CoreMsg.CoreMsgResponse item;
-                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(kx))]
+                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMessage))]
                 [DebuggerNonUserCode]
                 internal CoreMsgResponse(CoreMsg.CoreMsgResponse item) : base()
                 {
@@ -243,10 +243,10 @@ namespace CoreClient
             internal class CoreMsgRequestDebugView
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal kx.CoreMsgRequest _obj;
-                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(kx))]
+                internal CoreMessage.CoreMsgRequest _obj;
+                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMessage))]
                 [DebuggerNonUserCode]
-                public CoreMsgRequestDebugView(kx.CoreMsgRequest obj) : base()
+                public CoreMsgRequestDebugView(CoreMessage.CoreMsgRequest obj) : base()
                 {
                     this._obj = obj;
                 }
@@ -270,10 +270,10 @@ namespace CoreClient
             internal class CoreMsgResponseDebugView
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal kx.CoreMsgResponse _obj;
-                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(kx))]
+                internal CoreMessage.CoreMsgResponse _obj;
+                [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMessage))]
                 [DebuggerNonUserCode]
-                public CoreMsgResponseDebugView(kx.CoreMsgResponse obj) : base()
+                public CoreMsgResponseDebugView(CoreMessage.CoreMsgResponse obj) : base()
                 {
                     this._obj = obj;
                 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 namespace CoreClient
 {
@@ -92,7 +92,7 @@ namespace CoreClient
         }
 
         [Serializable]
-        public sealed class HandleUrl : IEquatable<HandleUrl>, IStructuralEquatable, IComparable<HandleUrl>, IComparable, IStructuralComparable
+        public sealed partial class HandleUrl : IEquatable<HandleUrl>, IStructuralEquatable, IComparable<HandleUrl>, IComparable, IStructuralComparable
         {
             internal string _url;
             internal string _allowedDomains;

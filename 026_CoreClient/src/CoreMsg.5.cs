@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 using Newtonsoft.Json;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 
 
 namespace CoreClient

@@ -680,7 +680,7 @@ namespace CoreClient {
     /// </summary>
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     [global::System.Serializable]
-    public sealed class DlEnroll : global::System.IEquatable<global::CoreClient.CoreMsg.DlEnroll>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.CoreMsg.DlEnroll>, global::System.IComparable, global::System.Collections.IStructuralComparable {
+    public sealed partial class DlEnroll : global::System.IEquatable<global::CoreClient.CoreMsg.DlEnroll>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.CoreMsg.DlEnroll>, global::System.IComparable, global::System.Collections.IStructuralComparable {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       internal string publicKey;
 

@@ -350,7 +350,7 @@ namespace CoreClient
         /// the order of Values.
         /// </summary>
         [Serializable]
-        public sealed class ModernWDLEnroll : IEquatable<ModernWDLEnroll>, IStructuralEquatable, IComparable<ModernWDLEnroll>, IComparable, IStructuralComparable
+        public sealed partial class ModernWDLEnroll : IEquatable<ModernWDLEnroll>, IStructuralEquatable, IComparable<ModernWDLEnroll>, IComparable, IStructuralComparable
         {
             public string enroll_type { get; }
             public string device_type { get; }

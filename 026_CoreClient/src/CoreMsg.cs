@@ -1,6 +1,6 @@
 using System.Collections;
 using Microsoft.FSharp.Core;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 namespace CoreClient
 {

@@ -295,6 +295,7 @@ namespace CoreClient
         }
 
         [Serializable]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [JsonConverter(typeof(EltaRio.CustomJsonConverter.UnionTypeConverter))]
         public partial class CoreMsgRequest : IEquatable<CoreMsg.CoreMsgRequest>, IStructuralEquatable

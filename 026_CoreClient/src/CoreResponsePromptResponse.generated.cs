@@ -277,7 +277,7 @@ namespace CoreClient
 		/// Wraps a single AuthenticationPrompt. Equality, ordering and hashing all delegate to it.
 		/// </summary>
 		[global::System.Serializable]
-		public sealed class AuthenticationPromptRequest : global::System.IEquatable<global::CoreClient.HostMsg.AuthenticationPromptRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.AuthenticationPromptRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
+		public sealed partial class AuthenticationPromptRequest : global::System.IEquatable<global::CoreClient.HostMsg.AuthenticationPromptRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.AuthenticationPromptRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
 		{
 			public global::CoreClient.HostMsg.AuthenticationPrompt authenticationPrompt { get; }
 			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::CoreClient.HostMsg.AuthenticationPromptRequest))]
@@ -611,7 +611,7 @@ namespace CoreClient
 		/// over the array contents.
 		/// </summary>
 		[global::System.Serializable]
-		public sealed class CheckFeatureFlags : global::System.IEquatable<global::CoreClient.HostMsg.CheckFeatureFlags>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.CheckFeatureFlags>, global::System.IComparable, global::System.Collections.IStructuralComparable
+		public sealed partial class CheckFeatureFlags : global::System.IEquatable<global::CoreClient.HostMsg.CheckFeatureFlags>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.CheckFeatureFlags>, global::System.IComparable, global::System.Collections.IStructuralComparable
 		{
 			/// <summary>
 			/// The array is kept as given, not copied. Changing it afterwards changes this

@@ -5,13 +5,13 @@ using SelleTia;
 using BILogging;
 using Google.Protobuf;
 using Microsoft.FSharp.Core;
-using Performance;
-using EltaRio.Basic;
+using static CoreClient.Performance;
+using static EltaRio.Basic;
 
 namespace CoreClient
 {
     [Serializable]
-    public class CallbackHandler
+    public partial class CallbackHandler
     {
         internal CoreConfig config;
 

@@ -1,6 +1,6 @@
 using System;
 using EltaRio;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using QuavaLin;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
@@ -58,7 +58,7 @@ namespace CoreClient
             switch (response)
             {
                 case HostMsg.HostMsgResponse.MigrateDatabase migrateDatabase:
-                    return migrateDatabase.item.message.path;
+                    return migrateDatabase.item.MigrateDatabase.app_instance_id;
                 case HostMsg.HostMsgResponse.ServiceError serviceError:
                     throw new Exception(serviceError.item.message);
                 case HostMsg.HostMsgResponse.FlattenedError flattenedError:
@@ -252,7 +252,7 @@ namespace CoreClient
                         // With no failure callback, untrusted and application sources get the bare
                         // service message. Any other source gets a message that also says no web
                         // server callback was found.
-                        if (trustedSource.IsUntrustedSource || trustedSource.IsApplicationSource)
+                        if (trustedSource.IsUntrustedSource || trustedSource.IsInactiveFeature)
                             throw new Exception(message);
                         throw new Exception($"service error {message} response received but no webserverCallBackFound");
                     }
@@ -283,7 +283,7 @@ namespace CoreClient
                 // The new profile comes back in a Profile reply. A unit reply is not accepted here
                 // and falls through to the unexpected-reply exception.
                 case HostMsg.HostMsgResponse.Profile profile:
-                    return profile.item.profile;
+                    return profile.item.Profile;
                 case HostMsg.HostMsgResponse.ServiceError serviceError:
                     throw new Exception(serviceError.item.message);
                 case HostMsg.HostMsgResponse.FlattenedError flattenedError:
@@ -316,7 +316,7 @@ namespace CoreClient
                 // Creating a credential also returns the updated profile, using the same Profile
                 // reply kind as createProfile.
                 case HostMsg.HostMsgResponse.Profile profile:
-                    return profile.item.profile;
+                    return profile.item.Profile;
                 case HostMsg.HostMsgResponse.ServiceError serviceError:
                     throw new Exception(serviceError.item.message);
                 case HostMsg.HostMsgResponse.FlattenedError flattenedError:

@@ -38,6 +38,17 @@ public static class Exceptions {
     /// </summary>
     public string CustomMessage => EltaRio.OptionEx.ofStringEmpty(customMessage) is { } em ? em.Value.TrimEnd() : null;
 
+    /// <summary>
+    /// The message is the app's localized text for a known error type, else the core's message.
+    /// </summary>
+    public FlattenedException(string errorType, string message)
+      : base(CoreClient.mapKnownCoreError(errorType)?.Value ?? message ?? errorType) {
+      this.errorType = errorType;
+      this.customMessage = message;
+    }
+
+    public FlattenedException(HostMsg.FlattenedError error) : this(error.errorType, error.associatedData) { }
+
   }
 
 }

@@ -7,7 +7,6 @@ namespace CoreClient
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.ExceptionServices;
     using EltaRio;
-    using CoreClient;
     using Microsoft.FSharp.Core;
     
     public static partial class HostMsg

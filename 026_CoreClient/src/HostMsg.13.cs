@@ -29,7 +29,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.DeleteKeyDebugTypeProxy))]
       public class DeleteKey : HostMsgRequest
       {
         /// <summary>
@@ -70,7 +69,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.DeleteCertsDebugTypeProxy))]
       public class DeleteCerts : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -96,7 +94,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.AskDebugTypeProxy))]
       public class Ask : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -123,7 +120,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.VerifyUserDebugTypeProxy))]
       public class VerifyUser : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -146,7 +142,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.VerifyPivPinDebugTypeProxy))]
       public class VerifyPivPin : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -170,7 +165,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.LogDebugTypeProxy))]
       public class Log : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -196,7 +190,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.GetCertDebugTypeProxy))]
       public class GetCert : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -219,7 +212,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.PutCertDebugTypeProxy))]
       public class PutCert : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -242,7 +234,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.AuthenticationPromptDebugTypeProxy))]
       public class AuthenticationPrompt : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -266,7 +257,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.GetFilePathDebugTypeProxy))]
       public class GetFilePath : HostMsgRequest
       {
         /// <summary>
@@ -296,7 +286,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.SignDebugTypeProxy))]
       public class Sign : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -319,7 +308,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.EncryptDebugTypeProxy))]
       public class Encrypt : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -342,7 +330,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.DecryptDebugTypeProxy))]
       public class Decrypt : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -365,7 +352,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.NewKeyDebugTypeProxy))]
       public class NewKey : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -389,7 +375,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.PublicKeyDebugTypeProxy))]
       public class PublicKey : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -413,7 +398,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.ImportStartedDebugTypeProxy))]
       public class ImportStarted : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -436,7 +420,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.ImportManifestReceivedDebugTypeProxy))]
       public class ImportManifestReceived : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -459,7 +442,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.ImportRequestsToSignDebugTypeProxy))]
       public class ImportRequestsToSign : HostMsgRequest
       {
         [DynamicDependencyAttribute(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(HostMsgRequest))]
@@ -483,7 +465,6 @@ namespace CoreClient
       [System.Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof(HostMsgRequest.ImportReceivedSignedDebugTypeProxy))]
       public partial class ImportReceivedSigned : HostMsgRequest
       {
         /// <summary>

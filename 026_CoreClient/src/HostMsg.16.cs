@@ -143,7 +143,7 @@ namespace CoreClient {
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class SecureFleetCredential : IEquatable<SecureFleetCredential>, IStructuralEquatable, IComparable<SecureFleetCredential>, IComparable, IStructuralComparable
+    public sealed partial class SecureFleetCredential : IEquatable<SecureFleetCredential>, IStructuralEquatable, IComparable<SecureFleetCredential>, IComparable, IStructuralComparable
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string _id;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using DorraFen;
 using Google.Protobuf;
 using Microsoft.FSharp.Core;
@@ -14,11 +14,7 @@ namespace CoreClient
         public partial class HostMsgResponse : IEquatable<HostMsgResponse>, IComparable, IComparable<HostMsgResponse>, IStructuralEquatable, IStructuralComparable
         {
             /* 7 */
-            [SerializableAttribute]
-            [System.Runtime.CompilerServices.SpecialNameAttribute]
-            [DebuggerTypeProxyAttribute(typeof(HostMsg.HostMsgResponse.SelfIssueDebugTypeProxy))]
-            [DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
-            public class SelfIssue : HostMsg.HostMsgResponse
+            public partial class SelfIssue : HostMsg.HostMsgResponse
             {
                 /// <summary>
                 /// The DynamicDependency keeps the fields and properties of HostMsgResponse when
@@ -41,8 +37,6 @@ namespace CoreClient
                 /// The raw field is hidden from the debugger. The SelfIssue proxy shows the same
                 /// value as Item, so each payload appears only once when the object is expanded.
                 /// </summary>
-                [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-                internal readonly HostMsg.SelfIssueResponse item;
 
                 /// <summary>
                 /// CompilationMapping(Field, 7, 0) marks this as field 0 of case 7. Keep both
@@ -168,7 +162,6 @@ namespace CoreClient
             /* 12 */
             [SerializableAttribute]
             [System.Runtime.CompilerServices.SpecialNameAttribute]
-            [DebuggerTypeProxyAttribute(typeof(HostMsg.HostMsgResponse.ServiceErrorDebugTypeProxy))]
             [DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class ServiceError : HostMsg.HostMsgResponse
             {
@@ -196,7 +189,6 @@ namespace CoreClient
             /* 13 */
             [SerializableAttribute]
             [System.Runtime.CompilerServices.SpecialNameAttribute]
-            [DebuggerTypeProxyAttribute(typeof(HostMsg.HostMsgResponse.FlattenedErrorDebugTypeProxy))]
             [DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class FlattenedError : HostMsg.HostMsgResponse
             {
@@ -222,7 +214,6 @@ namespace CoreClient
             /* 14 */
             [SerializableAttribute]
             [System.Runtime.CompilerServices.SpecialNameAttribute]
-            [DebuggerTypeProxyAttribute(typeof(HostMsg.HostMsgResponse.HostDebugTypeProxy))]
             [DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class Host : HostMsg.HostMsgResponse
             {
@@ -248,7 +239,6 @@ namespace CoreClient
             /* 15 */
             [SerializableAttribute]
             [System.Runtime.CompilerServices.SpecialNameAttribute]
-            [DebuggerTypeProxyAttribute(typeof(HostMsg.HostMsgResponse.ReentrantDebugTypeProxy))]
             [DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class Reentrant : HostMsg.HostMsgResponse
             {
@@ -276,7 +266,6 @@ namespace CoreClient
             /* 16 */
             [SerializableAttribute]
             [System.Runtime.CompilerServices.SpecialNameAttribute]
-            [DebuggerTypeProxyAttribute(typeof(HostMsg.HostMsgResponse.AbortedDebugTypeProxy))]
             [DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class Aborted : HostMsg.HostMsgResponse
             {

@@ -205,7 +205,7 @@ namespace CoreClient
         /// </summary>
         [Serializable]
         [CompilationMapping(SourceConstructFlags.RecordType)]
-        public sealed class LayeredAuthUrlRequest : IEquatable<LayeredAuthUrlRequest>, IStructuralEquatable, IComparable<LayeredAuthUrlRequest>, IComparable, IStructuralComparable
+        public sealed partial class LayeredAuthUrlRequest : IEquatable<LayeredAuthUrlRequest>, IStructuralEquatable, IComparable<LayeredAuthUrlRequest>, IComparable, IStructuralComparable
         {
             internal string _url;
             internal string _shortCode;

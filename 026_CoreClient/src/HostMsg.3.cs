@@ -3,7 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using Newtonsoft.Json;
 
 namespace CoreClient
@@ -140,7 +140,7 @@ namespace CoreClient
 
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class LogRequest : IEquatable<HostMsg.LogRequest>, IComparable<HostMsg.LogRequest>, IComparable, IStructuralEquatable, IStructuralComparable
+    public sealed partial class LogRequest : IEquatable<HostMsg.LogRequest>, IComparable<HostMsg.LogRequest>, IComparable, IStructuralEquatable, IStructuralComparable
     {
       /// <summary>
       /// The backing field is hidden in debugger views so only the Log property shows.
@@ -287,7 +287,7 @@ namespace CoreClient
 
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class DuplicateCredentialBehaviorRequest : IEquatable<HostMsg.DuplicateCredentialBehaviorRequest>, IComparable<HostMsg.DuplicateCredentialBehaviorRequest>, IComparable, IStructuralEquatable, IStructuralComparable
+    public sealed partial class DuplicateCredentialBehaviorRequest : IEquatable<HostMsg.DuplicateCredentialBehaviorRequest>, IComparable<HostMsg.DuplicateCredentialBehaviorRequest>, IComparable, IStructuralEquatable, IStructuralComparable
     {
       [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
       internal string ael;

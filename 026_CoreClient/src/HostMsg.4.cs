@@ -147,7 +147,7 @@ namespace CoreClient
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-        public sealed class ListenStatusRequest : global::System.IEquatable<global::CoreClient.HostMsg.ListenStatusRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.ListenStatusRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
+        public sealed partial class ListenStatusRequest : global::System.IEquatable<global::CoreClient.HostMsg.ListenStatusRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.ListenStatusRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
         {
             /// <summary>
             /// Hidden from the debugger so that only the ListenStatus property shows the value.
@@ -505,7 +505,7 @@ namespace CoreClient
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-        public sealed class FlattenedErrorResponse : global::System.IEquatable<global::CoreClient.HostMsg.FlattenedErrorResponse>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.FlattenedErrorResponse>, global::System.IComparable, global::System.Collections.IStructuralComparable
+        public sealed partial class FlattenedErrorResponse : global::System.IEquatable<global::CoreClient.HostMsg.FlattenedErrorResponse>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.FlattenedErrorResponse>, global::System.IComparable, global::System.Collections.IStructuralComparable
         {
             /// <summary>
             /// Hidden from the debugger in favour of the FlattenedError property.
@@ -637,7 +637,7 @@ namespace CoreClient
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-        public sealed class ExportStartedRequest : global::System.IEquatable<global::CoreClient.HostMsg.ExportStartedRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.ExportStartedRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
+        public sealed partial class ExportStartedRequest : global::System.IEquatable<global::CoreClient.HostMsg.ExportStartedRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.ExportStartedRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             internal readonly string exportStarted;

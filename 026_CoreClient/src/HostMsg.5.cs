@@ -30,7 +30,7 @@ namespace CoreClient
         /// changes the serialized shape.
         /// </summary>
         [Serializable]
-        public sealed class ExportRequestReceivedRequest : IEquatable<ExportRequestReceivedRequest>, IStructuralEquatable, IComparable<ExportRequestReceivedRequest>, IComparable, IStructuralComparable
+        public sealed partial class ExportRequestReceivedRequest : IEquatable<ExportRequestReceivedRequest>, IStructuralEquatable, IComparable<ExportRequestReceivedRequest>, IComparable, IStructuralComparable
         {
             /// <summary>
             /// The constructor stores the reference it is given and does not copy the byte array.

@@ -214,7 +214,7 @@ namespace CoreClient {
     /// Arrays and options are held by reference.
     /// </summary>
     [Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class CoreCredentialV0 : IEquatable<HostMsg.CoreCredentialV0>, IStructuralEquatable, IComparable<HostMsg.CoreCredentialV0> , System.IComparable, System.Collections.IStructuralComparable {
+    public sealed partial class CoreCredentialV0 : IEquatable<HostMsg.CoreCredentialV0>, IStructuralEquatable, IComparable<HostMsg.CoreCredentialV0> , System.IComparable, System.Collections.IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal readonly string idField;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]

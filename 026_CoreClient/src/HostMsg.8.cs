@@ -17,7 +17,7 @@ public static partial class HostMsg
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class CoreCredentialV1 : IEquatable<CoreCredentialV1>, IComparable<CoreCredentialV1>, IStructuralEquatable, IComparable, IStructuralComparable
+    public sealed partial class CoreCredentialV1 : IEquatable<CoreCredentialV1>, IComparable<CoreCredentialV1>, IStructuralEquatable, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal string _id;
@@ -449,7 +449,7 @@ public static partial class HostMsg
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class SelectCredentialV1Request : IEquatable<SelectCredentialV1Request>, IComparable<SelectCredentialV1Request>, IStructuralEquatable, IComparable, IStructuralComparable
+    public sealed partial class SelectCredentialV1Request : IEquatable<SelectCredentialV1Request>, IComparable<SelectCredentialV1Request>, IStructuralEquatable, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal CoreCredentialV1[] _selectCredentialV1;
@@ -612,7 +612,7 @@ public static partial class HostMsg
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class CredentialBindV1 : IEquatable<CredentialBindV1>, IComparable<CredentialBindV1>, IStructuralEquatable, IComparable, IStructuralComparable
+    public sealed partial class CredentialBindV1 : IEquatable<CredentialBindV1>, IComparable<CredentialBindV1>, IStructuralEquatable, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal CoreCredentialV1 _credential;

@@ -7,7 +7,7 @@ using Newtonsoft.Json.Linq;
 namespace CoreClient
 {
   [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-  public static class HostMsg
+  public static partial class HostMsg
   {
     [global::System.Serializable]
     [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
@@ -165,7 +165,7 @@ namespace CoreClient
     /// </summary>
     [global::System.Serializable]
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-    public sealed class ImportV3State : global::System.IEquatable<global::CoreClient.HostMsg.ImportV3State>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.ImportV3State>, global::System.IComparable, global::System.Collections.IStructuralComparable
+    public sealed partial class ImportV3State : global::System.IEquatable<global::CoreClient.HostMsg.ImportV3State>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.ImportV3State>, global::System.IComparable, global::System.Collections.IStructuralComparable
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       internal string _url;

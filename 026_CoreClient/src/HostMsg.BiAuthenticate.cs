@@ -12,7 +12,7 @@ namespace CoreClient
         /// equal could hash differently.
         /// </summary>
         [Serializable]
-        public sealed class BiAuthenticate : IEquatable<BiAuthenticate>, IStructuralEquatable, IComparable<BiAuthenticate>, IComparable, IStructuralComparable
+        public sealed partial class BiAuthenticate : IEquatable<BiAuthenticate>, IStructuralEquatable, IComparable<BiAuthenticate>, IComparable, IStructuralComparable
         {
             internal string _operation;
             internal CoreCredentialContext _credentialContext;

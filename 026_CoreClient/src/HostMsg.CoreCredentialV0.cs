@@ -6,24 +6,6 @@ namespace CoreClient;
 public static partial class HostMsg
 {
 	/// <summary>
-	/// Seed added on every combine step, so fields that hash to 0 (null strings included) still
-	/// move the accumulator.
-	/// </summary>
-	private const int HashSeed = -1640531527;
-
-	/// <summary>
-	/// Folds one field hash into the running value. Arithmetic wraps on overflow in the default
-	/// unchecked context, so large hashes never throw. Example: acc = 0 and hash = 5 gives HashSeed
-	/// + 5 = -1640531522.
-	/// </summary>
-	private static int CombineHash(int acc, int hash)
-	{
-		// The shifts mix earlier fields into the result, so swapping two fields' values usually
-		// changes the hash. Field order here is part of the result.
-		return HashSeed + (hash + ((acc << 6) + (acc >> 2)));
-	}
-
-	/// <summary>
 	/// A null string hashes to 0 rather than throwing. string.GetHashCode is randomized per process
 	/// on .NET, so these hashes must not be persisted or sent to the host.
 	/// </summary>

@@ -11,7 +11,7 @@ namespace CoreClient
         /// request's equality, ordering and hash.
         /// </summary>
         [Serializable]
-        public sealed class SelectCredentialRequest : IEquatable<SelectCredentialRequest>, IStructuralEquatable, IComparable<SelectCredentialRequest>, IComparable, IStructuralComparable
+        public sealed partial class SelectCredentialRequest : IEquatable<SelectCredentialRequest>, IStructuralEquatable, IComparable<SelectCredentialRequest>, IComparable, IStructuralComparable
         {
             internal CoreCredentialV0[] _selectCredential;
 

@@ -8,10 +8,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 
 namespace CoreClient {
-  [CompilationMapping(SourceConstructFlags.Module)]
   public static partial class HostMsg {
 
     /// <summary>
@@ -231,7 +230,7 @@ namespace CoreClient {
     /// </summary>
     [CompilationMapping(SourceConstructFlags.RecordType)]
     [Serializable]
-    public sealed class AskRequest : IEquatable<AskRequest>, IStructuralEquatable, IComparable<AskRequest>, IComparable, IStructuralComparable {
+    public sealed partial class AskRequest : IEquatable<AskRequest>, IStructuralEquatable, IComparable<AskRequest>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string _ask;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -412,7 +411,7 @@ namespace CoreClient {
     /// </summary>
     [CompilationMapping(SourceConstructFlags.RecordType)]
     [Serializable]
-    public sealed class VerifyUserRequest : IEquatable<VerifyUserRequest>, IStructuralEquatable, IComparable<VerifyUserRequest>, IComparable, IStructuralComparable {
+    public sealed partial class VerifyUserRequest : IEquatable<VerifyUserRequest>, IStructuralEquatable, IComparable<VerifyUserRequest>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal bool _biometricRequired;
 
@@ -528,7 +527,7 @@ namespace CoreClient {
     /// </summary>
     [CompilationMapping(SourceConstructFlags.RecordType)]
     [Serializable]
-    public sealed class VerifyPivPinRequest : IEquatable<VerifyPivPinRequest>, IStructuralEquatable, IComparable<VerifyPivPinRequest>, IComparable, IStructuralComparable {
+    public sealed partial class VerifyPivPinRequest : IEquatable<VerifyPivPinRequest>, IStructuralEquatable, IComparable<VerifyPivPinRequest>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string _deviceId;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -7,7 +7,7 @@ public static partial class HostMsg {
       public sealed override bool Equals(object obj) {
           // Because this uses `as`, a null argument or one of another type returns false instead
           // of throwing.
-          var other = obj as CoreClient.HostMsg.MigrateDatabaseResponse;
+          var other = obj as global::CoreClient.HostMsg.MigrateDatabaseResponse;
           if (other != null) {
             return this.Equals(other);
           }
@@ -27,10 +27,10 @@ public static partial class HostMsg {
       /// Hidden from the debugger because the Profile property shows the same value.
       /// </summary>
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal CoreClient.HostMsg.Profile _Profile;
+      internal global::CoreClient.HostMsg.Profile _Profile;
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-      public CoreClient.HostMsg.Profile Profile {
+      public global::CoreClient.HostMsg.Profile Profile {
         [global::System.Diagnostics.DebuggerNonUserCode]
         get { return _Profile; }
       }
@@ -39,14 +39,14 @@ public static partial class HostMsg {
       /// This keeps the type's public and non-public fields and properties when the app is trimmed.
       /// The %+A formatter in ToString reads them by reflection.
       /// </summary>
-      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(CoreClient.HostMsg.ProfileResponse))]
-      public ProfileResponse(CoreClient.HostMsg.Profile profile) {
+      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(global::CoreClient.HostMsg.ProfileResponse))]
+      public ProfileResponse(global::CoreClient.HostMsg.Profile profile) {
         this._Profile = profile;
       }
 
       public override string ToString() {
         // %+A prints the record with its field names and every nested value of the profile.
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.ProfileResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.ProfileResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,CoreClient.HostMsg.ProfileResponse>("%+A")).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.ProfileResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.ProfileResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,global::CoreClient.HostMsg.ProfileResponse>("%+A")).Invoke(this);
       }
 
       public int CompareTo(ProfileResponse obj) {
@@ -67,13 +67,13 @@ public static partial class HostMsg {
       public int CompareTo(object obj) {
         // The cast throws InvalidCastException for any other type. A null argument passes the cast
         // and yields 1, so null sorts before every response.
-        return this.CompareTo((CoreClient.HostMsg.ProfileResponse)obj);
+        return this.CompareTo((global::CoreClient.HostMsg.ProfileResponse)obj);
       }
 
       public int CompareTo(object obj, global::System.Collections.IComparer comp) {
         // A value of another type throws here instead of comparing as unequal. Null passes the
         // cast and sorts first.
-        var other = (CoreClient.HostMsg.ProfileResponse)obj;
+        var other = (global::CoreClient.HostMsg.ProfileResponse)obj;
         if (this is null) {
           return (other is null) ? 0 : -1;
         } else {
@@ -118,7 +118,7 @@ public static partial class HostMsg {
       public bool Equals(object obj, System.Collections.IEqualityComparer comp) {
         var self = this;
         // Null or an object of another type gives false instead of an exception.
-        var other = obj as CoreClient.HostMsg.ProfileResponse;
+        var other = obj as global::CoreClient.HostMsg.ProfileResponse;
         if (other != null) {
           return self.Equals(other, comp);
         }
@@ -140,7 +140,7 @@ public static partial class HostMsg {
       }
 
       public sealed override bool Equals(object obj) {
-          var other = obj as CoreClient.HostMsg.ProfileResponse;
+          var other = obj as global::CoreClient.HostMsg.ProfileResponse;
           if (other != null) {
             return this.Equals(other);
           }
@@ -156,16 +156,16 @@ public static partial class HostMsg {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     public sealed class ProfilesResponse : global::System.IEquatable<ProfilesResponse>, global::System.Collections.IStructuralEquatable, global::System.IComparable<ProfilesResponse>, global::System.IComparable, global::System.Collections.IStructuralComparable {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal CoreClient.HostMsg.Profile[] _Profiles;
+      internal global::CoreClient.HostMsg.Profile[] _Profiles;
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-      public CoreClient.HostMsg.Profile[] Profiles {
+      public global::CoreClient.HostMsg.Profile[] Profiles {
         [global::System.Diagnostics.DebuggerNonUserCode]
         get { return _Profiles; }
       }
 
-      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(CoreClient.HostMsg.ProfilesResponse))]
-      public ProfilesResponse(CoreClient.HostMsg.Profile[] profiles) {
+      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(global::CoreClient.HostMsg.ProfilesResponse))]
+      public ProfilesResponse(global::CoreClient.HostMsg.Profile[] profiles) {
         // The array is stored by reference and the getter returns that same instance. Changing its
         // elements later changes Equals, GetHashCode and CompareTo for this response, so do not
         // mutate it while the response sits in a dictionary or sorted set.
@@ -173,7 +173,7 @@ public static partial class HostMsg {
       }
 
       public override string ToString() {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.ProfilesResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.ProfilesResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,CoreClient.HostMsg.ProfilesResponse>("%+A")).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.ProfilesResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.ProfilesResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,global::CoreClient.HostMsg.ProfilesResponse>("%+A")).Invoke(this);
       }
 
       public int CompareTo(ProfilesResponse obj) {
@@ -191,11 +191,11 @@ public static partial class HostMsg {
       }
 
       public int CompareTo(object obj) {
-        return this.CompareTo((CoreClient.HostMsg.ProfilesResponse)obj);
+        return this.CompareTo((global::CoreClient.HostMsg.ProfilesResponse)obj);
       }
 
       public int CompareTo(object obj, global::System.Collections.IComparer comp) {
-        var other = (CoreClient.HostMsg.ProfilesResponse)obj;
+        var other = (global::CoreClient.HostMsg.ProfilesResponse)obj;
         if (this is null) {
           return (other is null) ? 0 : -1;
         } else {
@@ -238,7 +238,7 @@ public static partial class HostMsg {
 
       public bool Equals(object obj, System.Collections.IEqualityComparer comp) {
         var self = this;
-        var other = obj as CoreClient.HostMsg.ProfilesResponse;
+        var other = obj as global::CoreClient.HostMsg.ProfilesResponse;
         if (other != null) {
           return self.Equals(other, comp);
         }
@@ -262,7 +262,7 @@ public static partial class HostMsg {
       }
 
       public sealed override bool Equals(object obj) {
-          var other = obj as CoreClient.HostMsg.ProfilesResponse;
+          var other = obj as global::CoreClient.HostMsg.ProfilesResponse;
           if (other != null) {
             return this.Equals(other);
           }
@@ -278,21 +278,21 @@ public static partial class HostMsg {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     public sealed class CredentialResponse : global::System.IEquatable<CredentialResponse>, global::System.Collections.IStructuralEquatable, global::System.IComparable<CredentialResponse>, global::System.IComparable, global::System.Collections.IStructuralComparable {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal CoreClient.HostMsg.CoreCredentialV0 _Credential;
+      internal global::CoreClient.HostMsg.CoreCredentialV0 _Credential;
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-      public CoreClient.HostMsg.CoreCredentialV0 Credential {
+      public global::CoreClient.HostMsg.CoreCredentialV0 Credential {
         [global::System.Diagnostics.DebuggerNonUserCode]
         get { return _Credential; }
       }
 
-      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(CoreClient.HostMsg.CredentialResponse))]
-      public CredentialResponse(CoreClient.HostMsg.CoreCredentialV0 credential) {
+      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(global::CoreClient.HostMsg.CredentialResponse))]
+      public CredentialResponse(global::CoreClient.HostMsg.CoreCredentialV0 credential) {
         this._Credential = credential;
       }
 
       public override string ToString() {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.CredentialResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.CredentialResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,CoreClient.HostMsg.CredentialResponse>("%+A")).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.CredentialResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.CredentialResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,global::CoreClient.HostMsg.CredentialResponse>("%+A")).Invoke(this);
       }
 
       public int CompareTo(CredentialResponse obj) {
@@ -309,11 +309,11 @@ public static partial class HostMsg {
       }
 
       public int CompareTo(object obj) {
-        return this.CompareTo((CoreClient.HostMsg.CredentialResponse)obj);
+        return this.CompareTo((global::CoreClient.HostMsg.CredentialResponse)obj);
       }
 
       public int CompareTo(object obj, global::System.Collections.IComparer comp) {
-        var other = (CoreClient.HostMsg.CredentialResponse)obj;
+        var other = (global::CoreClient.HostMsg.CredentialResponse)obj;
         if (this is null) {
           return (other is null) ? 0 : -1;
         } else {
@@ -353,7 +353,7 @@ public static partial class HostMsg {
 
       public bool Equals(object obj, System.Collections.IEqualityComparer comp) {
         var self = this;
-        var other = obj as CoreClient.HostMsg.CredentialResponse;
+        var other = obj as global::CoreClient.HostMsg.CredentialResponse;
         if (other != null) {
           return self.Equals(other, comp);
         }
@@ -375,7 +375,7 @@ public static partial class HostMsg {
       }
 
       public sealed override bool Equals(object obj) {
-          var other = obj as CoreClient.HostMsg.CredentialResponse;
+          var other = obj as global::CoreClient.HostMsg.CredentialResponse;
           if (other != null) {
             return this.Equals(other);
           }
@@ -391,23 +391,23 @@ public static partial class HostMsg {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     public sealed class CredentialsResponse : global::System.IEquatable<CredentialsResponse>, global::System.Collections.IStructuralEquatable, global::System.IComparable<CredentialsResponse>, global::System.IComparable, global::System.Collections.IStructuralComparable {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal CoreClient.HostMsg.CoreCredentialV0[] _Credentials;
+      internal global::CoreClient.HostMsg.CoreCredentialV0[] _Credentials;
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-      public CoreClient.HostMsg.CoreCredentialV0[] Credentials {
+      public global::CoreClient.HostMsg.CoreCredentialV0[] Credentials {
         [global::System.Diagnostics.DebuggerNonUserCode]
         get { return _Credentials; }
       }
 
-      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(CoreClient.HostMsg.CredentialsResponse))]
-      public CredentialsResponse(CoreClient.HostMsg.CoreCredentialV0[] credentials) {
+      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(global::CoreClient.HostMsg.CredentialsResponse))]
+      public CredentialsResponse(global::CoreClient.HostMsg.CoreCredentialV0[] credentials) {
         // The array is kept by reference and handed out unchanged by the getter. Mutating its
         // elements afterwards silently changes this response's equality, hash and order.
         this._Credentials = credentials;
       }
 
       public override string ToString() {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.CredentialsResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.CredentialsResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,CoreClient.HostMsg.CredentialsResponse>("%+A")).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.CredentialsResponse,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.CredentialsResponse,string>,global::Microsoft.FSharp.Core.Unit,string,string,global::CoreClient.HostMsg.CredentialsResponse>("%+A")).Invoke(this);
       }
 
       public int CompareTo(CredentialsResponse obj) {
@@ -423,11 +423,11 @@ public static partial class HostMsg {
       }
 
       public int CompareTo(object obj) {
-        return this.CompareTo((CoreClient.HostMsg.CredentialsResponse)obj);
+        return this.CompareTo((global::CoreClient.HostMsg.CredentialsResponse)obj);
       }
 
       public int CompareTo(object obj, global::System.Collections.IComparer comp) {
-        var other = (CoreClient.HostMsg.CredentialsResponse)obj;
+        var other = (global::CoreClient.HostMsg.CredentialsResponse)obj;
         if (this is null) {
           return (other is null) ? 0 : -1;
         } else {
@@ -467,7 +467,7 @@ public static partial class HostMsg {
 
       public bool Equals(object obj, System.Collections.IEqualityComparer comp) {
         var self = this;
-        var other = obj as CoreClient.HostMsg.CredentialsResponse;
+        var other = obj as global::CoreClient.HostMsg.CredentialsResponse;
         if (other != null) {
           return self.Equals(other, comp);
         }
@@ -491,7 +491,7 @@ public static partial class HostMsg {
       }
 
       public sealed override bool Equals(object obj) {
-          var other = obj as CoreClient.HostMsg.CredentialsResponse;
+          var other = obj as global::CoreClient.HostMsg.CredentialsResponse;
           if (other != null) {
             return this.Equals(other);
           }
@@ -508,7 +508,7 @@ public static partial class HostMsg {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     public sealed class CredentialBind : global::System.IEquatable<CredentialBind>, global::System.Collections.IStructuralEquatable, global::System.IComparable<CredentialBind>, global::System.IComparable, global::System.Collections.IStructuralComparable {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal CoreClient.HostMsg.CoreCredentialV0 _credential;
+      internal global::CoreClient.HostMsg.CoreCredentialV0 _credential;
     
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       internal string _custom_match_msg;
@@ -518,7 +518,7 @@ public static partial class HostMsg {
       /// %A printer. Keep them in the same order as the constructor parameters.
       /// </summary>
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-      public CoreClient.HostMsg.CoreCredentialV0 credential {
+      public global::CoreClient.HostMsg.CoreCredentialV0 credential {
         [global::System.Diagnostics.DebuggerNonUserCode]
         get { return _credential; }
       }
@@ -529,14 +529,14 @@ public static partial class HostMsg {
         get { return _custom_match_msg; }
       }
 
-      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(CoreClient.HostMsg.CredentialBind))]
-      public CredentialBind(CoreClient.HostMsg.CoreCredentialV0 credential, string custom_match_msg) {
+      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(global::CoreClient.HostMsg.CredentialBind))]
+      public CredentialBind(global::CoreClient.HostMsg.CoreCredentialV0 credential, string custom_match_msg) {
         this._credential = credential;
         this._custom_match_msg = custom_match_msg;
       }
 
       public override string ToString() {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.CredentialBind,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<CoreClient.HostMsg.CredentialBind,string>,global::Microsoft.FSharp.Core.Unit,string,string,CoreClient.HostMsg.CredentialBind>("%+A")).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.CredentialBind,string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<global::CoreClient.HostMsg.CredentialBind,string>,global::Microsoft.FSharp.Core.Unit,string,string,global::CoreClient.HostMsg.CredentialBind>("%+A")).Invoke(this);
       }
 
       public int CompareTo(CredentialBind obj) {
@@ -567,11 +567,11 @@ public static partial class HostMsg {
       }
 
       public int CompareTo(object obj) {
-        return this.CompareTo((CoreClient.HostMsg.CredentialBind)obj);
+        return this.CompareTo((global::CoreClient.HostMsg.CredentialBind)obj);
       }
 
       public int CompareTo(object obj, global::System.Collections.IComparer comp) {
-        var other = (CoreClient.HostMsg.CredentialBind)obj;
+        var other = (global::CoreClient.HostMsg.CredentialBind)obj;
         if (this is null) {
           return (other is null) ? 0 : -1;
         } else {
@@ -639,7 +639,7 @@ public static partial class HostMsg {
 
       public bool Equals(object obj, System.Collections.IEqualityComparer comp) {
         var self = this;
-        var other = obj as CoreClient.HostMsg.CredentialBind;
+        var other = obj as global::CoreClient.HostMsg.CredentialBind;
         if (other != null) {
           return self.Equals(other, comp);
         }
@@ -667,7 +667,7 @@ public static partial class HostMsg {
       }
 
       public sealed override bool Equals(object obj) {
-          var other = obj as CoreClient.HostMsg.CredentialBind;
+          var other = obj as global::CoreClient.HostMsg.CredentialBind;
           if (other != null) {
             return this.Equals(other);
           }
@@ -680,16 +680,16 @@ public static partial class HostMsg {
     [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     public sealed partial class CredentialBindImport : global::System.IEquatable<CredentialBindImport>, global::System.Collections.IStructuralEquatable, global::System.IComparable<CredentialBindImport>, global::System.IComparable, global::System.Collections.IStructuralComparable {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal CoreClient.HostMsg.CredentialBind _Import;
+      internal global::CoreClient.HostMsg.CredentialBind _Import;
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-      public CoreClient.HostMsg.CredentialBind Import {
+      public global::CoreClient.HostMsg.CredentialBind Import {
         [global::System.Diagnostics.DebuggerNonUserCode]
         get { return _Import; }
       }
 
-      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(CoreClient.HostMsg.CredentialBindImport))]
-      public CredentialBindImport(CoreClient.HostMsg.CredentialBind import) {
+      [global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields, typeof(global::CoreClient.HostMsg.CredentialBindImport))]
+      public CredentialBindImport(global::CoreClient.HostMsg.CredentialBind import) {
         this._Import = import;
       }
     }

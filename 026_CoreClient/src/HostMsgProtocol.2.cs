@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using EltaRio.CustomJsonConverter;
+using static EltaRio.CustomJsonConverter;
 using System.Numerics;
 using Microsoft.FSharp.Core;
 

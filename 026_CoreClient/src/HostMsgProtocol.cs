@@ -12,7 +12,6 @@ public partial class HostMsgRequest : System.IEquatable<HostMsg.HostMsgRequest>,
 {
   [Serializable]
   [SpecialName]
-  [DebuggerTypeProxy(typeof (HostMsg.HostMsgRequest.NotImplementedDebugTypeProxy))]
   [DebuggerDisplay("{__DebugDisplay(),nq}")]
   public partial class NotImplemented : HostMsg.HostMsgRequest
   {

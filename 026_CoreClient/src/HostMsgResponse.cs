@@ -16,7 +16,7 @@ namespace CoreClient
       /// </summary>
       [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewSelfIssue(CoreClient.HostMsg.SelfIssueResponse item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewSelfIssue(global::CoreClient.HostMsg.SelfIssueResponse item){
         return new SelfIssue(item);
       }
 
@@ -27,7 +27,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewBiAuthenticate(CoreClient.HostMsg.BiAuthenticateResponse item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewBiAuthenticate(global::CoreClient.HostMsg.BiAuthenticateResponse item){
         return new BiAuthenticate(item);
       }
 
@@ -38,7 +38,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 9)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewMigrateDatabase(CoreClient.HostMsg.MigrateDatabaseResponse item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewMigrateDatabase(global::CoreClient.HostMsg.MigrateDatabaseResponse item){
         return new MigrateDatabase(item);
       }
 
@@ -49,7 +49,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 10)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewImportV3(CoreClient.HostMsg.ImportV3Response item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewImportV3(global::CoreClient.HostMsg.ImportV3Response item){
         return new ImportV3(item);
       }
 
@@ -60,7 +60,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 11)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewExportV3(CoreClient.HostMsg.ExportV3Response item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewExportV3(global::CoreClient.HostMsg.ExportV3Response item){
         return new ExportV3(item);
       }
 
@@ -71,7 +71,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewServiceError(CoreClient.HostMsg.ServiceError item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewServiceError(global::CoreClient.HostMsg.ServiceError item){
         return new ServiceError(item);
       }
 
@@ -82,7 +82,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 13)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewFlattenedError(CoreClient.HostMsg.FlattenedErrorResponse item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewFlattenedError(global::CoreClient.HostMsg.FlattenedErrorResponse item){
         return new FlattenedError(item);
       }
 
@@ -93,7 +93,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 14)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewHost(CoreClient.HostMsg.HostError item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewHost(global::CoreClient.HostMsg.HostError item){
         return new Host(item);
       }
 
@@ -104,7 +104,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 15)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewReentrant(string item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewReentrant(string item){
         return new Reentrant(item);
       }
 
@@ -115,7 +115,7 @@ namespace CoreClient
 
       [CompilationMapping(SourceConstructFlags.UnionCase, 16)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse NewAborted(string item){
+      public static global::CoreClient.HostMsg.HostMsgResponse NewAborted(string item){
         return new Aborted(item);
       }
 
@@ -129,7 +129,7 @@ namespace CoreClient
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       [DebuggerNonUserCode]
-      public static CoreClient.HostMsg.HostMsgResponse RouteError{[CompilationMapping(SourceConstructFlags.UnionCase, 17)]
+      public static global::CoreClient.HostMsg.HostMsgResponse RouteError{[CompilationMapping(SourceConstructFlags.UnionCase, 17)]
       [DebuggerNonUserCode]
       get{ return _unique_RouteError; }}
 

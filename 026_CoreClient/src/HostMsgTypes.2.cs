@@ -8,8 +8,6 @@ namespace CoreClient
 {
   public static partial class HostMsg
   {
-    [Serializable]
-    [DebuggerDisplay("{__DebugDisplay(),nq}")]
     public abstract partial class UrlResponse: IEquatable<UrlResponse>, IStructuralEquatable, IComparable<UrlResponse>, IComparable, IStructuralComparable
     {
       /// <summary>
@@ -396,7 +394,6 @@ namespace CoreClient
       [Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof (UrlResponse.mn))]
       public class BiAuthenticateResponse: UrlResponse
       {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -416,7 +413,6 @@ namespace CoreClient
       [Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof (UrlResponse.mo))]
       public class CredentialBindV1Response: UrlResponse
       {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -436,7 +432,6 @@ namespace CoreClient
       [Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof (UrlResponse.mp))]
       public class DelegateResponse: UrlResponse
       {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -456,7 +451,6 @@ namespace CoreClient
       [Serializable]
       [SpecialName]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [DebuggerTypeProxy(typeof (UrlResponse.mq))]
       public class DLEnrollResponse: UrlResponse
       {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -239,7 +239,7 @@ namespace CoreClient {
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class User : IEquatable<User>, IStructuralEquatable, IComparable<User>, IComparable, IStructuralComparable {
+    public sealed partial class User : IEquatable<User>, IStructuralEquatable, IComparable<User>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string idField;
 
@@ -371,7 +371,7 @@ namespace CoreClient {
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class DeviceCredential : IEquatable<DeviceCredential>, IStructuralEquatable, IComparable<DeviceCredential>, IComparable, IStructuralComparable {
+    public sealed partial class DeviceCredential : IEquatable<DeviceCredential>, IStructuralEquatable, IComparable<DeviceCredential>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string idField;
 
@@ -450,7 +450,7 @@ namespace CoreClient {
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class SsidResponse : IEquatable<SsidResponse>, IStructuralEquatable, IComparable<SsidResponse>, IComparable, IStructuralComparable {
+    public sealed partial class SsidResponse : IEquatable<SsidResponse>, IStructuralEquatable, IComparable<SsidResponse>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string nameField;
 

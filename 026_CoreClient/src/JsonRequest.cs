@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using Microsoft.FSharp.Core;
 using Newtonsoft.Json.Linq;
 using static CoreClient.Json;

@@ -129,6 +129,22 @@ namespace CoreClient
         }
 
         /// <summary>
+        /// Finish an Event.
+        /// </summary>
+        public static void finishEvent(PerformanceEvent @event)
+        {
+            @event.span.Finish();
+        }
+
+        /// <summary>
+        /// Mark an Event as failed by an exception and finish it.
+        /// </summary>
+        public static void finishEventWithException(Exception exception, PerformanceEvent @event)
+        {
+            finishEventWithError(exception.Message, @event);
+        }
+
+        /// <summary>
         /// Event-type "group"
         /// </summary>
         [Serializable]

@@ -119,6 +119,7 @@ static int header(const char *head, const char *name, char *out, size_t cap) {
     for (const char *l = strstr(head, "\r\n"); l && l[2]; l = strstr(l + 2, "\r\n")) {
         if (strncasecmp(l + 2, name, n) || l[2 + n] != ':') continue;
         const char *v = l + 3 + n, *e = strstr(v, "\r\n");
+        if (!e) return 0;
         while (*v == ' ') v++;
         size_t len = (size_t)(e - v) < cap - 1 ? (size_t)(e - v) : cap - 1;
         memcpy(out, v, len); out[len] = 0;

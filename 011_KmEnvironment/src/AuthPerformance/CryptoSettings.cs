@@ -1,4 +1,4 @@
-using KmEnvironment.ServiceMessages;
+using static KmEnvironment.ServiceMessages;
 
 namespace AuthPerformance;
 

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
-using KmEnvironment.ServiceConnection;
+using static KmEnvironment.ServiceConnection;
 
 namespace AuthPerformance
 {

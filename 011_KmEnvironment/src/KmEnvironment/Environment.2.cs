@@ -4,7 +4,7 @@ using Microsoft.FSharp.Core;
 using BILogging;
 using EndPointVars = DorraFen.EndPointVars;
 using EltaRio;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using QuavaLin;
 using DalriLio;
 using CoreClient;

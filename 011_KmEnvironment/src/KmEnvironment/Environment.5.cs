@@ -10,7 +10,6 @@ using Microsoft.FSharp.Core.CompilerServices;
 namespace KmEnvironment {
   public static partial class Environment {
 
-    [System.Serializable]
     internal sealed partial class EmptyClipboardTextAction : FSharpFunc<FSharpFunc<FSharpOption<string>, Unit>, Unit> {
       /// <summary>
       /// Hands the update manifest text to the callback as an option. None means no manifest was

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Windows;
 using EltaRio;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using DorraFen.EndPointVars;
 using BILogging;
 using BINativeOps;

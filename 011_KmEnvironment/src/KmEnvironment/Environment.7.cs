@@ -7,7 +7,7 @@ using System.Windows;
 using Microsoft.FSharp.Core;
 using BIDB;
 using PelreTec;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using DorraFen.EndPointVars;
 using static DaldaBex.Effect;
 

@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using BIEventClient;
 using BILogging;
 using static DaldaBex.Effect;

@@ -4,6 +4,7 @@ using Microsoft.FSharp.Core;
 
 namespace KmEnvironment
 {
+#if false // repeats QueueAction.cs, which is built
     public abstract class QueueAction<T>
     {
         /// <summary>
@@ -41,6 +42,7 @@ namespace KmEnvironment
         }
     }
 
+#endif
     public static class Queues
     {
         public static SequentialExecutor Core

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using CoreClient.Performance;
+using static CoreClient.Performance;
 using static DaldaBex.Effect;
 using Microsoft.FSharp.Core;
 using Sentry;

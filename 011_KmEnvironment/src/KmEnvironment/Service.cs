@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
-using static ServiceConnection;
+using static KmEnvironment.ServiceConnection;
 namespace KmEnvironment{
    public static class Service{
     /// <summary>

@@ -15,7 +15,7 @@ using Newtonsoft.Json.Linq;
 using Thoth.Json.Net;
 using System.Runtime.InteropServices;
 using BILogging;
-using static ZendaLix.ServiceMessages;
+using ZendaLix.ServiceMessages;
 namespace KmEnvironment;
 
 public static partial class ServiceMessages

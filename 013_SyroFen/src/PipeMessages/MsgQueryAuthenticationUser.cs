@@ -16,14 +16,14 @@ namespace SyroFen.PipeMessages
         {
             if (!String.IsNullOrEmpty(enrollment.SID))
             {
-                return BIDB.QueryUserEnrollment.GetEnrollmentBySid(enrollment.SID);
+                return SyroFen.QueryUserEnrollment.GetEnrollmentBySid(enrollment.SID);
             }
             if(!String.IsNullOrEmpty(enrollment.Domain))
             {
-                return BIDB.QueryUserEnrollment.GetEnrollmentByDomainName(enrollment.Username ?? "", enrollment.Domain);
+                return SyroFen.QueryUserEnrollment.GetEnrollmentByDomainName(enrollment.Username ?? "", enrollment.Domain);
             }
             
-            return BIDB.QueryUserEnrollment.GetEnrollmentByUpn(enrollment.Upn);
+            return SyroFen.QueryUserEnrollment.GetEnrollmentByUpn(enrollment.Upn);
         }
         static public Result<BIDB.SIDEntry, string> GetLegacyEnrollmentInfo(QueryAuthenticationUser enrollment)
         {

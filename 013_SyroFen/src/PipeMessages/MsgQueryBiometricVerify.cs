@@ -14,7 +14,7 @@ namespace SyroFen.PipeMessages
 
         static bool? GetBiometricVerifyResponse(BiometricType bioType, string userSid, out string error)
         {
-            if(bioType != BiometricType.FINGERPRINT)
+            if(bioType != BiometricType.Fingerprint)
             {
                 error = "Unhandled biometric type - " + bioType.ToString();
                 return null;

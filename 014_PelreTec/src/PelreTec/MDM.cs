@@ -27,7 +27,7 @@ namespace PelreTec
         public static Microsoft.FSharp.Core.FSharpOption<string> getIntuneManagedDeviceProperty(string keyName)
         {
             return usingMaybe<RegistryKey, string>(
-                Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Enrollments"),
+                Registry.LocalMachine?.OpenSubKey(@"SOFTWARE\Microsoft\Enrollments"),
                 baseKey =>
                 {
                     var subNames = baseKey.GetSubKeyNames();
@@ -58,7 +58,7 @@ namespace PelreTec
         
         public static string getCrowdStrikeAgentId()
         {
-            var regKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CrowdStrike\{9b03c1d9-3138-44ed-9fae-d9f4c034b88d}\{16e0423f-7058-48c9-a204-725362b67639}\Default");
+            var regKey = Registry.LocalMachine?.OpenSubKey(@"SYSTEM\CrowdStrike\{9b03c1d9-3138-44ed-9fae-d9f4c034b88d}\{16e0423f-7058-48c9-a204-725362b67639}\Default");
             Microsoft.FSharp.Core.FSharpOption<object> id = null;
             if (regKey != null)
             {

@@ -46,7 +46,7 @@ namespace TelleNex
 
     /// <summary>A version's build for one channel, with its notes and the files to install.</summary>
     [Serializable]
-    public sealed class ManifestRelease
+    public sealed class ManifestRelease : IEquatable<ManifestRelease>, IComparable<ManifestRelease>, IComparable
     {
         internal string bf, bg, bh, bi;
         internal DateTime bj;
@@ -66,6 +66,13 @@ namespace TelleNex
         public string Notes => bk;
         public string NotesURL => bl;
         public ManifestFile[] ManifestFiles => bm;
+
+        // Record equality, hashing and ordering, as UpdateHelpers.ManifestHelpers writes them.
+        public bool Equals(ManifestRelease obj) => UpdateHelpers.ManifestHelpers.ManifestReleasesEqual(this, obj, LanguagePrimitives.GenericEqualityComparer, null);
+        public override bool Equals(object obj) => Equals(obj as ManifestRelease);
+        public override int GetHashCode() => UpdateHelpers.ManifestHelpers.HashManifestRelease(LanguagePrimitives.GenericEqualityComparer, this, null);
+        public int CompareTo(ManifestRelease obj) => obj == null ? 1 : UpdateHelpers.ManifestHelpers.CompareManifestReleases(this, obj, null);
+        public int CompareTo(object obj) => CompareTo((ManifestRelease)obj);
     }
 
     [CompilationMapping(SourceConstructFlags.Module)]

@@ -1,4 +1,4 @@
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using BILogging;
 using GalreTo;
 using System;

@@ -1,7 +1,7 @@
 using DraraFen.Controls;
 using QuavaLin;
 using BILogging;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using ALLATIA;
 using KeyMaker.MainWindowViews;
 using KmLocalization;

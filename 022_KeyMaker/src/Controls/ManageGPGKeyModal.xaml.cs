@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 
 namespace KeyMaker.Controls
 {

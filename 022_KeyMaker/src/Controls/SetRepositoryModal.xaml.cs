@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 
 namespace KeyMaker.Controls
 {

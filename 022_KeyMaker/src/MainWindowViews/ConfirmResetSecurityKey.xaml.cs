@@ -4,7 +4,7 @@ using System;
 using System.Windows;
 using GalreTo;
 using ALLATIA;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews

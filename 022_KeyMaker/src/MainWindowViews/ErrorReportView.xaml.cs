@@ -2,7 +2,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Windows;
 
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using ALLATIA;
 using JalriTro;
 using Sentry;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using QuavaLin;
 using GalreTo;
 using ALLATIA;

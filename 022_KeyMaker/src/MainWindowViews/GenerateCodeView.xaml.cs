@@ -1,4 +1,4 @@
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using GalreTo;
 using ALLATIA;
 using ALLATIA.WinApp;

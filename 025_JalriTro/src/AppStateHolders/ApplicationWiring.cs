@@ -120,7 +120,6 @@ namespace AppStateHolders
                 .Compose(ExportCredentialReducer.exportCredentialReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._ExportCredentialState, ApplicationReducer._ExportCredentialAction))
                 .Compose(DLRecoveryKeysReducer._DLRecoveryKeysReducer(10).Pullback<ApplicationState, ApplicationAction>(DaldaBex.Optics.both<ApplicationState, DLRecoveryKeysState, FSharpOption<QuavaLin.ICredential[]>>(ApplicationReducer._DLRecoveryKeyState, ApplicationReducer._CredentialsOptionState), ApplicationReducer._DLRecoveryKeysAction))
                 .Compose(DLRefreshAzureReducer.CombinedReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._DLRefreshAzureState, ApplicationReducer._DLRefreshAzureAction))
-                .Compose(DLRefreshAzureReducer.CombinedReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._DLRefreshAzureState, ApplicationReducer._DLRefreshAzureAction))
                 .Compose(DL2Reducer.dl2Reducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._DL2State, ApplicationReducer._DL2Action));
 
             // This lens focuses on Unit, so the user verification reducer carries no state of its

@@ -1,4 +1,4 @@
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using JalriTro;
 using static DaldaBex.Optics;
 using static DaldaBex.Reducer;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 using KmEnvironment.RemoteConfig;
-using KmEnvironment.RemoteConfigEnvironment;
+using static KmEnvironment.RemoteConfigEnvironment;
 using JalriTro;
 using static DaldaBex.Optics;
 using static DaldaBex.Reducer;
@@ -15,7 +15,7 @@ namespace AppStateHolders
         /// Captured once during static initialization. Changing Environment.Current afterwards does
         /// not affect this field.
         /// </summary>
-        internal static readonly RemoteConfigEnvironment remoteConfigEnvironment = KmEnvironment.Environment.Current.remoteConfig;
+        internal static readonly RemoteConfigEffects remoteConfigEnvironment = KmEnvironment.Environment.Current.remoteConfig;
 
         /// <summary>
         /// The defaults are empty session and latest feature maps, the two flags false, and start

@@ -36,7 +36,7 @@ namespace JalriTro
       /// setter in this class.
       /// </summary>
       public override ApplicationState Invoke(ApplicationState state, CoreState core) =>
-        new ApplicationState(state.mode, core, state.toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, core, state.toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly CoreStateSetter Instance = new CoreStateSetter();
     }
@@ -75,7 +75,7 @@ namespace JalriTro
     internal sealed class MainWindowStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, MainWindowState, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, MainWindowState mainWindow) =>
-        new ApplicationState(state.mode, state.core, state.toast, mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, state.toast, mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly MainWindowStateSetter Instance = new MainWindowStateSetter();
     }
@@ -118,7 +118,7 @@ namespace JalriTro
           updated = FSharpOption<CredentialsState>.Some(new CredentialsState(credentialArray.Value, current.Value.selectedCredential));
         else
           updated = FSharpOption<CredentialsState>.Some(new CredentialsState(credentialArray.Value, null));
-        return new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, updated, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        return new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, updated, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
       }
 
       internal static readonly CredentialsUpdater Instance = new CredentialsUpdater();
@@ -156,7 +156,7 @@ namespace JalriTro
     internal sealed class UpdateStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, UpdateState, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, UpdateState update) =>
-        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.environment, update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.retirement, update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly UpdateStateSetter Instance = new UpdateStateSetter();
     }
@@ -193,7 +193,7 @@ namespace JalriTro
     internal sealed class RemoteConfigStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, RemoteConfigState, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, RemoteConfigState remoteConfig) =>
-        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly RemoteConfigStateSetter Instance = new RemoteConfigStateSetter();
     }
@@ -225,7 +225,7 @@ namespace JalriTro
       public override ApplicationState Invoke(ApplicationState state, KmEnvironment.RemoteConfigEnvironment.RemoteConfigAttributes attributes)
       {
         string appInstanceId = attributes.AppInstanceId;
-        return new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, FSharpOption<string>.Some(appInstanceId), state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        return new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, FSharpOption<string>.Some(appInstanceId), state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
       }
 
       internal static readonly AppInstanceIdSetter Instance = new AppInstanceIdSetter();
@@ -252,7 +252,7 @@ namespace JalriTro
         // CoreState is rebuilt positionally as well, so its argument order must match its
         // constructor.
         CoreState core = state.core;
-        return new ApplicationState(state.mode, new CoreState(core.mode, core.paths, coreConfig, core.authLibConfig), state.toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        return new ApplicationState(state.mode, new CoreState(core.mode, core.paths, coreConfig, core.authLibConfig), state.toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
       }
 
       internal static readonly CoreConfigSetter Instance = new CoreConfigSetter();
@@ -290,7 +290,7 @@ namespace JalriTro
     internal sealed class ToastStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, ToastState, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, ToastState toast) =>
-        new ApplicationState(state.mode, state.core, toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly ToastStateSetter Instance = new ToastStateSetter();
     }
@@ -349,7 +349,7 @@ namespace JalriTro
     internal sealed class DesktopLoginStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, DLState, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, DLState desktopLogin) =>
-        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly DesktopLoginStateSetter Instance = new DesktopLoginStateSetter();
     }
@@ -408,7 +408,7 @@ namespace JalriTro
     internal sealed class SecureFleetStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, SecureFleetState, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, SecureFleetState secureFleet) =>
-        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, state.network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly SecureFleetStateSetter Instance = new SecureFleetStateSetter();
     }
@@ -451,7 +451,7 @@ namespace JalriTro
     internal sealed class NetworkStateSetter : OptimizedClosures.FSharpFunc<ApplicationState, FSharpOption<NetworkState>, ApplicationState>
     {
       public override ApplicationState Invoke(ApplicationState state, FSharpOption<NetworkState> network) =>
-        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, network, state.credentials, state.environment, state.update, state.remoteConfig, state.desktopLogin, state.serviceConnection, state.secureFleet, state.appInstanceId, state.credentialsView, state.importCredentials, state.exportCredential, state.recoveryKeys, state.refreshAzure, state.desktopLogin2, state.userVerification, state.continuousAuth);
+        new ApplicationState(state.mode, state.core, state.toast, state.mainWindow, network, state.credentials, state.retirement, state.update, state.remoteConfig, state.desktopLogin, state.desktopLogin2, state.secureFleet, state.appInstanceId, state.serviceConnection, state.userVerification, state.importCredentials, state.exportCredential, state.isRedesign, state.recoveryKeys, state.refreshAzure, state.sid);
 
       internal static readonly NetworkStateSetter Instance = new NetworkStateSetter();
     }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using QuavaLin;
 using ZendaLix.ServiceMessages;
 using DaldaBex;

@@ -1,4 +1,4 @@
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using Microsoft.FSharp.Core;
 using System;
 using System.Diagnostics;

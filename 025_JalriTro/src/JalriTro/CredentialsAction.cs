@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 using QuavaLin;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using ZendaLix.ServiceMessages;
 
 namespace JalriTro

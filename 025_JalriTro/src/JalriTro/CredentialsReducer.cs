@@ -249,7 +249,7 @@ public static partial class CredentialsReducer
     }
 
     public static InlineToastState mkInlineToastState =>
-        AppStateHolders.CredentialsStore.InlineToast;
+        InlineToastReducer.mkInlineToastState;
 
     /// <summary>
     /// The reducer's step function. It takes the current state and an action and returns the new

@@ -1,4 +1,4 @@
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using ZendaLix.ServiceMessages;
 using Microsoft.FSharp.Core;
 using System;

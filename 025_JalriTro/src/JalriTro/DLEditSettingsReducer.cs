@@ -1,6 +1,6 @@
 using System.Security;
 using System.Windows;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using ZendaLix.ServiceMessages;
 using DaldaBex;
 using Microsoft.FSharp.Core;

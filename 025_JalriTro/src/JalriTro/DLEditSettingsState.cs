@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Security;
 using Microsoft.FSharp.Core;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 namespace JalriTro;
 

@@ -4,7 +4,7 @@ using KmEnvironment.User;
 using KmLocalization;
 using BIEventClient;
 using BIEventClient.Models;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using KmEnvironment;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
@@ -55,15 +55,15 @@ namespace JalriTro
         internal static BIEventClient.Models.DirectoryUserJoinType mapJoinType(KmEnvironment.User.DirectoryUserJoinType joinType)
         {
             if (joinType.IsJoinUnknown)
-                return BIEventClient.Models.DirectoryUserJoinType.JoinUnknown;
+                return BIEventClient.Models.DirectoryUserJoinType.UNKNOWN;
             else if (joinType.IsAzureADJoined)
-                return BIEventClient.Models.DirectoryUserJoinType.AzureADJoined;
+                return BIEventClient.Models.DirectoryUserJoinType.AZURE_AD_JOINED;
             else if (joinType.IsHybridADJoined)
-                return BIEventClient.Models.DirectoryUserJoinType.HybridADJoined;
+                return BIEventClient.Models.DirectoryUserJoinType.HYBRID_AD_JOINED;
             else if (joinType.IsNotJoined)
-                return BIEventClient.Models.DirectoryUserJoinType.NotJoined;
+                return BIEventClient.Models.DirectoryUserJoinType.NOT_JOINED;
             else
-                return BIEventClient.Models.DirectoryUserJoinType.DomainJoined;
+                return BIEventClient.Models.DirectoryUserJoinType.DOMAIN_JOINED;
         }
 
         internal static ClientWdlEnrollment createEnrollmentEventData(

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Security;
 using AppStateHolders;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using BIEventClient;
 using KmEnvironment.ServiceMessages;
 using Microsoft.FSharp.Collections;

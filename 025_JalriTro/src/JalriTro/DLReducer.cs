@@ -4,7 +4,7 @@ using Microsoft.FSharp.Core;
 using DaldaBex;
 using static DaldaBex.Optics;
 using BIEventClient;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 
 namespace JalriTro
 {

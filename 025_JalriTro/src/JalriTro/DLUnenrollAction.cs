@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using BIEventClient;
 using KmEnvironment.User;
 using Microsoft.FSharp.Core;

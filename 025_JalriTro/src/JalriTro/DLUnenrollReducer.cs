@@ -21,23 +21,23 @@ public static partial class DLUnenrollReducer
         var userJoinType = joinType;
         if (userJoinType.IsCurrentUserNonAad)
         {
-            return BIEventClient.Models.DirectoryUserJoinType.CurrentUserNonAad;
+            return BIEventClient.Models.DirectoryUserJoinType.NOT_JOINED;
         }
         else if (userJoinType.IsAzureADJoined)
         {
-            return BIEventClient.Models.DirectoryUserJoinType.AzureADJoined;
+            return BIEventClient.Models.DirectoryUserJoinType.AZURE_AD_JOINED;
         }
         else if (userJoinType.IsAzureADRegistered)
         {
-            return BIEventClient.Models.DirectoryUserJoinType.AzureADRegistered;
+            return BIEventClient.Models.DirectoryUserJoinType.UNKNOWN;
         }
         else if (userJoinType.IsDomainJoined)
         {
-            return BIEventClient.Models.DirectoryUserJoinType.DomainJoined;
+            return BIEventClient.Models.DirectoryUserJoinType.DOMAIN_JOINED;
         }
         else
         {
-            return BIEventClient.Models.DirectoryUserJoinType.AzureADHybridJoined;
+            return BIEventClient.Models.DirectoryUserJoinType.HYBRID_AD_JOINED;
         }
     }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics.CodeAnalysis;
-using EltaRio.Basic;
+using static EltaRio.Basic;
 using BIEventClient;
 using KmEnvironment.User;
 using Microsoft.FSharp.Collections;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using Microsoft.FSharp.Core;
 
 using QuavaLin;
-using KmAssist;
 
 namespace JalriTro
 {

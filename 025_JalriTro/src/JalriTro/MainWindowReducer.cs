@@ -118,7 +118,7 @@ namespace JalriTro {
 									credentials), navigateEffects(windowState, page));
 						// Does not change the page directly; it emits a Navigate, so the
 						// onboarding restart in navigateEffects still applies.
-						case { IsHomePage: true }:
+						case { IsNavigateHome: true }:
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
 								new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(windowState, credentials),
 								FSharpList<FSharpEffect>.Cons(
@@ -133,20 +133,7 @@ namespace JalriTro {
 							var st = new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
 								windowState, credentials);
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
-								st, onboardingAction.IsLogStatus ?
-									windowState.Onboarding.PageMode switch {
-										{ IsStartedWin: true } =>
-											FSharpList<FSharpEffect>.Cons(
-												DaldaBex.Effect.pureEffect(MainWindowAction.NewNavigate(
-													MainWindowPage.ImportDecision)),
-												FSharpList<FSharpEffect>.Empty),
-										{ IsStartedMac: true } =>
-											FSharpList<FSharpEffect>.Cons(
-												DaldaBex.Effect.pureEffect(MainWindowAction.NewNavigate(
-													MainWindowPage.ImportCode)),
-												FSharpList<FSharpEffect>.Empty),
-										_ => FSharpList<FSharpEffect>.Empty,
-									} : FSharpList<FSharpEffect>.Empty);
+								st, FSharpList<FSharpEffect>.Empty);
 						case MainWindowAction.ShowModalPopup { Item: var popup }:
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
 								new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
@@ -156,7 +143,7 @@ namespace JalriTro {
 										windowState.Onboarding),
 									credentials),
 								FSharpList<FSharpEffect>.Empty);
-						case { IsHideModalPopup: true }:
+						case { IsCloseModalPopup: true }:
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
 								new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
 									new MainWindowState(

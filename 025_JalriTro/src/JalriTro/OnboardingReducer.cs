@@ -21,9 +21,9 @@ namespace JalriTro
 	}
 	
 	public static Reducer<OnboardingState, OnboardingAction> onboardingReducer {
-	    get => (OnboardingState state, OnboardingAction action) => {
+	    get => Reduce((OnboardingState state, OnboardingAction action) => {
 		switch(action) {
-		    case OnboardingAction.InitOnboarding a:
+		    case { IsInitialize: true }:
 			// The state is left unchanged; the effect reads the stored skip flag and feeds it back
 			// in as a SetSkip action.
 			return Pair
@@ -31,7 +31,7 @@ namespace JalriTro
 		    case OnboardingAction.GoToStep a:
 			return Pair
 			    (new OnboardingState(step : a.item, state.skip), FSharpList<Effect<OnboardingAction>>.Empty);		
-		    case OnboardingAction._GoBack a:
+		    case { IsGoBack: true }:
 			return Pair
 			    (new OnboardingState(
 				 step : state.step.Tag == OnboardingStep.Tags.NewToBI ? 
@@ -43,7 +43,7 @@ namespace JalriTro
 			     FSharpList<Effect<OnboardingAction>>.Empty);		
 		    // Forward cycles Introduction to NewToBI to SecureAccounts and then wraps back to
 		    // Introduction, keeping skip.
-		    case OnboardingAction._GoForward a:
+		    case { IsGoNext: true }:
 			return Pair
 			    (new OnboardingState(
 				 step : state.step.Tag == OnboardingStep.Tags.Introduction ?
@@ -55,7 +55,7 @@ namespace JalriTro
 			     FSharpList<Effect<OnboardingAction>>.Empty);		
 		    // Finishing returns to the first step and keeps skip, so a later pass starts at
 		    // Introduction.
-		    case OnboardingAction.FinishOnboarding a:
+		    case { IsRestart: true }:
 			return Pair
 			    (new OnboardingState(step : OnboardingStep.Introduction, 
 						 skip : state.skip),
@@ -64,12 +64,12 @@ namespace JalriTro
 			// The converter only adapts the effect's result type to OnboardingAction and is not
 			// expected to produce an action.
 			return Pair
-			    (new OnboardingState(state.step, skip : false),
-			     FSharpList<Effect<OnboardingAction>>.Cons(KmEnvironment.Environment.Current.setSkipOnboarding.Invoke(false).map<OnboardingAction>(new Converter<Nothing, OnboardingAction>(x => throw new Exception("never called"))), FSharpList<Effect<OnboardingAction>>.Empty));		    
+			    (new OnboardingState(state.step, skip : a.item),
+			     FSharpList<Effect<OnboardingAction>>.Cons(KmEnvironment.Environment.Current.setSkipOnboarding.Invoke(a.item).map<OnboardingAction>(new Converter<Nothing, OnboardingAction>(x => throw new Exception("never called"))), FSharpList<Effect<OnboardingAction>>.Empty));		    
 		    default:
 			return Pair(state, FSharpList<Effect<OnboardingAction>>.Empty);		    		
 		}
-	    };
+	    });
 	} 
     }
 

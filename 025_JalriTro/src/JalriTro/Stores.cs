@@ -215,7 +215,7 @@ namespace JalriTro
             {
                 // None means no PIN has been captured yet. Some wraps either the captured
                 // SecureString or an error message.
-                return source.dl.enrollState.newUserPIN;
+                return source.dl.enrollState.pinResult;
             }
 
             internal static readonly ApplicationToNewPinFunc Instance = new ApplicationToNewPinFunc();
@@ -248,7 +248,7 @@ namespace JalriTro
             {
                 // Reads the edit branch, never the enrollment branch, so edit and enrollment
                 // captures stay separate.
-                return source.dl.editState.editUserPIN;
+                return source.dl.editState.pin;
             }
 
             internal static readonly ApplicationToEditPinFunc Instance = new ApplicationToEditPinFunc();
@@ -281,7 +281,7 @@ namespace JalriTro
             {
                 // None until capture starts. Some holds either the enrolled fingerprints or an
                 // error message.
-                return source.dl.enrollState.newEnrolledFingerprints;
+                return source.dl.enrollState.fingerprintsResult;
             }
 
             internal static readonly ApplicationToNewFingerprintsFunc Instance = new ApplicationToNewFingerprintsFunc();
@@ -311,7 +311,7 @@ namespace JalriTro
 
             public override FSharpOption<FSharpResult<DLEnrolledFingerprints, string>> Invoke(ApplicationState source)
             {
-                return source.dl.editState.editEnrolledFingerprints;
+                return source.dl.editState.fingerprints;
             }
 
             internal static readonly ApplicationToEditFingerprintsFunc Instance = new ApplicationToEditFingerprintsFunc();

@@ -6,7 +6,7 @@ using KmEnvironment;
 using static DaldaBex.Optics;
 using static DaldaBex.Effect;
 using JalriTro.Utils;
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using System;
 using static Utils.F;
 
@@ -21,7 +21,7 @@ namespace JalriTro
 	/// Handles routing and the window-active flag only. Inline actions are left to the inline
 	/// reducer composed in toastReducer.
 	/// </summary>
-	public static Reducer<ToastState, ToastAction> baseToastReducer => ((ToastState state, ToastAction action) => {
+	public static Reducer<ToastState, ToastAction> baseToastReducer => Reduce((ToastState state, ToastAction action) => {
 	    switch(action) {
 		case ToastAction.ShowToast a: {
 		    var t = a.item;

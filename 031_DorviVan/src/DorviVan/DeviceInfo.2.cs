@@ -30,7 +30,7 @@ namespace DorviVan {
       }
       // An enum is copied only when the source holds a non-default value, so a merge can never
       // reset Platform back to Unknown.
-      if (other.Platform != global::DorviVan.Platform.Unknown) {
+      if (other.Platform != global::DorviVan.Platform.Unspecified) {
         Platform = other.Platform;
       }
       if (other.appVersion_ != null) {
@@ -41,7 +41,7 @@ namespace DorviVan {
       }
       // The same rule applies to Core, whose default is LibDraraFen. A source that carries that
       // value leaves the target's Core unchanged.
-      if (other.Core != global::DorviVan.Core.LibDraraFen) {
+      if (other.Core != global::DorviVan.Core.Go) {
         Core = other.Core;
       }
       if (other.osVersion_ != null) {
@@ -645,7 +645,7 @@ namespace DorviVan {
             /// Unspecified is the default and is never written. An unset value and an explicit
             /// Unspecified look the same on the wire and after parsing.
             /// </summary>
-            private global::DorviVan.DeviceInfo.Types.Applications.Types.Arch architecture_ = global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unspecified;
+            private global::DorviVan.DeviceInfo.Types.Applications.Types.Arch architecture_ = global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unsupported;
 
             /// <summary>
             /// Architecture of the Software
@@ -659,7 +659,7 @@ namespace DorviVan {
             }
 
             public const int InstallDomainFieldNumber = 3;
-            private global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain installDomain_ = global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.Unspecified;
+            private global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain installDomain_ = global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.DomainUnsupported;
 
             /// <summary>
             /// Software Installation Domain (System vs User wide)
@@ -802,8 +802,8 @@ namespace DorviVan {
               if (answer_ != null) hash ^= Answer.GetHashCode();
               // Default enum values are left out of the hash, the same way WriteTo leaves them out
               // of the output.
-              if (Architecture != global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unspecified) hash ^= Architecture.GetHashCode();
-              if (InstallDomain != global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.Unspecified) hash ^= InstallDomain.GetHashCode();
+              if (Architecture != global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unsupported) hash ^= Architecture.GetHashCode();
+              if (InstallDomain != global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.DomainUnsupported) hash ^= InstallDomain.GetHashCode();
               if (identifier_ != null) hash ^= Identifier.GetHashCode();
               if (name_ != null) hash ^= Name.GetHashCode();
               if (version_ != null) hash ^= Version.GetHashCode();
@@ -830,11 +830,11 @@ namespace DorviVan {
               }
               // 16 = (2 << 3) | 0 and 24 = (3 << 3) | 0 are varint tags. Each enum is written only
               // when it is not Unspecified.
-              if (Architecture != global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unspecified) {
+              if (Architecture != global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unsupported) {
                 output.WriteRawTag(16);
                 output.WriteEnum((int) Architecture);
               }
-              if (InstallDomain != global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.Unspecified) {
+              if (InstallDomain != global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.DomainUnsupported) {
                 output.WriteRawTag(24);
                 output.WriteEnum((int) InstallDomain);
               }
@@ -884,13 +884,13 @@ namespace DorviVan {
               if (answer_ != null) {
                 size += 1 + pb::CodedOutputStream.ComputeMessageSize(Answer);
               }
-              if (Architecture != global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unspecified) {
+              if (Architecture != global::DorviVan.DeviceInfo.Types.Applications.Types.Arch.Unsupported) {
                 // The 1 is the tag byte. Every tag in Software is below 128 (the largest is 82,
                 // for field 10), so each tag fits in one varint byte. Architecture = 3 gives 1 + 1
                 // = 2 bytes. A negative enum value is sign-extended and takes 10 bytes.
                 size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Architecture);
               }
-              if (InstallDomain != global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.Unspecified) {
+              if (InstallDomain != global::DorviVan.DeviceInfo.Types.Applications.Types.InstallDomain.DomainUnsupported) {
                 size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) InstallDomain);
               }
               if (identifier_ != null) {

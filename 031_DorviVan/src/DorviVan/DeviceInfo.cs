@@ -100,7 +100,7 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
   /// <summary>
   /// A new message holds Platform.Invalid, and WriteTo leaves that value out.
   /// </summary>
-  private global::DorviVan.Platform platform_ = global::DorviVan.Platform.Invalid;
+  private global::DorviVan.Platform platform_ = global::DorviVan.Platform.Unspecified;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::DorviVan.Platform Platform {
     get { return platform_; }
@@ -126,7 +126,7 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
   /// Core is declared here but is field 13. The encoding order follows the field number, not where
   /// the field sits in the class.
   /// </summary>
-  private global::DorviVan.Core core_ = global::DorviVan.Core.Unknown;
+  private global::DorviVan.Core core_ = global::DorviVan.Core.Go;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::DorviVan.Core Core {
     get { return core_; }
@@ -447,9 +447,9 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
     int hash = 1;
     if (answer_ != null) hash ^= Answer.GetHashCode();
     // Default enum values are skipped, matching WriteTo, which treats them as unset.
-    if (Platform != global::DorviVan.Platform.Invalid) hash ^= Platform.GetHashCode();
+    if (Platform != global::DorviVan.Platform.Unspecified) hash ^= Platform.GetHashCode();
     if (appVersion_ != null) hash ^= AppVersion.GetHashCode();
-    if (Core != global::DorviVan.Core.Unknown) hash ^= Core.GetHashCode();
+    if (Core != global::DorviVan.Core.Go) hash ^= Core.GetHashCode();
     if (osVersion_ != null) hash ^= OsVersion.GetHashCode();
     if (deviceType_ != null) hash ^= DeviceType.GetHashCode();
     if (authentication_ != null) hash ^= Authentication.GetHashCode();
@@ -502,7 +502,7 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
     // Platform.Invalid is the default and is never written. A message with Platform set to Invalid
     // therefore encodes the same as one where it was never set, and a reader gets Invalid back
     // either way.
-    if (Platform != global::DorviVan.Platform.Invalid) {
+    if (Platform != global::DorviVan.Platform.Unspecified) {
       // Enums use wire type 0 (varint), so field 2 gives (2 << 3) | 0 = 16.
       output.WriteRawTag(16);
       output.WriteEnum((int) Platform);
@@ -550,7 +550,7 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
     // Core is field 13, so it is written between fields 12 and 14 to keep the output in
     // field-number order, even though its property sits after app_version in the class. Its tag is
     // (13 << 3) | 0 = 104.
-    if (Core != global::DorviVan.Core.Unknown) {
+    if (Core != global::DorviVan.Core.Go) {
       output.WriteRawTag(104);
       output.WriteEnum((int) Core);
     }
@@ -629,7 +629,7 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
       // length prefix and the body, so an Answer whose body is 5 bytes adds 1 + 1 + 5 = 7.
       size += 1 + pb::CodedOutputStream.ComputeMessageSize(Answer);
     }
-    if (Platform != global::DorviVan.Platform.Invalid) {
+    if (Platform != global::DorviVan.Platform.Unspecified) {
       // An enum adds its tag plus its varint value. A Platform value of 3 adds 1 + 1 = 2 bytes,
       // while a negative value takes 10 bytes as a varint.
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Platform);
@@ -639,7 +639,7 @@ public sealed partial class DeviceInfo : pb::IMessage<DeviceInfo>
     }
     // Sizes are summed, so their order does not matter here, unlike in WriteTo. That is why Core
     // can sit next to Platform.
-    if (Core != global::DorviVan.Core.Unknown) {
+    if (Core != global::DorviVan.Core.Go) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Core);
     }
     if (osVersion_ != null) {

@@ -94,7 +94,7 @@ namespace DorviVan
             int hash = 1;
             // Default-valued fields are skipped, so a default instance hashes to 1. The hash uses
             // the same fields as Equals, which keeps equal messages hashing alike.
-            if (Type != global::DorviVan.AnswerType.Unknown) hash ^= Type.GetHashCode();
+            if (Type != global::DorviVan.AnswerType.Unsupported) hash ^= Type.GetHashCode();
             if (Error.Length != 0) hash ^= Error.GetHashCode();
             if (_unknownFields != null) {
                 hash ^= _unknownFields.GetHashCode();
@@ -111,9 +111,9 @@ namespace DorviVan
         
         [global::System.Diagnostics.DebuggerNonUserCode]
         public void WriteTo(Google.Protobuf.CodedOutputStream output) {
-            // The default Unknown is never written. A reader sees Unknown for both an explicit
-            // Unknown and an absent field, so the two can't be told apart.
-            if (Type != global::DorviVan.AnswerType.Unknown) {
+            // The default Unsupported is never written. A reader sees Unsupported for both an explicit
+            // Unsupported and an absent field, so the two can't be told apart.
+            if (Type != global::DorviVan.AnswerType.Unsupported) {
                 output.WriteRawTag(8);
                 output.WriteEnum((int) Type);
             }
@@ -129,7 +129,7 @@ namespace DorviVan
         [global::System.Diagnostics.DebuggerNonUserCode]
         public int CalculateSize() {
             int size = 0;
-            if (Type != global::DorviVan.AnswerType.Unknown) {
+            if (Type != global::DorviVan.AnswerType.Unsupported) {
                 // CalculateSize must count exactly what WriteTo emits, or length prefixes of
                 // enclosing messages go wrong. The leading 1 is the tag byte, which is valid
                 // because field numbers below 16 fit in one byte. A Type of 3 costs 1 + 1 = 2
@@ -154,7 +154,7 @@ namespace DorviVan
             }
             // Default values in the source are skipped, so merging can never reset Type to Unknown
             // or Error to empty. To clear a field, assign it directly.
-            if (other.Type != global::DorviVan.AnswerType.Unknown) {
+            if (other.Type != global::DorviVan.AnswerType.Unsupported) {
                 Type = other.Type;
             }
             if (other.Error.Length != 0) {

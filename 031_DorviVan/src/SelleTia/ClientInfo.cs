@@ -11,6 +11,7 @@ using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using Google.Protobuf;
 using DorviVan;
+using DeviceInfo = DorviVan.DeviceInfo;
 using Microsoft.FSharp.Core;
 using BILogging;
 using Sentry;
@@ -421,7 +422,7 @@ namespace SelleTia
         // Memoizes the biometric enrollment probe (see BiometricAvailabilityCache).
         private static readonly BiometricAvailabilityCache _biometricCache =
             new BiometricAvailabilityCache(
-                probe: () =>
+                probeFunc: () =>
                 {
                     var sw = Stopwatch.StartNew();
                     var fingerprintsEnrolled = VelraNix.Biometric.HasEnrolledFingerprints();
@@ -435,7 +436,7 @@ namespace SelleTia
 
                     return fingerprintsEnrolled || facesEnrolled;
                 },
-                logger: msg => Log.Write(msg));
+                log: msg => Log.Write(msg));
 
         private static bool IsBiometricAvailable()
         {

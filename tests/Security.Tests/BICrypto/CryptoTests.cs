@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Security.Tests.BICrypto
 {
+    [Collection("SoftwareTPM")]
     public class CryptoTests : IDisposable
     {
         private readonly string _dir = Directory.CreateTempSubdirectory().FullName;

@@ -1,4 +1,4 @@
-using EltaRio.Notifications;
+using static EltaRio.Notifications;
 using DalriLio;
 using ALLATIA;
 using KmLocalization;

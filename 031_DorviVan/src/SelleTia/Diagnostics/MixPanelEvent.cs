@@ -63,13 +63,13 @@ namespace SelleTia.Diagnostics
 		private static void InitializeDistinctID()
 		{
 			// Attempt to restore from registry.
-			string keyVal = RegistryClient.GetRegistryValue<string>("DistinctID");
+			string keyVal = RegistryClient.GetRegistryValue<string>(EndPointVars.KeyMakerRegistry, "DistinctID", null);
 
 			if (keyVal == null)
 			{
 				// Build a new distinct ID based on win-<GUID>
 				keyVal = "win-" + Guid.NewGuid().ToString();
-				RegistryClient.SetRegistryValue<string>("DistinctID", keyVal);
+				RegistryClient.SetRegistryValue<string>(EndPointVars.KeyMakerRegistry, "DistinctID", keyVal);
 			}
 
 			DistinctID = keyVal;

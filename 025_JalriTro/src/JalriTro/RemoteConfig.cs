@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Collections;
+using KmEnvironment.RemoteConfig;
+using static KmEnvironment.RemoteConfigEnvironment;
+using ClientLifecycle = DaldaBex.ReducerTypes.Lifecycle.Action<Microsoft.FSharp.Core.Unit, KmEnvironment.RemoteConfigEnvironment.RemoteConfigClient>;
+using RCState = System.Tuple<JalriTro.RemoteConfigState, KmEnvironment.RemoteConfigEnvironment.RemoteConfigAttributes>;
+using RCStep = System.Tuple<System.Tuple<JalriTro.RemoteConfigState, KmEnvironment.RemoteConfigEnvironment.RemoteConfigAttributes>, Microsoft.FSharp.Collections.FSharpList<DaldaBex.Effect.Effect<JalriTro.RemoteConfigAction>>>;
+
+namespace JalriTro
+{
+    /// <summary>The feature-flag client once created, how it started, and the features read from it.</summary>
+    [Serializable]
+    public sealed record RemoteConfigState(FSharpOption<RemoteConfigClient> client, FSharpOption<RemoteConfigStartEvent> started, RemoteConfig config)
+    {
+        public RemoteConfig Config => config;
+        public RemoteConfig akz => config;
+    }
+
+    [Serializable]
+    public abstract record RemoteConfigAction(int Tag)
+    {
+        /// <summary>Sent once the app instance id is known; the base reducer stores the id, then the client is created.</summary>
+        public static RemoteConfigAction NewInitialize(string item) => new Initialize(item);
+        [Serializable] public sealed record Initialize(string item) : RemoteConfigAction(0) { public string Item => item; }
+        public static RemoteConfigAction NewLifecycle(ClientLifecycle item) => new Lifecycle(item);
+        [Serializable] public sealed record Lifecycle(ClientLifecycle item) : RemoteConfigAction(1) { public ClientLifecycle Item => item; }
+        public static RemoteConfigAction NewStarted(RemoteConfigStartEvent item) => new Started(item);
+        [Serializable] public sealed record Started(RemoteConfigStartEvent item) : RemoteConfigAction(2) { public RemoteConfigStartEvent Item => item; }
+        public static RemoteConfigAction NewUpdated(RemoteConfigUpdateEvent item) => new Updated(item);
+        [Serializable] public sealed record Updated(RemoteConfigUpdateEvent item) : RemoteConfigAction(3) { public RemoteConfigUpdateEvent Item => item; }
+        public static RemoteConfigAction NewFeatures(Dictionary<string, string> item) => new Features(item);
+        [Serializable] public sealed record Features(Dictionary<string, string> item) : RemoteConfigAction(4) { public Dictionary<string, string> Item => item; }
+    }
+
+    public static class RemoteConfigReducer
+    {
+        public static RemoteConfigState mkRemoteConfig => AppStateHolders.RemoteConfigStore.initialRemoteConfigState;
+
+        /// <summary>
+        /// Initialize creates the client (sdkKey, download interval in seconds); once available it
+        /// is started, its updates are listened to, and every start or update reads the enabled
+        /// features for the app's attributes into config. The first read fills the session
+        /// features too.
+        /// </summary>
+        public static DaldaBex.Reducer.Reducer<RCState, RemoteConfigAction> remoteConfigReducer(string sdkKey, double seconds)
+        {
+            var bracket = DaldaBex.Reducer.Reducer<FSharpOption<RemoteConfigClient>, ClientLifecycle>.Bracket<Unit, RemoteConfigClient>(
+                FuncConvert.FromFunc((Unit u) => KmEnvironment.Environment.Current.remoteConfig.CreateClient.Invoke(Tuple.Create(sdkKey, seconds)).Invoke(u)),
+                FuncConvert.FromFunc((FSharpOption<RemoteConfigClient> c) => KmEnvironment.Environment.Current.remoteConfig.DestroyClient.Invoke(c)));
+            var lifecycle = bracket.Pullback(
+                new DaldaBex.Optics.LensP<RCState, RCState, FSharpOption<RemoteConfigClient>, FSharpOption<RemoteConfigClient>>(
+                    FuncConvert.FromFunc((RCState s) => s.Item1.client),
+                    FuncConvert.FromFunc((RCState s) => FuncConvert.FromFunc((FSharpOption<RemoteConfigClient> c) => Tuple.Create(s.Item1 with { client = c }, s.Item2)))),
+                AppStateHolders.RemoteConfigStore.remoteConfigPrism);
+            return AppStateHolders.RemoteConfigStore.remoteConfigReducer.Compose(lifecycle);
+        }
+
+        static FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>> One(DaldaBex.Effect.Effect<RemoteConfigAction> e) =>
+            FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Cons(e, FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Empty);
+
+        static DaldaBex.Effect.Effect<RemoteConfigAction> ReadFeatures(RemoteConfigClient client, RemoteConfigAttributes attributes) =>
+            KmEnvironment.Environment.Current.remoteConfig.GetEnabledFeatures.Invoke(Tuple.Create(client, attributes)).map(FuncConvert.FromFunc<Dictionary<string, string>, RemoteConfigAction>(RemoteConfigAction.NewFeatures));
+
+        internal sealed class RemoteConfigReducerFunction : OptimizedClosures.FSharpFunc<RCState, RemoteConfigAction, RCStep>
+        {
+            internal static readonly RemoteConfigReducerFunction Instance = new();
+
+            public override RCStep Invoke(RCState s, RemoteConfigAction action)
+            {
+                var (state, attributes) = (s.Item1, s.Item2);
+                var rc = KmEnvironment.Environment.Current.remoteConfig;
+                var none = FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Empty;
+                switch (action)
+                {
+                    case RemoteConfigAction.Initialize:
+                        return Tuple.Create(s, One(DaldaBex.Effect.pureEffect(RemoteConfigAction.NewLifecycle(ClientLifecycle.NewStart(null)))));
+                    case RemoteConfigAction.Lifecycle { item: ClientLifecycle.Available available }:
+                        return Tuple.Create(s, FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Cons(
+                            rc.StartWithoutDataFile.Invoke(available.Item).map(FuncConvert.FromFunc<RemoteConfigStartEvent, RemoteConfigAction>(RemoteConfigAction.NewStarted)),
+                            One(rc.StartListeningForUpdates.Invoke(available.Item).map(FuncConvert.FromFunc<RemoteConfigUpdateEvent, RemoteConfigAction>(RemoteConfigAction.NewUpdated)))));
+                    case RemoteConfigAction.Started started:
+                        var startType = started.item.IsDataFile ? RemoteConfigClientStartType.NewDownloadedFile(true)
+                            : started.item.IsException ? RemoteConfigClientStartType.FailedToDownloadFile : state.config.clientStartType;
+                        var next = state with { started = FSharpOption<RemoteConfigStartEvent>.Some(started.item), config = WithStartType(state.config, startType) };
+                        return Tuple.Create(Tuple.Create(next, attributes), state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
+                    case RemoteConfigAction.Updated:
+                        return Tuple.Create(s, state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
+                    case RemoteConfigAction.Features features:
+                        var c = state.config;
+                        var first = !c.sessionUpdated;
+                        var config = new RemoteConfig(first ? RemoteConfigFeaturesSession.NewSession(features.item) : c.sessionFeatures,
+                            RemoteConfigFeaturesLatest.NewLatest(features.item), first, true, c.clientStartType);
+                        return Tuple.Create(Tuple.Create(state with { config = config }, attributes), none);
+                    default:
+                        return Tuple.Create(s, none);
+                }
+            }
+
+            static RemoteConfig WithStartType(RemoteConfig c, RemoteConfigClientStartType t) =>
+                new(c.sessionFeatures, c.latestFeatures, c.sessionUpdated, c.latestUpdated, t);
+        }
+
+        internal sealed class RemoteConfigLifecycleMapper : FSharpFunc<ClientLifecycle, RemoteConfigAction>
+        {
+            internal static readonly RemoteConfigLifecycleMapper Instance = new();
+            public override RemoteConfigAction Invoke(ClientLifecycle item) => RemoteConfigAction.NewLifecycle(item);
+        }
+
+        internal sealed class RemoteConfigPrismMapper : FSharpFunc<RemoteConfigAction, Either<RemoteConfigAction, ClientLifecycle>>
+        {
+            internal static readonly RemoteConfigPrismMapper Instance = new();
+            public override Either<RemoteConfigAction, ClientLifecycle> Invoke(RemoteConfigAction action) =>
+                action is RemoteConfigAction.Lifecycle l ? Either<RemoteConfigAction, ClientLifecycle>.NewRight(l.item) : Either<RemoteConfigAction, ClientLifecycle>.NewLeft(action);
+        }
+    }
+}
