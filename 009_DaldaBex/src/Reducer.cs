@@ -221,7 +221,7 @@ public abstract class Action<Param, Resource> : IEquatable<Action<Param, Resourc
 [Serializable]
 [CompilationMapping(SourceConstructFlags.ObjectType)]
 public partial class Reducer<State, Action> {
-    internal FSharpFunc<State, FSharpFunc<Action, Tuple<State, FSharpList<Effect.Effect<Action>>>>> reduce;
+    public FSharpFunc<State, FSharpFunc<Action, Tuple<State, FSharpList<Effect.Effect<Action>>>>> reduce;
 
     public Reducer(FSharpFunc<State, FSharpFunc<Action, Tuple<State, FSharpList<Effect.Effect<Action>>>>> reduce) => this.reduce = reduce;
 

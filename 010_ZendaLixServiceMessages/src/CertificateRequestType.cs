@@ -4,6 +4,8 @@ namespace ZendaLix.ServiceMessages {
     /// </summary>
     public enum CertificateRequestType {
         Legacy,
-        CreateVSC
+        CreateVSC,
+        FidoIdPv1,
+        AzureADLogon
     }
 }

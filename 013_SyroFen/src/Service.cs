@@ -12,7 +12,6 @@ using CaltaBex;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using Microsoft.Win32;
 using Sentry;
 using SyroFen.PipeMessages;
 using SyroFenLogic;
@@ -33,9 +32,6 @@ namespace SyroFen
         private const string AuthenticatorName = "DraraFen";
         private const string DBKeyName = "DBAESKey";
         private const string ServiceKeyName = "BeyondServiceRSA";
-        // Windows Hello's own PIN bounds, used where no policy sets them.
-        private const int DefaultMinPINLength = 4;
-        private const int DefaultMaxPINLength = 127;
         private const uint RecoveryLockoutMsec = 15 * 60 * 1000;
 
         private static ConcurrentQueue<Breadcrumb> _BreadCrumbs = new ConcurrentQueue<Breadcrumb>();
@@ -87,6 +83,12 @@ namespace SyroFen
             if (dbKey.IsError)
             {
                 Log.Write(LogMode.Error, $"Service database encryption key unavailable: {dbKey.Error}");
+                if (TPMMgr.IsValid)
+                {
+                    ServiceDB.Close();
+                    Log.Shutdown();
+                    return 3;
+                }
             }
             else
             {
@@ -269,31 +271,19 @@ namespace SyroFen
         //
 
         /// <summary>
-        /// Checks the PIN against the policy under HKLM\&lt;KeyMakerPolicyRegistry&gt;\PIN
-        /// (MinimumPINLength, MaximumPINLength); a value the policy leaves unset takes Windows
-        /// Hello's bound, as does every value where the machine has no registry.
+        /// Checks the PIN against the policy under HKLM\&lt;KeyMakerPolicyRegistry&gt;\PIN, with the
+        /// desktop app's validator (Windows Hello's bounds where the policy sets none).
         /// </summary>
         public static Result<bool, string> ValidatePIN(string pin)
         {
-            int min = DefaultMinPINLength;
-            int max = DefaultMaxPINLength;
-            if (OperatingSystem.IsWindows())
+            try
             {
-                using RegistryKey key = Registry.LocalMachine.OpenSubKey(EndPointVars.KeyMakerPolicyRegistry + "\\PIN");
-                if (key != null)
-                {
-                    var minValue = BIRegistry.ReadInt(key, "MinimumPINLength");
-                    var maxValue = BIRegistry.ReadInt(key, "MaximumPINLength");
-                    if (minValue.IsError || maxValue.IsError)
-                    {
-                        return Result<bool, string>.NewError(minValue.IsError ? minValue.Error : maxValue.Error);
-                    }
-                    min = minValue.Success ?? min;
-                    max = maxValue.Success ?? max;
-                }
+                return Result<bool, string>.NewResult(BINativeOps.NETPINValidator.Create(EndPointVars.KeyMakerPolicyRegistry + "\\PIN").Validate(pin));
             }
-
-            return Result<bool, string>.NewResult(pin != null && pin.Length >= min && pin.Length <= max);
+            catch (Exception e)
+            {
+                return Result<bool, string>.NewError(e.Message);
+            }
         }
 
         /// <summary>Tops the user's recovery keys back up to ten and writes the entry.</summary>

@@ -4,8 +4,8 @@ using QuavaLin;
 using CaltaBex;
 using DalriLio;
 using CoreClient;
-using CoreClient.HostMsg;
-using CoreClient.Performance;
+using static CoreClient.HostMsg;
+using static CoreClient.Performance;
 using KeyMaker.Controls;
 using KmEnvironment;
 using KmLocalization;
@@ -36,6 +36,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using BIPipes;
 using EndPointVars = DorraFen.EndPointVars;
+using RetirementResponse = EltaRio.Basic.RetirementResponse;
 
 namespace KeyMaker
 {
@@ -459,7 +460,7 @@ namespace KeyMaker
         {
             try
             {
-                using (var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion", false))
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion", false))
                 {
                     dictVersion.Add("platform", "windows");
                     dictVersion.Add("device_name", System.Environment.MachineName);
@@ -766,7 +767,7 @@ namespace KeyMaker
             // executable next to it.
             keyMaker = keyMaker.Replace(".dll", ".exe");
 
-            using (RegistryKey classes = Registry.CurrentUser.OpenSubKey(@"Software\Classes", true))
+            using (RegistryKey classes = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Classes", true))
             {
                 using (RegistryKey rkey = SelleTia.RegistryClient.CreateRegistryKey(classes, scheme))
                 {
@@ -2026,7 +2027,7 @@ namespace KeyMaker
             RegistryRights registryRights = RegistryRights.ExecuteKey;
             try
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(EndPointVars.EndPointVars.KeyMakerPolicyRegistry, registryRights))
+                using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(EndPointVars.EndPointVars.KeyMakerPolicyRegistry, registryRights))
                 {
                     if (key is not null)
                     {

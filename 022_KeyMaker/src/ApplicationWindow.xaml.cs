@@ -82,7 +82,7 @@ namespace KeyMaker
         private void Window_Closed(object sender, EventArgs e)
         {
             JalriTro.NetMap.applicationIStore.Send(JalriTro.ApplicationAction.NewUnwatchClipboard(this.Handle));
-            KmClient.IconMgr.Remove();
+            IconMgr.Remove();
         }
 
         public void OpenTrayIconContextMenu()

@@ -19,8 +19,8 @@ using TelleNex;
 using DalriLio;
 using CoreBridge;
 using CoreClient;
-using CoreClient.CoreMsg;
-using CoreClient.HostMsg;
+using static CoreClient.CoreMsg;
+using static CoreClient.HostMsg;
 using KmEnvironment;
 using KmLocalization;
 using JalriTro;
@@ -41,6 +41,7 @@ public static partial class DeveloperMenu
     private record ActionItem(string Text, Action Action) : IMenuItem;
     private record GroupItem(string Text, params IMenuItem[] Items) : IMenuItem;
     private record Separator : IMenuItem;
+    private interface IMenuItem { }
 
     private static nint _Handle;
     /// <summary>
@@ -475,7 +476,7 @@ public static partial class DeveloperMenu
 
     private static void OnToggleForceExternalFingerprintReader()
     {
-        Biometric.ForceExternalFingerprintReader(!Biometric.IsForceExternalFingerprintReader());
+        VelraNix.Biometric.ForceExternalFingerprintReader(!VelraNix.Biometric.IsForceExternalFingerprintReader());
     }
 
     private static void OnTestFingerprintVerifier()

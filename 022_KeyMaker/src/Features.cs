@@ -1,6 +1,6 @@
 using EltaRio;
 using QuavaLin;
-using CoreClient.HostMsg;
+using static CoreClient.HostMsg;
 using Newtonsoft.Json;
 
 namespace KeyMaker

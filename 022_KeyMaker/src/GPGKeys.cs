@@ -16,7 +16,7 @@ namespace KeyMaker
     /// </summary>
     public static class GPGKeys
     {
-        static CoreClient.CoreClient _coreClient = null;
+        static KeyMaker.CoreClient _coreClient = null;
         static bool _initialized = false;
         static Dictionary<String, QuavaLin.GPGKey[]> _allGPGKeys = null;
         private static readonly object _keysLock = new object();
@@ -27,7 +27,7 @@ namespace KeyMaker
         /// by them. _initialized is set only after the background work finishes, so two calls made
         /// before then can both run the migration and start the listener.
         /// </summary>
-        public static async void Init(CoreClient.CoreClient coreClient)
+        public static async void Init(KeyMaker.CoreClient coreClient)
         {
             if (!_initialized)
             {

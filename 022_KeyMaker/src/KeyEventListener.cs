@@ -17,7 +17,7 @@ namespace KeyMaker
     public static class KeyEventListener
     {
         #region Attributes
-        static CoreClient.CoreClient _coreClient = null;
+        static KeyMaker.CoreClient _coreClient = null;
         static Task _listenTask = null;
         static ConcurrentDictionary<string, int> _commitsPerFingerprint;
         static ConcurrentDictionary<string, int> _commitErrorsPerFingerprint;
@@ -26,7 +26,7 @@ namespace KeyMaker
         #endregion
         #region Interface
 
-        public static void Start(CoreClient.CoreClient coreClient)
+        public static void Start(KeyMaker.CoreClient coreClient)
         {
             Log.Write(LogMode.DEV, "Stating the Key Listener thread.");
 

@@ -1,8 +1,8 @@
 using System.Windows.Threading;
 using TelroRel.Alert;
 using CoreClient;
-using CoreClient.HostMsg;
-using CoreClient.CoreMsg;
+using static CoreClient.HostMsg;
+using static CoreClient.CoreMsg;
 using TelroRel;
 
 namespace KeyMaker

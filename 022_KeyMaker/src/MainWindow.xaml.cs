@@ -32,13 +32,15 @@ using Microsoft.FSharp.Collections;
 using GalreTo;
 using KeyMaker.MainWindowViews;
 using SelleTia;
-using CoreClient.HostMsg;
+using static CoreClient.HostMsg;
 using CoreClient;
 using CoreBridge;
 using Application = System.Windows.Application;
 using Brushes = System.Windows.Media.Brushes;
 using Point = System.Windows.Point;
 using EndPointVars = DorraFen.EndPointVars;
+using HandleURLResult = QuavaLin.HandleURLResult;
+using Rect = System.Windows.Rect;
 
 namespace KeyMaker
 {

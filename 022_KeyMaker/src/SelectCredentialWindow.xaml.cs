@@ -12,6 +12,7 @@ using static EltaRio.Basic;
 
 using Application = System.Windows.Application;
 using Button = System.Windows.Controls.Button;
+using Timer = System.Timers.Timer;
 
 namespace KeyMaker
 {

@@ -4,6 +4,7 @@ using JalriTro;
 using System;
 using System.Threading.Tasks;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using System.Windows.Threading;
 
 namespace KeyMaker

@@ -6,7 +6,7 @@ using System.Windows;
 using CaltaBex;
 using static EltaRio.Basic;
 using CoreClient;
-using CoreClient.CoreMsg;
+using static CoreClient.CoreMsg;
 
 namespace KeyMaker
 {

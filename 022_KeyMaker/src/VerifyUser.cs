@@ -10,8 +10,8 @@ using Microsoft.FSharp.Core;
 using QuavaLin;
 using Microsoft.FSharp.Reflection;
 using CoreClient;
-using CoreClient.CoreMsg;
-using CoreClient.HostMsg;
+using static CoreClient.CoreMsg;
+using static CoreClient.HostMsg;
 using System.Security.Claims;
 using System.Security.Principal;
 

@@ -11,7 +11,7 @@ using System.Windows.Diagnostics;
 using KeyMaker.Properties;
 using DorraFen.EndPointVars;
 using CaltaBex;
-using CoreClient.CoreMsg;
+using static CoreClient.CoreMsg;
 using DaldaBex;
 using KmLocalization;
 using GalreTo;

@@ -7,6 +7,7 @@ namespace CoreClient
     {
         public partial class CoreMsgRequest : IEquatable<CoreMsgRequest>, System.Collections.IStructuralEquatable
         {
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 31)]
             public static CoreMsgRequest NewModernWDLEnroll(ModernWDLEnrollRequest item) => new ModernWDLEnroll(item);
 
             /// <summary>
@@ -16,6 +17,7 @@ namespace CoreClient
             /// </summary>
             public bool IsModernWDLEnroll => this.Tag == 31;
 
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 32)]
             public static CoreMsgRequest NewModernWDLUpdatePIN(ModernWDLUpdatePINRequest item) => new ModernWDLUpdatePIN(item);
 
             /// <summary>
@@ -23,6 +25,7 @@ namespace CoreClient
             /// </summary>
             public bool IsModernWDLUpdatePIN => this.Tag == 32;
 
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 33)]
             public static CoreMsgRequest NewModernWDLFactoryReset(ModernWDLFactoryResetRequest item) => new ModernWDLFactoryReset(item);
 
             /// <summary>
@@ -30,6 +33,7 @@ namespace CoreClient
             /// </summary>
             public bool IsModernWDLFactoryReset => this.Tag == 33;
 
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 34)]
             public static CoreMsgRequest NewCreateCredentialV2(CreateCredentialV2Request item) => new CreateCredentialV2(item);
 
             /// <summary>
@@ -37,6 +41,7 @@ namespace CoreClient
             /// </summary>
             public bool IsCreateCredentialV2 => this.Tag == 34;
 
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 35)]
             public static CoreMsgRequest NewDeleteAllProfiles(DeleteAllProfilesRequest item) => new DeleteAllProfiles(item);
 
             /// <summary>

@@ -17,7 +17,7 @@ namespace CoreClient {
       /// as ToString, with a width and precision added.
       /// </summary>
       [SpecialName, DebuggerNonUserCode] internal object __DebugDisplay() {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CoreMsgResponse, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CoreMsgResponse, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
       }
 
       /// <summary>
@@ -25,7 +25,7 @@ namespace CoreClient {
       /// payload. Any field added to a case shows up here too.
       /// </summary>
       public override string ToString() {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CoreMsgResponse, string>, Microsoft.FSharp.Core.Unit, string, string, CoreMsgResponse>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CoreMsgResponse, string>, Microsoft.FSharp.Core.Unit, string, string, CoreMsgResponse>("%+A")).Invoke(this);
       }
 
       /// <summary>

@@ -323,10 +323,10 @@ namespace CoreClient
                 this._tag = _tag;
             }
 
-            public static CoreMsg.CoreMsgRequest AllCredentialsV2 => _unique_AllCredentialsV2;
+            public static CoreMsg.CoreMsgRequest AllCredentialsV2 { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_AllCredentialsV2; }
             public bool IsAllCredentialsV2 => Tag == 0;
 
-            public static CoreMsg.CoreMsgRequest CrashTest => _unique_CrashTest;
+            public static CoreMsg.CoreMsgRequest CrashTest { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_CrashTest; }
             public bool IsCrashTest => Tag == 1;
         }
     }

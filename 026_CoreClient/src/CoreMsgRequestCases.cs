@@ -11,6 +11,39 @@ namespace CoreClient
   {
     public partial class CoreMsgRequest
     {
+      public partial class ModernWDLEnroll
+      {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal readonly ModernWDLEnrollRequest item;
+
+        [DebuggerNonUserCode]
+        internal ModernWDLEnroll(ModernWDLEnrollRequest item) : base(31)
+        {
+          this.item = item;
+        }
+      }
+
+      internal partial class DeleteCredentialDebugTypeProxy
+      {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal DeleteCredential _obj;
+
+        [DebuggerNonUserCode]
+        public DeleteCredentialDebugTypeProxy(DeleteCredential obj)
+        {
+          _obj = obj;
+        }
+      }
+
+      /// <summary>A request case, laid out like CreateProfile: the payload, its tag and its F# field mapping.</summary>
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
+      public class ExportV3 : CoreMsgRequest
+      {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly ExportV3Request item;
+        [DebuggerNonUserCode] internal ExportV3(ExportV3Request item) : base(30) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 30, 0)] public ExportV3Request Item => item;
+      }
+
       public partial class CredentialBind
       {
         [DebuggerNonUserCode]
@@ -18,340 +51,132 @@ namespace CoreClient
         public CredentialBindRequest Item => this.item;
       }
 
-      /// <summary>Request case with tag 5, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class ExportV2 : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly ExportRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal ExportV2(ExportRequest item) : base(5)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
-        public ExportRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly ExportRequest item;
+        [DebuggerNonUserCode] internal ExportV2(ExportRequest item) : base(5) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 5, 0)] public ExportRequest Item => item;
       }
 
-      /// <summary>Request case with tag 6, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class HandleUrl : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly HandleUrlRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal HandleUrl(HandleUrlRequest item) : base(6)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
-        public HandleUrlRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly HandleUrlRequest item;
+        [DebuggerNonUserCode] internal HandleUrl(HandleUrlRequest item) : base(6) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 6, 0)] public HandleUrlRequest Item => item;
       }
 
-      /// <summary>Request case with tag 9, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class DlEnroll : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DlEnrollRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal DlEnroll(DlEnrollRequest item) : base(9)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
-        public DlEnrollRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly DlEnrollRequest item;
+        [DebuggerNonUserCode] internal DlEnroll(DlEnrollRequest item) : base(9) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 9, 0)] public DlEnrollRequest Item => item;
       }
 
-      /// <summary>Request case with tag 10, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class DlUnenroll : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DlUnenrollRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal DlUnenroll(DlUnenrollRequest item) : base(10)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
-        public DlUnenrollRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly DlUnenrollRequest item;
+        [DebuggerNonUserCode] internal DlUnenroll(DlUnenrollRequest item) : base(10) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 10, 0)] public DlUnenrollRequest Item => item;
       }
 
-      /// <summary>Request case with tag 11, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class DlSetRecoveryKeys : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DlSetRecoveryKeysRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal DlSetRecoveryKeys(DlSetRecoveryKeysRequest item) : base(11)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
-        public DlSetRecoveryKeysRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly DlSetRecoveryKeysRequest item;
+        [DebuggerNonUserCode] internal DlSetRecoveryKeys(DlSetRecoveryKeysRequest item) : base(11) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 11, 0)] public DlSetRecoveryKeysRequest Item => item;
       }
 
-      /// <summary>Request case with tag 15, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class CreatePgpKeyV2 : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly CreatePgpKeyRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal CreatePgpKeyV2(CreatePgpKeyRequest item) : base(15)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 15, 0)]
-        public CreatePgpKeyRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly CreatePgpKeyRequest item;
+        [DebuggerNonUserCode] internal CreatePgpKeyV2(CreatePgpKeyRequest item) : base(15) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 15, 0)] public CreatePgpKeyRequest Item => item;
       }
 
-      /// <summary>Request case with tag 16, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class DeletePgpKey : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DeletePgpKeyRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal DeletePgpKey(DeletePgpKeyRequest item) : base(16)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 16, 0)]
-        public DeletePgpKeyRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly DeletePgpKeyRequest item;
+        [DebuggerNonUserCode] internal DeletePgpKey(DeletePgpKeyRequest item) : base(16) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 16, 0)] public DeletePgpKeyRequest Item => item;
       }
 
-      /// <summary>Request case with tag 17, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class ConfigureGit : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly ConfigureGitRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal ConfigureGit(ConfigureGitRequest item) : base(17)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 17, 0)]
-        public ConfigureGitRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly ConfigureGitRequest item;
+        [DebuggerNonUserCode] internal ConfigureGit(ConfigureGitRequest item) : base(17) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 17, 0)] public ConfigureGitRequest Item => item;
       }
 
-      /// <summary>Request case with tag 18, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class Listen : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly ListenRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal Listen(ListenRequest item) : base(18)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 18, 0)]
-        public ListenRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly ListenRequest item;
+        [DebuggerNonUserCode] internal Listen(ListenRequest item) : base(18) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 18, 0)] public ListenRequest Item => item;
       }
 
-      /// <summary>Request case with tag 19, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class AllEntitlementsV2 : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly AllEntitlementsV2Request item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal AllEntitlementsV2(AllEntitlementsV2Request item) : base(19)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 19, 0)]
-        public AllEntitlementsV2Request Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly AllEntitlementsV2Request item;
+        [DebuggerNonUserCode] internal AllEntitlementsV2(AllEntitlementsV2Request item) : base(19) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 19, 0)] public AllEntitlementsV2Request Item => item;
       }
 
-      /// <summary>Request case with tag 20, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class UpdateAllCredentialInfo : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly UpdateAllCredentialInfoRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal UpdateAllCredentialInfo(UpdateAllCredentialInfoRequest item) : base(20)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 20, 0)]
-        public UpdateAllCredentialInfoRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly UpdateAllCredentialInfoRequest item;
+        [DebuggerNonUserCode] internal UpdateAllCredentialInfo(UpdateAllCredentialInfoRequest item) : base(20) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 20, 0)] public UpdateAllCredentialInfoRequest Item => item;
       }
 
-      /// <summary>Request case with tag 21, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class MigrateDatabase : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly MigrateDatabaseRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal MigrateDatabase(MigrateDatabaseRequest item) : base(21)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 21, 0)]
-        public MigrateDatabaseRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly MigrateDatabaseRequest item;
+        [DebuggerNonUserCode] internal MigrateDatabase(MigrateDatabaseRequest item) : base(21) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 21, 0)] public MigrateDatabaseRequest Item => item;
       }
 
-      /// <summary>Request case with tag 24, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class SecureFleetDeleteCredential : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly SecureFleetDeleteCredentialRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal SecureFleetDeleteCredential(SecureFleetDeleteCredentialRequest item) : base(24)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 24, 0)]
-        public SecureFleetDeleteCredentialRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly SecureFleetDeleteCredentialRequest item;
+        [DebuggerNonUserCode] internal SecureFleetDeleteCredential(SecureFleetDeleteCredentialRequest item) : base(24) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 24, 0)] public SecureFleetDeleteCredentialRequest Item => item;
       }
 
-      /// <summary>Request case with tag 26, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class DeleteCredential : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DeleteCredentialRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal DeleteCredential(DeleteCredentialRequest item) : base(26)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 26, 0)]
-        public DeleteCredentialRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly DeleteCredentialRequest item;
+        [DebuggerNonUserCode] internal DeleteCredential(DeleteCredentialRequest item) : base(26) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 26, 0)] public DeleteCredentialRequest Item => item;
       }
 
-      /// <summary>Request case with tag 27, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class TestLayeredAuth : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly TestLayeredAuthRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal TestLayeredAuth(TestLayeredAuthRequest item) : base(27)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 27, 0)]
-        public TestLayeredAuthRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly TestLayeredAuthRequest item;
+        [DebuggerNonUserCode] internal TestLayeredAuth(TestLayeredAuthRequest item) : base(27) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 27, 0)] public TestLayeredAuthRequest Item => item;
       }
 
-      /// <summary>Request case with tag 28, laid out like CreateProfile.</summary>
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      [SpecialName]
+      [Serializable, SpecialName, DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class LayeredAuthReplyResponse : CoreMsgRequest
       {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly LayeredAuthReplyRequest item;
-
-        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(CoreMsgRequest))]
-        [DebuggerNonUserCode]
-        internal LayeredAuthReplyResponse(LayeredAuthReplyRequest item) : base(28)
-        {
-          this.item = item;
-        }
-
-        [DebuggerNonUserCode]
-        [CompilationMapping(SourceConstructFlags.Field, 28, 0)]
-        public LayeredAuthReplyRequest Item => this.item;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal readonly LayeredAuthReplyRequest item;
+        [DebuggerNonUserCode] internal LayeredAuthReplyResponse(LayeredAuthReplyRequest item) : base(28) { this.item = item; }
+        [DebuggerNonUserCode, CompilationMapping(SourceConstructFlags.Field, 28, 0)] public LayeredAuthReplyRequest Item => item;
       }
     }
 

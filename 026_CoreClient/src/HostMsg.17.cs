@@ -451,7 +451,7 @@ namespace CoreClient
         /// The CompilationMapping attribute marks this member as field 0 of union case 0. F#
         /// reflection and printing rely on these indices, so they must match the tag.
         /// </summary>
-        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0, 0)]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
         [System.Diagnostics.DebuggerNonUserCode]
         public ProfileResponse Item {
           [System.Diagnostics.DebuggerNonUserCode]
@@ -475,7 +475,7 @@ namespace CoreClient
           this.item = item;
         }
         
-        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1, 0)]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
         [System.Diagnostics.DebuggerNonUserCode]
         public ProfilesResponse Item {
           [System.Diagnostics.DebuggerNonUserCode]
@@ -499,7 +499,7 @@ namespace CoreClient
           this.item = item;
         }
         
-        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 2, 0)]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2, 0)]
         [System.Diagnostics.DebuggerNonUserCode]
         public CredentialResponse Item {
           [System.Diagnostics.DebuggerNonUserCode]
@@ -523,7 +523,7 @@ namespace CoreClient
           this.item = item;
         }
         
-        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 3, 0)]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3, 0)]
         [System.Diagnostics.DebuggerNonUserCode]
         public CredentialsResponse Item {
           [System.Diagnostics.DebuggerNonUserCode]
@@ -547,7 +547,7 @@ namespace CoreClient
           this.item = item;
         }
         
-        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 4, 0)]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4, 0)]
         [System.Diagnostics.DebuggerNonUserCode]
         public CredentialBindResponse Item {
           [System.Diagnostics.DebuggerNonUserCode]
@@ -574,7 +574,7 @@ namespace CoreClient
         /// <summary>
         /// The case index here is 6, the same as the tag passed to base().
         /// </summary>
-        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 6, 0)]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6, 0)]
         [System.Diagnostics.DebuggerNonUserCode]
         public RegistrationResponse Item {
           [System.Diagnostics.DebuggerNonUserCode]

@@ -15,7 +15,7 @@ public static partial class HostMsg
         /// <summary>
         /// Error
         /// </summary>
-        public static PolicyDecision Error => _unique_Error;
+        public static PolicyDecision Error { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get => _unique_Error; }
 
         /// <summary>
         /// Error

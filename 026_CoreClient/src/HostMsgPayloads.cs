@@ -25,9 +25,9 @@ namespace CoreClient
         {
             public string url => redirect_url;
         }
-        public sealed record DelegateURL(BiAuthenticate Url) : PayloadRecord
+        public sealed record DelegateURL(BiAuthenticate URL) : PayloadRecord
         {
-            public BiAuthenticate delegateIssue => Url;
+            public BiAuthenticate delegateIssue => URL;
         }
         public sealed record DLEnroll(string request) : PayloadRecord;
 
@@ -79,6 +79,39 @@ namespace CoreClient
         public sealed partial class ExportV3State { public string route => _credential_id; }
         public sealed partial class BiAuthenticate { public string url => _redirectUrl; public string createCredentialsBundle => _redirectBundle; }
         public sealed partial class CredentialBindV1 { public string url => _post_binding_redirect_url; }
+
+        /// <summary>
+        /// The policy engine's decision on a sign-in: Allow, Deny, Report, Canceled, Error or
+        /// Failopen (the app acts on Allow, Deny and Canceled).
+        /// </summary>
+        [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
+        [Newtonsoft.Json.JsonConverter(typeof(EltaRio.CustomJsonConverter.UnionTypeConverter))]
+        public sealed partial class PolicyDecision
+        {
+            internal readonly int _tag;
+            internal static readonly PolicyDecision _unique_Allow = new PolicyDecision(0);
+            internal static readonly PolicyDecision _unique_Deny = new PolicyDecision(1);
+            internal static readonly PolicyDecision _unique_Report = new PolicyDecision(2);
+            internal static readonly PolicyDecision _unique_Canceled = new PolicyDecision(3);
+            internal static readonly PolicyDecision _unique_Error = new PolicyDecision(4);
+            internal static readonly PolicyDecision _unique_Failopen = new PolicyDecision(5);
+
+            internal PolicyDecision(int tag)
+            {
+                _tag = tag;
+            }
+
+            public static PolicyDecision Allow { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Allow; }
+            public static PolicyDecision Deny { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_Deny; }
+            public static PolicyDecision Report { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_Report; }
+            public static PolicyDecision Canceled { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_Canceled; }
+            public static PolicyDecision Failopen { [CompilationMapping(SourceConstructFlags.UnionCase, 5)] get => _unique_Failopen; }
+            public bool IsAllow => Tag == 0;
+            public bool IsDeny => Tag == 1;
+            public bool IsReport => Tag == 2;
+            public bool IsFailopen => Tag == 5;
+        }
 
         /// <summary>The error replies are read as .message by the dispatchers.</summary>
         public sealed partial class ServiceError

@@ -5,6 +5,8 @@ using TalveLio;
 namespace KmEnvironment {
     [CompilationMapping(SourceConstructFlags.Module)]
     public static class Clipboard {
+        public static FSharpOption<string> clipboardReadText() => TryGetText(3);
+
         // Copying a lot of data from Stata (e.g. stsum) frequently fails with an ExternalException with ErrorCode -2147221040.
         // Hypothesized to be (https://github.com/dotnet/runtime/issues/20003) 
         internal static FSharpOption<string> TryGetText(int retryCount) {

@@ -36,7 +36,7 @@ public static partial class Logging {
         public override DaldaBex.Effect.Effect<Action> Invoke(string msg) {
             // Environment.Current is read each time a message becomes an effect, not when logging
             // is called.
-            return Environment.Current.Log.Invoke(msg).map<Action>(AbsurdFunction<Action>.Instance);
+            return Environment.Current.log.Invoke(msg).map<Action>(AbsurdFunction<Action>.Instance);
         }
 
         internal static readonly LogMessageEffect<Action> Instance = new LogMessageEffect<Action>();

@@ -4,7 +4,7 @@ using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using static KmEnvironment.ServiceConnection;
 namespace KmEnvironment{
-   public static class Service{
+   public static partial class Service{
     /// <summary>
     /// Wraps the same dispatch function in each handler, so every pipe event reaches it as a
     /// ServicePipeAction. The arguments must follow the ServicePipeEvents constructor's parameter
@@ -114,7 +114,7 @@ namespace KmEnvironment{
         this.callback = cb;
       }
     }
-    internal class PipeMessageCallback : FSharpFunc<FSharpResult<PipeMessage, string>, Unit> {
+    internal partial class PipeMessageCallback : FSharpFunc<FSharpResult<PipeMessage, string>, Unit> {
       public FSharpFunc<ServicePipeAction, Unit> callback;
       internal PipeMessageCallback(FSharpFunc<ServicePipeAction, Unit> cb) {
         this.callback = cb;

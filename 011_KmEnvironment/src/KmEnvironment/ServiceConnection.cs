@@ -21,7 +21,7 @@ using System.Runtime.InteropServices;
 namespace KmEnvironment;
 
 [CompilationMapping(SourceConstructFlags.Module)]
-public static class ServiceConnection
+public static partial class ServiceConnection
 {
   /// <summary>
   /// Accepts only a JSON object whose values are all strings; any other value type makes the whole
@@ -136,8 +136,8 @@ public static class ServiceConnection
   [CompilationMapping(SourceConstructFlags.Value)]
   public static FSharpOption<ServicePipe> servicePipe
   {
-    get => AppState.PipeState.CurrentPipe;
-    set => AppState.PipeState.CurrentPipe = value;
+    get => AuthPerformance.PipeState.CurrentPipe;
+    set => AuthPerformance.PipeState.CurrentPipe = value;
   }
 
   /// <summary>
@@ -614,7 +614,7 @@ public static class ServiceConnection
   /// </summary>
   [Serializable]
   [CompilationMapping(SourceConstructFlags.ObjectType)]
-  public class ServicePipe : PipeConnection
+  public partial class ServicePipe : PipeConnection
   {
     /// <summary>
     /// Last issued request id; it only grows via Interlocked.Increment, so the first id is 1 and

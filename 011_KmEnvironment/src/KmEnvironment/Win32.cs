@@ -40,6 +40,14 @@ namespace KmEnvironment
             set { VerificationStore.nextVerifyId = value; }
         }
 
+        /// <summary>Registers a to receive the prompt's result under a new id.</summary>
+        public static ulong allocatePromptId(Action<Result<bool, string>> a)
+        {
+            var id = ++verifyId;
+            verifyCallbacks = verifyCallbacks.Add(id, a);
+            return id;
+        }
+
         public static void callPromptId(ulong id, FSharpResult<bool, string> r)
         {
 

@@ -1,4 +1,4 @@
-using DraraFen.Controls;
+using KeyMaker.Controls;
 using QuavaLin;
 using BILogging;
 using ALLATIA;

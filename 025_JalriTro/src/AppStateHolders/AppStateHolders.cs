@@ -71,7 +71,7 @@ namespace JalriTro
 	   public override string ToString()
 	   {
 		  // Formats with %+A, giving the record's field names and values.
-		  return PrintfModule.PrintFormatToString<FSharpFunc<ToastDuration, string>>(new PrintfFormat<FSharpFunc<ToastDuration, string>, Unit, string, string, ToastDuration>("%+A")).Invoke(this);
+		  return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<ToastDuration, string>>(new PrintfFormat<FSharpFunc<ToastDuration, string>, Unit, string, string, ToastDuration>("%+A")).Invoke(this);
 	   }
 
 	   public int CompareTo(ToastDuration obj)

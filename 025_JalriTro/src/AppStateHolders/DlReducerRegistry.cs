@@ -53,7 +53,7 @@ namespace AppStateHolders
       // Each Compose adds to the chain built so far, so the base handler comes first, then
       // enrolling, then editing settings, and unenrolling last; reordering changes which handler
       // sees the state others have already changed.
-      Reducer<Tuple<DLState, FSharpOption<CoreConfig>>, DLAction> c = b.Compose(DLEditSettingsReducer.EditSettingsStateReducer.Pullback<Tuple<DLState, FSharpOption<CoreConfig>>, DLAction>(DLReducer._DLEditSettingsState<FSharpOption<CoreConfig>>(), DLReducer._DLEditSettingsAction));
+      Reducer<Tuple<DLState, FSharpOption<CoreConfig>>, DLAction> c = b.Compose(DLEditSettingsReducer.buk.Pullback<Tuple<DLState, FSharpOption<CoreConfig>>, DLAction>(DLReducer._DLEditSettingsState<FSharpOption<CoreConfig>>(), DLReducer._DLEditSettingsAction));
       DlReducerRegistry.UnenrollStateLens = DLReducer._DLUnenrollState<FSharpOption<CoreConfig>>();
       DlReducerRegistry.CombinedReducer = c.Compose(DLUnenrollReducer.UserVerificationReducer.Pullback<Tuple<DLState, FSharpOption<CoreConfig>>, DLAction>(DLReducer._DLUnenrollState<FSharpOption<CoreConfig>>(), DLReducer._DLUnenrollAction));
     }

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using KmEnvironment.LanguageIntegration;
+using static KmEnvironment.LanguageIntegration;
 using JalriTro;
 using static KmLocalization.Localization;
 

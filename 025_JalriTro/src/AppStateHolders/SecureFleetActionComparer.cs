@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using CoreClient.HostMsg;
+using static CoreClient.HostMsg;
 using JalriTro;
 using Microsoft.FSharp.Core;
 

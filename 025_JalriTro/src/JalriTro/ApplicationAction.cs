@@ -8,7 +8,7 @@ namespace JalriTro
     /// ApplicationReducer.2.cs dispatches on.
     /// </summary>
     [Serializable]
-    public abstract record ApplicationAction(int Tag)
+    public abstract record ApplicationAction(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : ApplicationAction(T);
         public static class Tags { public const int Toast = 0, Initialize = 1, SIDResult = 2, MainWindow = 3, ExitApplication = 4, CloseApplication = 5, Update = 6, Core = 7, RemoteConfig = 9, SecureFleet = 10, DesktopLogin = 11, DesktopLogin2 = 12, ContinuousAuth = 13, Network = 14, CheckClipboard = 16, WatchClipboard = 17, UnwatchClipboard = 18, PastedContents = 19, ClearClipboard = 20, Credentials = 22, RetirementResult = 23, PowerChanged = 24, DeviceInfoRetrieved = 25, EnrollInDesktopLogin = 26, UnEnrollInDesktopLogin = 27, EditDesktopLoginEnrollment = 28, ServiceConnection = 29, ImportCredentials = 30, ExportCredential = 31, SetApplicationRedesign = 32, DLRecoveryKeys = 33, RefreshAzureEnrollment = 34, MockPasswordChanged = 35, MockAzureRefresh = 36, StartUpdate = 37, StartUpdateCompleted = 38, CancelUpdate = 39, CancelUpdateCompleted = 40, UserVerification = 41, VerifyUser = 42, VerifyUserWithCredUI = 43, VerifyUserWithUserConsent = 44, BiometricChangedEvent = 45, BiometricTimestampResult = 46; }

@@ -16,7 +16,7 @@ namespace JalriTro
         SecureFleetState secureFleet, FSharpOption<string> appInstanceId,
         FSharpOption<Unit> serviceConnection, FSharpOption<Unit> userVerification,
         ImportCredentialsState importCredentials, ExportCredentialState exportCredential, bool isRedesign,
-        DLRecoveryKeysState recoveryKeys, FSharpOption<DLRefreshAzureState> refreshAzure, FSharpOption<string> sid)
+        DLRecoveryKeysState recoveryKeys, FSharpOption<DLRefreshAzureState> refreshAzure, FSharpOption<string> sid) : FRecord
     {
         public ApplicationMode ale => mode;
         public CoreState alf => core;
@@ -55,7 +55,7 @@ namespace JalriTro
     /// Opened), ExitConfirmation while the Yes/No box is up, and Exit (Shutdown) once confirmed.
     /// </summary>
     [Serializable]
-    public sealed record ApplicationMode(int Tag)
+    public sealed record ApplicationMode(int Tag) : FRecord
     {
         public static class Tags
         {

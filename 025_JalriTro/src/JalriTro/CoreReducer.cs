@@ -310,7 +310,7 @@ namespace JalriTro
 						CoreEffects.Cons(
 							Environment.Current.log.Invoke($"CoreClient: CheckTPM failed - {errorMessage}").map<CoreAction>(CheckTpmFailedLogMapper.Instance),
 							CoreEffects.Cons(
-								fireAndIgnore<System.Windows.MessageBoxResult, CoreAction>(Environment.Current.messageBox.Invoke(new Tuple<string, System.Windows.MessageBoxButton, System.Windows.MessageBoxImage>(errorMessage, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error))),
+								Alerts.Error<CoreAction>(errorMessage),
 								CoreEffects.Cons(
 									pureEffect<CoreAction>(CoreAction.NewFinishInitialization(false)),
 									CoreEffects.Empty

@@ -8,7 +8,7 @@ using EltaRio;
 using DaldaBex;
 using static DaldaBex.Effect;
 using static DaldaBex.Reducer;
-using KmEnvironment.Registry;
+using static KmEnvironment.Registry;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Collections;
@@ -69,7 +69,7 @@ public static partial class CredentialsReducer
     }
 
     public static Reducer<FSharpOption<CredentialsState>, CredentialsAction> credentialsReducer =>
-        AppStateHolders.CredentialsStore.CredentialsReducer;
+        new Reducer<FSharpOption<CredentialsState>, CredentialsAction>(CredentialsStepFunction.Default);
 
     /// <summary>
     /// Merges a freshly loaded credential list into the state and tries to keep the user's

@@ -6,7 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
-using KmEnvironment.User;
+using static KmEnvironment.User;
 namespace JalriTro{
     /// <summary>
     /// Each case of the flow is a nested subclass, told apart by an integer tag from 0 to 5. The

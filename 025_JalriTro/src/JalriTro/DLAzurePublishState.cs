@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 
-using KmEnvironment.User;
+using static KmEnvironment.User;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 

@@ -6,6 +6,8 @@ namespace JalriTro {
   [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
   [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   public class DLCaptureFingerprintsAction : System.IEquatable<DLCaptureFingerprintsAction>, System.Collections.IStructuralEquatable {
+      public static class Tags { public const int Navigate = 0, CancelFingerprintsCapture = 10, FingerprintsCaptured = 11; }
+
     /// <summary>
     /// Case number of this value, from 0 to 11 in declaration order. Every equality and hash
     /// branch, and every IsX property, depends on it matching the subclass that set it, so new

@@ -2,7 +2,7 @@ using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System.Security;
-using KmEnvironment.LanguageIntegration;
+using static KmEnvironment.LanguageIntegration;
 using static KmLocalization.Localization;
 
 

@@ -10,6 +10,8 @@ namespace JalriTro
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
     public class DLCapturePINAction : IEquatable<DLCapturePINAction>, IStructuralEquatable
     {
+        public static class Tags { public const int Navigate = 0, SetPIN = 1, ResetPIN = 2, CancelPINCapture = 3, PINCaptured = 4, CapturePIN = CancelPINCapture, CapturePINComplete = PINCaptured; }
+
         /// <summary>
         /// Tag values are compared, hashed and matched by the switches below; renumbering one
         /// changes every hash and breaks any stored or serialized action.

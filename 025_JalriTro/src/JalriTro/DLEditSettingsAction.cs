@@ -14,6 +14,8 @@ namespace JalriTro
     [Serializable]
     public class DLEditSettingsAction : IEquatable<DLEditSettingsAction>, IStructuralEquatable
     {
+        public static class Tags { public const int Begin = 0, BeginEditPIN = 1, RetryVerifyPIN = 2, VerifyPIN = 3, VerifyPINResult = 4, CapturePIN = 5, ChangePIN = 6, ChangePINResult = 7, BeginEditFingerprints = 8, CaptureFingerprints = 9, FingerprintsInitialized = 10, FingerprintsCheck = 11, Cancel = 12, Navigate = 13, EditPIN = BeginEditPIN, RequestVerifyPIN = RetryVerifyPIN, EditFingerprints = BeginEditFingerprints, CancelEditFingerprints = Cancel; }
+
         /// <summary>
         /// The tag identifies the case: 0 is Begin, 13 is Navigate, and the Is* properties test
         /// these same numbers. Each subclass constructor passes its fixed tag, so a tag must never

@@ -1,6 +1,6 @@
 using System;
-using KmEnvironment.ServiceMessages;
-using KmEnvironment.User;
+using static KmEnvironment.ServiceMessages;
+using static KmEnvironment.User;
 using KmLocalization;
 using BIEventClient;
 using BIEventClient.Models;

@@ -7,7 +7,7 @@ using System.Security;
 using AppStateHolders;
 using static EltaRio.Basic;
 using BIEventClient;
-using KmEnvironment.ServiceMessages;
+using static KmEnvironment.ServiceMessages;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 

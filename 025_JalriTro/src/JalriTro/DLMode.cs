@@ -17,6 +17,8 @@ namespace JalriTro;
 [CompilationMapping(SourceConstructFlags.SumType)]
 public sealed class DLMode : IEquatable<DLMode>, IStructuralEquatable, IComparable<DLMode>, IComparable, IStructuralComparable
 {
+    public static class Tags { public const int Enrollment = 0, EditSettings = 1, Unenroll = 2; }
+
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly int _tag;
 

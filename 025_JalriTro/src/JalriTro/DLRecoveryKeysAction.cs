@@ -9,6 +9,8 @@ namespace JalriTro{
     /// </summary>
     [Serializable, System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
     public class DLRecoveryKeysAction: IEquatable<DLRecoveryKeysAction>, System.Collections.IStructuralEquatable, IComparable<DLRecoveryKeysAction>, IComparable, System.Collections.IStructuralComparable {
+        public static class Tags { public const int RecoveryKeysMessage = 0, Timer = 1, ApplyKeys = 2, PublishKeysResult = 3; }
+
         internal readonly int _tag;
         public static DLRecoveryKeysAction NewRecoveryKeysMessage(string item) {
             return new DLRecoveryKeysAction.RecoveryKeysMessage(item);

@@ -243,7 +243,7 @@ namespace JalriTro
                     // through unchanged and is left to the enrollment sub-reducer in the combined
                     // reducer.
                     var enrollAction = (action as DLAction.EnrollAction).item;
-                    if (enrollAction.IsExitEnrollment)
+                    if (enrollAction.IsCancel)
                     {
                         // On exit, the mode goes back to None and only the enrollment sub-state is
                         // reset; edit and unenroll states are kept. A DLAction.Cancel is then
@@ -259,7 +259,7 @@ namespace JalriTro
                 else if (action.IsEditSettingsAction)
                 {
                     var editSettingsAction = (action as DLAction.EditSettingsAction).item;
-                    if (editSettingsAction.IsQuitting)
+                    if (editSettingsAction.IsCancel)
                     {
                         // Mirrors the enrollment exit: only the edit sub-state is reset, and the
                         // follow-up Cancel is a no-op once the mode is None.

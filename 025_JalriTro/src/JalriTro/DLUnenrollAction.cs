@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using static EltaRio.Basic;
 using BIEventClient;
-using KmEnvironment.User;
+using static KmEnvironment.User;
 using Microsoft.FSharp.Core;
 
 namespace JalriTro

@@ -86,7 +86,7 @@ public static partial class DLUnenrollReducer
     {
         get
         {
-            return AppStateHolders.aei.bqh;
+            return AppStateHolders.DLUnenrollReducerValues.InitialState;
         }
     }
 
@@ -95,7 +95,7 @@ public static partial class DLUnenrollReducer
     {
         get
         {
-            return AppStateHolders.aei.bqi;
+            return AppStateHolders.DLUnenrollReducerValues.BaseReducer;
         }
     }
 
@@ -619,7 +619,7 @@ public static partial class DLUnenrollReducer
     {
         get
         {
-            return AppStateHolders.aei.bqj;
+            return AppStateHolders.DLUnenrollReducerValues.UserVerificationPrism;
         }
     }
 
@@ -629,7 +629,7 @@ public static partial class DLUnenrollReducer
     {
         get
         {
-            return AppStateHolders.aei.bqk;
+            return AppStateHolders.DLUnenrollReducerValues.ComposedReducer;
         }
     }
 
@@ -638,7 +638,7 @@ public static partial class DLUnenrollReducer
     {
         get
         {
-            return AppStateHolders.aei.bql;
+            return AppStateHolders.DLUnenrollReducerValues.UserVerificationStateLens;
         }
     }
 

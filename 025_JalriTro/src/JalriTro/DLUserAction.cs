@@ -23,6 +23,8 @@ public class DLUserAction : IEquatable<DLUserAction>,
                             IComparable,
                             IStructuralComparable
 {
+    public static class Tags { public const int StartValidation = 0, DirectoryJoinTypeResult = 1, ValidateEnrollmentStatus = 2, SetEnrollmentUser = 3, CheckIfRemoteEnrollment = 4, AzureTokenResult = 5, VerifyCurrentUser = 6, VerifyCurrentUserResult = 7, CurrentUserVerified = 8, UserValidated = 9, UserVerification = 10; }
+
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly int _tag;
 

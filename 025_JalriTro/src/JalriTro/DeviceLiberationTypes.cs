@@ -3,7 +3,7 @@ using System.Collections;
 using System.Diagnostics.CodeAnalysis;
 using static EltaRio.Basic;
 using BIEventClient;
-using KmEnvironment.User;
+using static KmEnvironment.User;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 

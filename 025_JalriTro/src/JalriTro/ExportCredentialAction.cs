@@ -15,6 +15,8 @@ namespace JalriTro {
   [System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
   [Serializable]
   public class ExportCredentialAction : IEquatable<ExportCredentialAction>, IComparable<ExportCredentialAction>, IComparable, IStructuralEquatable, IStructuralComparable {
+      public static class Tags { public const int SetMode = 0, RequestExport = 1, ExportReady = 2, ExportFinished = 3, CancelExport = 4, NavigateExportV3 = 5, ExportV3Status = 6, CancelExportV3 = 7, Code = 8, QRCode = 9, ExportV3Response = 10; }
+
     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
     internal readonly int _tag;
 

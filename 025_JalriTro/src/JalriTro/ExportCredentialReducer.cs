@@ -178,7 +178,7 @@ public static class ExportCredentialReducer
                         // once the call completes.
                         return new Tuple2(pendingState, FSharpList<DaldaBex.Effect.Effect<ExportCredentialAction>>.Cons(DaldaBex.Effect.effectMap<Unit, ExportCredentialAction>(ExportFinishedMapper.Instance, KmEnvironment.Scheduler.observeOn<Unit>(KmEnvironment.Environment.Current.mainScheduler, backgroundExport)), FSharpList<DaldaBex.Effect.Effect<ExportCredentialAction>>.Empty));
                     }
-                    return new Tuple2(state, FSharpList<DaldaBex.Effect.Effect<ExportCredentialAction>>.Cons(DaldaBex.Effect.fireAndIgnore<System.Windows.MessageBoxResult, ExportCredentialAction>(KmEnvironment.Environment.Current.messageBox.Invoke(new System.Tuple<string, System.Windows.MessageBoxButton, System.Windows.MessageBoxImage>(KmLocalization.Localization.exportInProgress, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error))), FSharpList<DaldaBex.Effect.Effect<ExportCredentialAction>>.Empty));
+                    return new Tuple2(state, FSharpList<DaldaBex.Effect.Effect<ExportCredentialAction>>.Cons(Alerts.Error<ExportCredentialAction>(KmLocalization.Localization.exportInProgress), FSharpList<DaldaBex.Effect.Effect<ExportCredentialAction>>.Empty));
                 }
                 case ExportCredentialAction.Tags.ExportReady: {
                     string token = ((ExportCredentialAction.ExportReady)action).item;

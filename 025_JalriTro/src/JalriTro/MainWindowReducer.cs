@@ -165,7 +165,7 @@ namespace JalriTro {
 											newWindowState,
 											credentials),
 										FSharpList<FSharpEffect>.Cons(
-											KmEnvironment.Environment.Current.Commands.generateLogs.map(FSharpFunc<Nothing, MainWindowAction>.FromConverter((Nothing x) => throw new Exception("never called"))),
+											KmEnvironment.Environment.Current.kmc.generateLogs.map(FSharpFunc<Nothing, MainWindowAction>.FromConverter((Nothing x) => throw new Exception("never called"))),
 											FSharpList<FSharpEffect>.Empty));
 								case GenerateLogsEvent.StartGenerateLogsWithInfo { Item: var info }:
 									return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
@@ -173,7 +173,7 @@ namespace JalriTro {
 											newWindowState,
 											credentials),
 										FSharpList<FSharpEffect>.Cons(
-											KmEnvironment.Environment.Current.Commands.generateLogsWithInfo.Invoke(info).map(FSharpFunc<Nothing, MainWindowAction>.FromConverter((Nothing x) => throw new Exception("never called"))),
+											KmEnvironment.Environment.Current.kmc.generateLogsWithInfo.Invoke(info).map(FSharpFunc<Nothing, MainWindowAction>.FromConverter((Nothing x) => throw new Exception("never called"))),
 											FSharpList<FSharpEffect>.Empty));
 								// Any other log event clears the popover, which removes the
 								// progress popup.

@@ -4,7 +4,7 @@ using Microsoft.FSharp.Core;
 namespace JalriTro
 {
     [Serializable]
-    public sealed record MainWindowState(MainWindowMode mode, FSharpOption<ModalPopup> popover, OnboardingState onboarding)
+    public sealed record MainWindowState(MainWindowMode mode, FSharpOption<ModalPopup> popover, OnboardingState onboarding) : FRecord
     {
         public MainWindowMode Mode => mode;
         public MainWindowMode akh => mode;
@@ -14,7 +14,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public abstract record MainWindowMode(int Tag)
+    public abstract record MainWindowMode(int Tag) : FRecord
     {
         public static class Tags { public const int Closed = 0, Opened = 1; }
         [Serializable] sealed record Case(int T) : MainWindowMode(T);
@@ -27,7 +27,7 @@ namespace JalriTro
 
     /// <summary>The pages of the main window; CredentialList, ImportCameraView and ExportCameraView are other names of Credentials, ImportCamera and ExportCamera.</summary>
     [Serializable]
-    public sealed record MainWindowPage(int Tag, string Name)
+    public sealed record MainWindowPage(int Tag, string Name) : FRecord
     {
         public override string ToString() => Name;
         public static MainWindowPage Onboarding { get; } = new(0, nameof(Onboarding));
@@ -76,14 +76,14 @@ namespace JalriTro
     }
 
     [Serializable]
-    public sealed record OnboardingState(OnboardingStep step, bool skip)
+    public sealed record OnboardingState(OnboardingStep step, bool skip) : FRecord
     {
         /// <summary>Onboarding counts as done once it is to be skipped.</summary>
         public bool IsCompleted => skip;
     }
 
     [Serializable]
-    public sealed record OnboardingStep(int Tag)
+    public sealed record OnboardingStep(int Tag) : FRecord
     {
         public static class Tags { public const int Introduction = 0, NewToBI = 1, SecureAccounts = 2; }
         public static OnboardingStep Introduction { get; } = new(Tags.Introduction);

@@ -4,12 +4,25 @@ using Microsoft.FSharp.Collections;
 
 namespace JalriTro
 {
+    /// <summary>
+    /// Base of the records written in place of F# records and unions: the structural equality,
+    /// hashing and ordering calls the F#-style classes around them make.
+    /// </summary>
+    [Serializable]
+    public abstract record FRecord : System.Collections.IStructuralEquatable, IComparable, System.Collections.IStructuralComparable
+    {
+        public bool Equals(object other, System.Collections.IEqualityComparer comparer) => Equals(other);
+        public int GetHashCode(System.Collections.IEqualityComparer comparer) => GetHashCode();
+        public int CompareTo(object other) => Equals(other) ? 0 : string.CompareOrdinal(ToString(), other?.ToString());
+        public int CompareTo(object other, System.Collections.IComparer comparer) => CompareTo(other);
+    }
+
     /// <summary>Status of the update check; pending holds a found release until it is handed on.</summary>
     [Serializable]
-    public sealed record UpdateState(FSharpOption<Tuple<Version, TelleNex.ManifestRelease, bool, bool>> pending, UpdateStatus status, Version appVersion);
+    public sealed record UpdateState(FSharpOption<Tuple<Version, TelleNex.ManifestRelease, bool, bool>> pending, UpdateStatus status, Version appVersion) : FRecord;
 
     [Serializable]
-    public abstract record UpdateAction(int Tag)
+    public abstract record UpdateAction(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : UpdateAction(T);
         public static UpdateAction Init { get; } = new Case(0);
@@ -45,14 +58,14 @@ namespace JalriTro
     }
 
     [Serializable]
-    public sealed record ImportCodeState(string codeValue, ImportCodeMode modeValue)
+    public sealed record ImportCodeState(string codeValue, ImportCodeMode modeValue) : FRecord
     {
         public string Code => codeValue;
         public ImportCodeMode Mode => modeValue;
     }
 
     [Serializable]
-    public sealed record ImportCodeMode(int Tag)
+    public sealed record ImportCodeMode(int Tag) : FRecord
     {
         public static ImportCodeMode AcceptingInput { get; } = new(0);
         public static ImportCodeMode WaitingForProgress { get; } = new(1);
@@ -61,7 +74,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public sealed record ImportV3Status(int Tag)
+    public sealed record ImportV3Status(int Tag) : FRecord
     {
         public static ImportV3Status Inactive { get; } = new(0);
         public static ImportV3Status Loading { get; } = new(1);
@@ -73,20 +86,20 @@ namespace JalriTro
 
     /// <summary>A re-publish of the Azure certificate: SID, UPN, certificate public key, the user check and the publish step.</summary>
     [Serializable]
-    public sealed record DLRefreshAzureState(string aik, string ail, byte[] aim, FSharpOption<DLEnrollmentUserState> ain, FSharpOption<DLAzurePublishState> aio);
+    public sealed record DLRefreshAzureState(string aik, string ail, byte[] aim, FSharpOption<DLEnrollmentUserState> ain, FSharpOption<DLAzurePublishState> aio) : FRecord;
 
     [Serializable]
-    public sealed record DLRecoveryKeysState(FSharpOption<DLRecoveryKeys> recoveryKeys, int retryCount);
+    public sealed record DLRecoveryKeysState(FSharpOption<DLRecoveryKeys> recoveryKeys, int retryCount) : FRecord;
 
     [Serializable]
-    public sealed record DLRecoveryKeys(string handle, string credentialID, string[] recoveryKeys);
+    public sealed record DLRecoveryKeys(string handle, string credentialID, string[] recoveryKeys) : FRecord;
 
     [Serializable]
-    public sealed record InlineToastState(FSharpList<EltaRio.Notifications.Toast> Items, InlineToastMode Mode);
+    public sealed record InlineToastState(FSharpList<EltaRio.Notifications.Toast> Items, InlineToastMode Mode) : FRecord;
 
     /// <summary>Hidden, rolling down into view (AnimatingDown), Shown, rolling back up (AnimatingUp).</summary>
     [Serializable]
-    public sealed record InlineToastMode(int Tag)
+    public sealed record InlineToastMode(int Tag) : FRecord
     {
         public static InlineToastMode Hidden { get; } = new(0);
         public static InlineToastMode AnimatingDown { get; } = new(1);
@@ -99,7 +112,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public abstract record InlineToastAction(int Tag)
+    public abstract record InlineToastAction(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : InlineToastAction(T);
         public static InlineToastAction NewShowInline(EltaRio.Notifications.Toast item) => new ShowInline(item);
@@ -136,7 +149,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public abstract record DLEnrollmentView(int Tag)
+    public abstract record DLEnrollmentView(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : DLEnrollmentView(T);
         public static DLEnrollmentView DLViewEnrollStart { get; } = new Case(0);
@@ -152,7 +165,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public abstract record DLEditSettingsView(int Tag)
+    public abstract record DLEditSettingsView(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : DLEditSettingsView(T);
         public static DLEditSettingsView DLViewEnrollEdit { get; } = new Case(0);
@@ -164,7 +177,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public sealed record DLCaptureFingerprintsView(int Tag)
+    public sealed record DLCaptureFingerprintsView(int Tag) : FRecord
     {
         public static DLCaptureFingerprintsView DLViewFingerprintIntro { get; } = new(0);
         public static DLCaptureFingerprintsView DLViewFingerprintSelect { get; } = new(1);
@@ -172,7 +185,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public sealed record DLEnrollmentUserUsage(int Tag)
+    public sealed record DLEnrollmentUserUsage(int Tag) : FRecord
     {
         public static DLEnrollmentUserUsage Enrollment { get; } = new(0);
         public static DLEnrollmentUserUsage AzureRefresh { get; } = new(1);
@@ -181,7 +194,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public abstract record ExportCredentialMode(int Tag)
+    public abstract record ExportCredentialMode(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : ExportCredentialMode(T);
         public static ExportCredentialMode Idle { get; } = new Case(0);
@@ -200,7 +213,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public abstract record ErrorType(int Tag)
+    public abstract record ErrorType(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : ErrorType(T);
         public static ErrorType UnknownToken { get; } = new Case(0);
@@ -232,8 +245,29 @@ namespace JalriTro
         }
     }
 
+    /// <summary>
+    /// The reducers' message boxes. They stay in methods of their own: compiling a method that
+    /// names a WPF type loads WPF, so a reducer naming one could not run where WPF is absent.
+    /// </summary>
+    internal static class Alerts
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DaldaBex.Effect.Effect<A> Error<A>(string text) => Tell<A>(text, System.Windows.MessageBoxImage.Error);
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DaldaBex.Effect.Effect<A> Info<A>(string text) => Tell<A>(text, System.Windows.MessageBoxImage.Information);
+
+        static DaldaBex.Effect.Effect<A> Tell<A>(string text, System.Windows.MessageBoxImage image) =>
+            DaldaBex.Effect.fireAndIgnore<System.Windows.MessageBoxResult, A>(KmEnvironment.Environment.Current.messageBox.Invoke(Tuple.Create(text, System.Windows.MessageBoxButton.OK, image)));
+
+        /// <summary>Yes/No on top of every window; Yes closes the app.</summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static DaldaBex.Effect.Effect<ApplicationAction> AskToExit(string message) =>
+            KmEnvironment.Environment.Current.messageBoxTop.Invoke(Tuple.Create(message, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question)).map(ApplicationReducer.ExitConfirmationResultMapper.Instance);
+    }
+
     [Serializable]
-    public sealed record CoreMode(int Tag)
+    public sealed record CoreMode(int Tag) : FRecord
     {
         public static CoreMode Initializing { get; } = new(0);
         public static CoreMode CoreReady { get; } = new(1);
@@ -244,7 +278,7 @@ namespace JalriTro
     }
 
     [Serializable]
-    public sealed record CorePaths(string assemblyFolderPath, string appDataPath, string osqueryPath, string sqlitePath, string secureStoreDbPath, string authenticatorDbPath);
+    public sealed record CorePaths(string assemblyFolderPath, string appDataPath, string osqueryPath, string sqlitePath, string secureStoreDbPath, string authenticatorDbPath) : FRecord;
 }
 
 namespace JalriTro.Utils { }

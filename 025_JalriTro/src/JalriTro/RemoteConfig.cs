@@ -12,14 +12,14 @@ namespace JalriTro
 {
     /// <summary>The feature-flag client once created, how it started, and the features read from it.</summary>
     [Serializable]
-    public sealed record RemoteConfigState(FSharpOption<RemoteConfigClient> client, FSharpOption<RemoteConfigStartEvent> started, RemoteConfig config)
+    public sealed record RemoteConfigState(FSharpOption<RemoteConfigClient> client, FSharpOption<RemoteConfigStartEvent> started, RemoteConfig config) : FRecord
     {
         public RemoteConfig Config => config;
         public RemoteConfig akz => config;
     }
 
     [Serializable]
-    public abstract record RemoteConfigAction(int Tag)
+    public abstract record RemoteConfigAction(int Tag) : FRecord
     {
         /// <summary>Sent once the app instance id is known; the base reducer stores the id, then the client is created.</summary>
         public static RemoteConfigAction NewInitialize(string item) => new Initialize(item);

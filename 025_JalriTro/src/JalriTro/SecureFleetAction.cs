@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using CoreClient.HostMsg;
+using static CoreClient.HostMsg;
 using AppStateHolders;
 
 namespace JalriTro

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using CoreClient.HostMsg;
+using static CoreClient.HostMsg;
 using KmEnvironment;
 using DaldaBex;
 using static DaldaBex.Reducer;

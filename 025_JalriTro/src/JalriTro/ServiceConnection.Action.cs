@@ -1,4 +1,4 @@
-using KmEnvironment.ServiceConnection;
+using static KmEnvironment.ServiceConnection;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

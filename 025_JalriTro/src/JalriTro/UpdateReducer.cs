@@ -2,7 +2,6 @@ namespace JalriTro
 {
 using System;
 using System.Linq;
-using System.Windows;
 using TelleNex;
 using static TelleNex.UpdateMonad;
 using KmEnvironment;
@@ -182,7 +181,7 @@ public static partial class UpdateReducer {
         if (state.status.IsManualChecking)
           return Tuple.Create(
             new UpdateState(null, UpdateStatus.Idle, state.appVersion),
-            ListModule.OfArray(new[]{ fireAndIgnore<MessageBoxResult, UpdateAction>(Environment.Current.messageBox.Invoke(Tuple.Create(Localization.updateNoneAvailable, MessageBoxButton.OK, MessageBoxImage.Information))) }));
+            ListModule.OfArray(new[]{ Alerts.Info<UpdateAction>(Localization.updateNoneAvailable) }));
         return Tuple.Create(
           new UpdateState(null, UpdateStatus.Idle, state.appVersion),
           FSharpList<Effect<UpdateAction>>.Empty);

@@ -25,6 +25,8 @@ namespace JalriTro
       IComparable,
       System.Collections.IStructuralComparable
     {
+        public static class Tags { public const int VerifyUser = 0, PerformOSVerification = 1, CheckWindowsHello = 2, UserSID = 3, DLEnrollmentResult = 4, PerformCredUI = 5, PerformUserConsentVerifier = 6, VerificationResult = 7; }
+
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         internal readonly int _tag;
 

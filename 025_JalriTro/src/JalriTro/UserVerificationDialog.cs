@@ -21,6 +21,9 @@ namespace JalriTro {
     public string Caption => caption;
     public string Message => message;
     public bool CloseOnTimeout => closeOnTimeout;
+    internal string agk => caption;
+    internal string agl => message;
+    internal bool agm => closeOnTimeout;
 
     public int CompareTo(UserVerificationRequest obj) {
       // Ordering is ordinal and goes caption, then message, then flag, with false sorting before

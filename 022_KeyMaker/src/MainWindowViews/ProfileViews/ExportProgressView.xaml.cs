@@ -1,4 +1,4 @@
-using CoreClient = RustLogic.CoreClient;
+using CoreClient = KeyMaker.CoreClient;
 using System.Windows;
 
 namespace KeyMaker.MainWindowViews.ProfileViews

@@ -1,7 +1,7 @@
 using ALLATIA;
 using CaltaBex;
 using KmLocalization;
-using CoreClient = RustLogic.CoreClient;
+using CoreClient = KeyMaker.CoreClient;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
