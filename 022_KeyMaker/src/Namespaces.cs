@@ -13,6 +13,14 @@ namespace DorraFen.Version { }
 namespace BIThirdPartyLib { }
 namespace CoreClient.Logic { }
 namespace KmClient.Sdk.Common { }
+namespace JalriTro.Actions { }
+namespace JalriTro.Config { }
+namespace JalriTro.Credential { }
+namespace JalriTro.DesktopLogin { }
+namespace JalriTro.Entitlement { }
+namespace JalriTro.ImportCredentials { }
+namespace JalriTro.KeyEvent { }
+namespace JalriTro.Layered { }
 namespace CoreClient.VerifyUser { }
 namespace CoreClient.Biometrics { }
 namespace CoreClient.ServerCredentialModule.ServerCredential { }

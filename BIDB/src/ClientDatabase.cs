@@ -19,6 +19,9 @@ namespace BIDB
         public Result<byte[], string> ReadProfileSalt(string handle) =>
             QueryOne("SELECT salt FROM profile_salts WHERE handle=$handle", r => Result<byte[], string>.NewResult(Blob(r, 0)), "handle", handle);
 
+        public Result<Unit, string> WriteProfileSalt(string handle, byte[] salt) =>
+            ExecuteUnit("REPLACE INTO profile_salts (handle, salt) VALUES($handle, $salt)", "handle", handle, "salt", salt);
+
         /// <summary>When biometrics last verified the user (a UTC file time), or null when never.</summary>
         public Result<ulong?, string> ReadBiometricTimestamp() =>
             QueryMetaValue("biometric_timestamp").Map(v => v == null ? (ulong?)null : ulong.Parse(v));

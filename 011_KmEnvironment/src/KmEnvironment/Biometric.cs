@@ -69,15 +69,15 @@ namespace KmEnvironment
             static bool hasReader() => Bio.GetFingerprintUnits()?.Length > 0;
 
             /// <summary>
-            /// Over the readers WinBio reports. Enrolling needs an open enrolment session on a reader,
-            /// so without one it fails and there is nothing to cancel or delete.
+            /// Over the readers WinBio reports. VelraNix's enroller (BIFingerprintEnroll) offers no
+            /// enrolment session, so enrolling fails and there is nothing to cancel or delete.
             /// </summary>
             public static BioEnvironment live => new BioEnvironment(
                 effectOf(() => { Bio.ReadBiometricUnits(); return hasReader(); }),
                 run(() => { AuthPerformance.EnrollmentState.FingerprintEnroller?.Dispose(); AuthPerformance.EnrollmentState.FingerprintEnroller = null; }),
-                effectFunc((Tuple<int, int> _) => AuthPerformance.EnrollmentState.FingerprintEnroller == null ? BIFingerprintEnrollmentResult.EnrollFail : BIFingerprintEnrollmentResult.EnrollProgress),
-                effectFunc((int _) => AuthPerformance.EnrollmentState.FingerprintEnroller != null),
-                effectFunc((Tuple<int, int> _) => AuthPerformance.EnrollmentState.FingerprintEnroller != null),
+                effectFunc((Tuple<int, int> _) => BIFingerprintEnrollmentResult.EnrollFail),
+                effectFunc((int _) => false),
+                effectFunc((Tuple<int, int> _) => false),
                 effectFunc((int unitId) => fingers(unitId)),
                 effectOf(() => Bio.GetNumberOfFingerprints()),
                 effectOf(() => Bio.HasEnrolledFingerprints()),

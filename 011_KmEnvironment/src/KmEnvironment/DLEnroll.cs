@@ -48,6 +48,21 @@ namespace KmEnvironment
         /// <summary>A delegate's answer: null is success, anything else the error text.</summary>
         static Sent sent(string error) => error == null ? Sent.NewOk(null) : Sent.NewError(error);
 
+        /// <summary>
+        /// Keeps the card's reset salt for the profile in the client database (GetResetSalt reads
+        /// it back to change the PIN), then enrolls the public key with the desktop login service.
+        /// </summary>
+        static Sent publishCert(string handle, string credentialId, DirectoryUser user, CertInfo cert, string clientStoreDbPath)
+        {
+            using (var db = new ClientDatabase())
+            {
+                var saved = db.Open(clientStoreDbPath).Bind(_ => db.WriteProfileSalt(handle, cert.Salt)).ToFSharp();
+                if (saved.IsError)
+                    return Sent.NewError(saved.ErrorValue);
+            }
+            return sent(ApplicationDelegates.dlEnroll.Invoke(Convert.ToBase64String(cert.PubKey), credentialId, user.Upn, user.Domain?.Value ?? "", EndPointVars.DesktopLoginUrl));
+        }
+
         static FSharpResult<T, string> noAzure<T>() => FSharpResult<T, string>.NewError("Azure AD is not available on this device");
 
         [Serializable]
@@ -122,8 +137,7 @@ namespace KmEnvironment
                 pipeFunc<string, FSharpResult<string, string>>(ServiceMessages.signWithDeviceKey),
                 pipe<FSharpResult<string, string>>(ServiceMessages.getDeviceKeyCertificate),
                 pipeFunc<Tuple<string, string, SecureString, DirectoryUser>, Tuple<string, FSharpResult<CertInfo, string>>>((a, cb) => ServiceMessages.certificateRequest(a.Item1, a.Item2, a.Item3, a.Item4, cb)),
-                effectFunc((Tuple<string, string, DirectoryUser, CertInfo, string> a) =>
-                    sent(ApplicationDelegates.dlEnroll.Invoke(Convert.ToBase64String(a.Item4.PubKey), a.Item2, a.Item3.Upn, a.Item3.Domain?.Value ?? "", EndPointVars.DesktopLoginUrl))),
+                effectFunc((Tuple<string, string, DirectoryUser, CertInfo, string> a) => publishCert(a.Item1, a.Item2, a.Item3, a.Item4, a.Item5)),
                 effectFunc((Tuple<DirectoryUser, byte[]> _) => noAzure<Unit>()),
                 effectFunc((DirectoryUser _) => noAzure<Unit>()),
                 effectFunc((Tuple<AzureToken, string> _) => noAzure<Tuple<string, string>>()),

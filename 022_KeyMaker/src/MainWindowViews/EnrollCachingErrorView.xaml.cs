@@ -1,6 +1,6 @@
 using System.Windows;
 using JalriTro;
-using JalriTro.NetMap;
+using static JalriTro.NetMap;
 
 namespace KeyMaker.MainWindowViews;
 

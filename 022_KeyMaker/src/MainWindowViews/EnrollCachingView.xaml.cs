@@ -1,7 +1,7 @@
 namespace KeyMaker.MainWindowViews
 {
     using ALLATIA;
-    using KmLocalization;
+    using Localization = KmLocalization.Localization;
 
     /// <summary>
     /// Shown while the enrolled credential is cached; the store goes on to the success or caching

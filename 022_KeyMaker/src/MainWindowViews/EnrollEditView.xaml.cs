@@ -4,7 +4,7 @@ namespace KeyMaker.MainWindowViews
     using System.Windows;
     using ALLATIA;
     using JalriTro;
-    using KmLocalization;
+    using Localization = KmLocalization.Localization;
 
     /// <summary>
     /// Desktop-login settings of an enrolled credential: change the PIN, edit fingerprints (both

@@ -3,7 +3,7 @@ namespace KeyMaker.MainWindowViews
     using System.Windows;
     using ALLATIA;
     using JalriTro;
-    using KmLocalization;
+    using Localization = KmLocalization.Localization;
 
     /// <summary>
     /// Shown while a desktop-login enrollment begins and the user is validated; the store moves on

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using GalreTo;
 using JalriTro;
-using KmLocalization;
+using Localization = KmLocalization.Localization;
 using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using ALLATIA;
 using JalriTro;
-using KmLocalization;
+using Localization = KmLocalization.Localization;
 using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews

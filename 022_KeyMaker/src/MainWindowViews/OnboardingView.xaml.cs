@@ -4,7 +4,7 @@ namespace KeyMaker.MainWindowViews
     using System.Windows;
     using ALLATIA;
     using JalriTro;
-    using KmLocalization;
+    using Localization = KmLocalization.Localization;
 
     /// <summary>
     /// First-run page: walks through the onboarding steps kept in the main window store and leads

@@ -5,7 +5,7 @@ using System.Windows;
 using ALLATIA;
 using CoreBridge;
 using JalriTro;
-using KmLocalization;
+using Localization = KmLocalization.Localization;
 using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using ALLATIA;
 using JalriTro;
-using KmLocalization;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews
 {

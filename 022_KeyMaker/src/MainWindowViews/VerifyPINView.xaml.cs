@@ -6,7 +6,7 @@ namespace KeyMaker.MainWindowViews
     using System.Windows.Input;
     using ALLATIA;
     using JalriTro;
-    using KmLocalization;
+    using Localization = KmLocalization.Localization;
     using Microsoft.FSharp.Core;
 
     /// <summary>

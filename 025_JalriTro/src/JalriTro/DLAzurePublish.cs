@@ -45,7 +45,7 @@ namespace JalriTro
                 // immediately with the enrollment error below.
                 var joinType = user.JoinType;
                 
-                if ((joinType.IsAzureAd) || joinType.IsHybridAd)
+                if ((joinType.IsAzureADJoined) || joinType.IsHybridADJoined)
                 {
                     // An F# option's None is represented as null, so this check catches a user
                     // with no token. Every later step reads AzureToken.Value without checking, and

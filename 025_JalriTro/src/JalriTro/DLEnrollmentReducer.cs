@@ -54,7 +54,7 @@ namespace JalriTro
         /// </summary>
         internal static BIEventClient.Models.DirectoryUserJoinType mapJoinType(KmEnvironment.User.DirectoryUserJoinType joinType)
         {
-            if (joinType.IsJoinUnknown)
+            if (joinType.IsUnknown)
                 return BIEventClient.Models.DirectoryUserJoinType.UNKNOWN;
             else if (joinType.IsAzureADJoined)
                 return BIEventClient.Models.DirectoryUserJoinType.AZURE_AD_JOINED;

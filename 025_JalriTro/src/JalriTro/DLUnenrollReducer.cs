@@ -19,7 +19,7 @@ public static partial class DLUnenrollReducer
     mapJoinType(KmEnvironment.User.DirectoryUserJoinType joinType)
     {
         var userJoinType = joinType;
-        if (userJoinType.IsCurrentUserNonAad)
+        if (userJoinType.IsNotJoined)
         {
             return BIEventClient.Models.DirectoryUserJoinType.NOT_JOINED;
         }
@@ -27,7 +27,7 @@ public static partial class DLUnenrollReducer
         {
             return BIEventClient.Models.DirectoryUserJoinType.AZURE_AD_JOINED;
         }
-        else if (userJoinType.IsAzureADRegistered)
+        else if (userJoinType.IsUnknown)
         {
             return BIEventClient.Models.DirectoryUserJoinType.UNKNOWN;
         }
@@ -112,7 +112,7 @@ public static partial class DLUnenrollReducer
         var joinTypeCase = joinType0;
         // These two cases share the same path. DomainResultMapper tags the user info as
         // DirectoryUserDomainResult, which leads to VerifyUser.
-        if (joinTypeCase.IsCurrentUserNonAad || joinTypeCase.IsDomainJoined)
+        if (joinTypeCase.IsNotJoined || joinTypeCase.IsDomainJoined)
         {
             // The join type is stored only on the two accepted branches. The rejected branch below
             // leaves the state unchanged.

@@ -28,7 +28,7 @@ public static partial class DLUserValidate
         {
             // Entra-joined machines ask for a token without prompting. A missing tenant id ends
             // validation with an error, but the user is still kept in state.
-            case DirectoryUserJoinType.Tags.Entra:
+            case JoinTags.Entra:
                 if (user.TenantId == null)
                 {
                     return new ReducerStep(FSharpOption<DLEnrollmentUserState>.Some(new DLEnrollmentUserState(s.UsageValue, s.JoinTypeValue, FSharpOption<DirectoryUser>.Some(user))), EffectList.Cons(pureEffect(DLUserAction.NewUserValidated(FSharpResult<bool, string>.NewError(KmLocalization.Localization.errorDLMissingTenantId))), EffectList.Empty));
@@ -38,14 +38,14 @@ public static partial class DLUserValidate
             // Hybrid-joined machines follow the same tenant check as Entra but use the interactive
             // token call. That call answers through a separate mapper that produces the same
             // AzureTokenResult action.
-            case DirectoryUserJoinType.Tags.Hybrid:
+            case JoinTags.Hybrid:
                 if (user.TenantId == null)
                 {
                     return new ReducerStep(FSharpOption<DLEnrollmentUserState>.Some(new DLEnrollmentUserState(s.UsageValue, s.JoinTypeValue, FSharpOption<DirectoryUser>.Some(user))), EffectList.Cons(pureEffect(DLUserAction.NewUserValidated(FSharpResult<bool, string>.NewError(KmLocalization.Localization.errorDLMissingTenantId))), EffectList.Empty));
                 }
                 return new ReducerStep(FSharpOption<DLEnrollmentUserState>.Some(new DLEnrollmentUserState(s.UsageValue, s.JoinTypeValue, FSharpOption<DirectoryUser>.Some(user))), EffectList.Cons(effectMap(AzureTokenResultInteractiveMapper.Instance, env.getAzureAccessTokenInteractively.Invoke(new Tuple<DirectoryUserJoinType, string, string>(user.JoinType, user.TenantId.Value, user.Upn))), EffectList.Empty));
             // Domain-only joins need no cloud token and go straight to the verification prompt.
-            case DirectoryUserJoinType.Tags.Domain:
+            case JoinTags.Domain:
                 return new ReducerStep(FSharpOption<DLEnrollmentUserState>.Some(new DLEnrollmentUserState(s.UsageValue, s.JoinTypeValue, FSharpOption<DirectoryUser>.Some(user))), EffectList.Cons(pureEffect(DLUserAction.VerifyCurrentUser), EffectList.Empty));
             // Any other join type, such as Unknown, leaves state untouched and runs the enrollment
             // check again. Unlike the main path, this call is not moved onto the background and
@@ -108,8 +108,8 @@ public static partial class DLUserValidate
                 {
                     switch (joinType.Tag)
                     {
-                        case DirectoryUserJoinType.Tags.Entra:
-                        case DirectoryUserJoinType.Tags.Hybrid:
+                        case JoinTags.Entra:
+                        case JoinTags.Hybrid:
                             return new ReducerStep(next, EffectList.Cons(effectMap(SetEnrollmentUserMapper.Instance, observeOn(KmEnvironment.Environment.Current.mainScheduler, subscribeOn(KmEnvironment.Environment.Current.backgroundScheduler, env.getUserInfo.Invoke(joinType)))), EffectList.Empty));
                         default:
                             return new ReducerStep(next, EffectList.Cons(pureEffect(DLUserAction.NewUserValidated(FSharpResult<bool, string>.NewOk(false))), EffectList.Empty));

@@ -151,6 +151,9 @@ namespace JalriTro
 
     public static partial class DLUserValidate
     {
+        /// <summary>The tags of KmEnvironment.User.DirectoryUserJoinType that validation tells apart.</summary>
+        internal static class JoinTags { internal const int Domain = 2, Hybrid = 3, Entra = 4; }
+
         internal static DaldaBex.Effect.Effect<A> HandleInvalidState<A>(DLUserAction action) =>
             KmEnvironment.Environment.Current.log.Invoke("DL user validation: invalid state for " + action).map(ApplicationReducer.Never<A>.Instance);
     }
