@@ -1,15 +1,6 @@
-using Microsoft.FSharp.Core;
-
 namespace ZendaLix.Update
 {
-    /// <summary>Option.isSome as a C# extension on FSharpOption (None is null).</summary>
-    public static class OptionExtensions
-    {
-        public static bool Exists<T>(this FSharpOption<T> option)
-        {
-            return FSharpOption<T>.get_IsSome(option);
-        }
-    }
+    // SvcUpdateMgr imports this namespace; Option.isSome (Exists) is DalriLio.OptionExtensions'.
 }
 
 namespace SelleTia

@@ -37,6 +37,8 @@ using System.Windows.Media.Imaging;
 using BIPipes;
 using EndPointVars = DorraFen.EndPointVars;
 using RetirementResponse = EltaRio.Basic.RetirementResponse;
+using Win32 = CaltaBex.Win32;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -14,6 +14,8 @@ using System.Windows.Threading;
 using System.Windows.Media;
 using System.ComponentModel;
 using GalreTo;
+using Environment = System.Environment;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -23,6 +23,8 @@ using Biometrics = CoreClient.Biometrics;
 using ServerCredential = CoreClient.ServerCredentialModule.ServerCredential;
 using CoreClient;
 using Sentry;
+using Win32 = CaltaBex.Win32;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -11,6 +11,7 @@ using KmLocalization;
 using JalriTro;
 using DaldaBex;
 using Action = System.Action;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

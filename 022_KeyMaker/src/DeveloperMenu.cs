@@ -29,6 +29,11 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using ServiceMessages = ZendaLix.ServiceMessages;
 using static EltaRio.ApplicationDelegates;
+using Win32 = CaltaBex.Win32;
+using DLEnroll = KmEnvironment.DLEnroll;
+using User = KmEnvironment.User;
+using RetirementResponse = EltaRio.Basic.RetirementResponse;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker;
 

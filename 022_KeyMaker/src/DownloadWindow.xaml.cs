@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Net;
 using System.Windows;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -2,6 +2,7 @@ using CaltaBex;
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using Win32 = CaltaBex.Win32;
 
 namespace KeyMaker
 {

@@ -8,6 +8,7 @@ using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -41,6 +41,8 @@ using Point = System.Windows.Point;
 using EndPointVars = DorraFen.EndPointVars;
 using HandleURLResult = QuavaLin.HandleURLResult;
 using Rect = System.Windows.Rect;
+using Win32 = CaltaBex.Win32;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -10,6 +10,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows;
+using Win32 = CaltaBex.Win32;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

@@ -9,6 +9,8 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
+using Win32 = CaltaBex.Win32;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker
 {

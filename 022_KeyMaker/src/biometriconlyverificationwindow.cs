@@ -25,6 +25,7 @@ using SelleTia;
 using KmClient;
 using KmClient.Sdk.Common;
 using static EltaRio.Notifications;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker;
 

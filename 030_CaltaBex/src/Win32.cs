@@ -8,7 +8,7 @@ namespace CaltaBex
   /// <summary>
   /// Windows API declarations used by AuthParent, AzureADUtils and UserConsent.
   /// </summary>
-  public static class Win32
+  public static partial class Win32
   {
     public const uint WM_CREATE = 0x0001;
     public const uint WM_DESTROY = 0x0002;
@@ -110,7 +110,7 @@ namespace CaltaBex
     public static extern int GetClassName(IntPtr hWnd, StringBuilder lpClassName, int nMaxCount);
 
     [DllImport("user32.dll", CharSet = CharSet.Unicode)]
-    static extern int GetWindowText(IntPtr hWnd, StringBuilder lpString, int nMaxCount);
+    public static extern int GetWindowText(IntPtr hWnd, StringBuilder lpString, int nMaxCount);
 
     delegate bool EnumWindowsProc(IntPtr hWnd, IntPtr lParam);
 

@@ -22,7 +22,8 @@ namespace AuthPerformance {
     /// <summary>
     /// Starts on the live environment; replace it before first use to run against the mock.
     /// </summary>
-    internal static KmEnvironment.Environment.AppEnvironment ActiveEnvironment = KmEnvironment.Environment.AppEnvironment.live;
+    internal static KmEnvironment.Environment.AppEnvironment ActiveEnvironment { get => active ??= KmEnvironment.Environment.AppEnvironment.live; set => active = value; }
+    static KmEnvironment.Environment.AppEnvironment active;
     internal static int InitCount;
   }
 }

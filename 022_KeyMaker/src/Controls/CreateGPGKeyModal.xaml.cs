@@ -10,6 +10,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.Controls
 {

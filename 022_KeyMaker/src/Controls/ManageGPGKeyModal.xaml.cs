@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using static EltaRio.Notifications;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.Controls
 {

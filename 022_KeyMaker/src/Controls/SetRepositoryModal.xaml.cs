@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Threading;
 using static EltaRio.Notifications;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.Controls
 {

@@ -13,6 +13,7 @@ namespace KeyMaker.MainWindowViews
     using static DaldaBex.Store;
     using KmLocalization;
     using JalriTro;
+    using Localization = KmLocalization.Localization;
     /// <summary>
     /// Interaction logic for ConfirmPINView.xaml
     /// </summary>

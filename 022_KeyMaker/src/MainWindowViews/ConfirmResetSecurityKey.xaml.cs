@@ -6,6 +6,7 @@ using GalreTo;
 using ALLATIA;
 using static EltaRio.Notifications;
 using Microsoft.FSharp.Core;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews
 {

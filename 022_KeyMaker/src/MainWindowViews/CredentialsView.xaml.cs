@@ -12,6 +12,7 @@ using JalriTro;
 using static KeyMaker.AppConfig;
 using DalriLio;
 using QuavaLin;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews {
     /// <summary>

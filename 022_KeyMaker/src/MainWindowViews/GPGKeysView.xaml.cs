@@ -8,6 +8,7 @@ using ALLATIA;
 using KeyMaker.Controls;
 using KmLocalization;
 using JalriTro;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews;
 

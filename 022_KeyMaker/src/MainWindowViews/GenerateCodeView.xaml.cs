@@ -10,6 +10,7 @@ using Microsoft.FSharp.Core;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews
 {

@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews
 {

@@ -6,6 +6,7 @@ using JalriTro;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews
 {

@@ -10,6 +10,7 @@ using QuavaLin;
 using KmLocalization;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews
 {

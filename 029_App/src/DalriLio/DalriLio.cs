@@ -431,13 +431,13 @@ public class SecureStringExtensions{
 }
 [Serializable]
 [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-public class OptionExtensions{
+public static class OptionExtensions{
     /// <summary>
     /// This lets C# callers read an F# option in TryGetValue style. Some v sets result to v and
     /// returns true. None sets result to default(t) and returns false. Some null counts as present,
     /// so it returns true with a null result.
     /// </summary>
-    public static bool TryGetValue<t>(FSharpOption<t> opt, out t result){
+    public static bool TryGetValue<t>(this FSharpOption<t> opt, out t result){
         FSharpOption<t> o = opt;
         // In F#, None is represented by null, so a null option means no value.
         if((object)o != (object)null){
@@ -452,6 +452,11 @@ public class OptionExtensions{
             return false;
         }
     }
+    /// <summary>Option.isSome: None is null.</summary>
+    public static bool Exists<t>(this FSharpOption<t> opt) => (object)opt != null;
+
+    /// <summary>Option.ofObj: null becomes None, anything else Some.</summary>
+    public static FSharpOption<t> ToOption<t>(this t value) => value == null ? null : FSharpOption<t>.Some(value);
 }
 }
 namespace Cleanup{

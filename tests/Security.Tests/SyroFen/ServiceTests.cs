@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -77,8 +78,8 @@ namespace Security.Tests.SyroFen
             _sid = service.SID;
         }
 
-        private static Result<string, string> Send(string type, string message, string responseType) =>
-            NetPipeRequests.SendRequest(type, message, responseType, 5000);
+        private static Result<string, string> Send(string type, string message, string responseType, uint timeoutMs = 5000) =>
+            NetPipeRequests.SendRequest(type, message, responseType, timeoutMs);
 
         private static string Ok(Result<string, string> reply)
         {
@@ -247,6 +248,55 @@ namespace Security.Tests.SyroFen
             SvcUpdateMgr.RequestedUpdateVersion = "9.9.9";
             Ok(Send("CancelUpdate", CancelUpdate.ToJSON(new CancelUpdate(_sid)), "Unit"));
             Assert.False(SvcUpdateMgr.HasRequestedUpdate);
+        }
+
+        // The authenticator (DraraFen) is a WPF app; this client of that name reads the service's frames for it.
+        private const string AuthenticatorC = @"#include <sys/socket.h>
+#include <sys/un.h>
+#include <stdio.h>
+#include <string.h>
+int main(int c, char **v) {
+  struct sockaddr_un a = { AF_UNIX }; static char b[65536]; unsigned long long n;
+  strncpy(a.sun_path, v[1], sizeof a.sun_path - 1);
+  int s = socket(AF_UNIX, SOCK_STREAM, 0);
+  if (connect(s, (struct sockaddr *)&a, sizeof a)) return 1;
+  while (recv(s, &n, 8, MSG_WAITALL) == 8 && n < sizeof b && recv(s, b, n, MSG_WAITALL) == n) { printf(""%.*s\n"", (int)n, b); fflush(stdout); }
+  return 0;
+}";
+
+        [Fact]
+        public void MockPasswordChangedNotifiesTheUsersAuthenticator()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName, app = Path.Combine(dir, "DraraFen");
+            File.WriteAllText(app + ".c", AuthenticatorC);
+            Process.Start("gcc", $"-o {app} {app}.c").WaitForExit();
+            using var authenticator = Process.Start(new ProcessStartInfo(app, Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + EndPointVars.SyroFenPipeName)) { RedirectStandardOutput = true });
+            try
+            {
+                Enroll();
+                for (int i = 0; i < 50 && Service.GetAuthenticatorPipeClients(_sid).Length == 0; i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Send("MockPasswordChanged", MockPasswordChanged.ToJSON(new MockPasswordChanged(_sid)), "Unit", 200);
+
+                var deadline = DateTime.Now.AddSeconds(5);
+                Dictionary<string, string> push;
+                do
+                {
+                    var line = authenticator.StandardOutput.ReadLineAsync();
+                    Assert.True(line.Wait(deadline - DateTime.Now));
+                    push = JsonConvert.DeserializeObject<Dictionary<string, string>>(line.Result);
+                } while (push["Type"] != "NotifyPasswordChanged");
+                var notified = NotifyPasswordChanged.FromJSON(push["Message"]);
+                Assert.Equal((_sid, false), (notified.SID, notified.Success));
+            }
+            finally
+            {
+                authenticator.Kill();
+                RollBack();
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews.CredentialViews
 {

@@ -15,6 +15,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using KmLocalization;
 using JalriTro;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews.CredentialViews;
 

@@ -5,6 +5,7 @@ using KmLocalization;
 using JalriTro;
 using System;
 using System.Windows;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews.CredentialViews
 {

@@ -16,6 +16,7 @@ using KmLocalization;
 using JalriTro;
 using Microsoft.FSharp.Core;
 using BILogging;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews.CredentialViews
 {

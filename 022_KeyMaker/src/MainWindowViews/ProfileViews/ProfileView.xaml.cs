@@ -17,6 +17,7 @@ using Sentry.Protocol;
 using GalreTo;
 using System.Windows.Media.Animation;
 using KeyMaker.Controls.MainWindow;
+using Localization = KmLocalization.Localization;
 
 namespace KeyMaker.MainWindowViews.ProfileViews
 {
