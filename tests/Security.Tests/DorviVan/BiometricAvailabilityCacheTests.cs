@@ -11,16 +11,18 @@ namespace Security.Tests.DorviVan
         public void ProbesOnceAndServesTheCachedAnswerUntilItExpires()
         {
             int calls = 0;
-            var cache = new BiometricAvailabilityCache(() => Interlocked.Increment(ref calls) == 1, null,
-                ttl: TimeSpan.FromMilliseconds(300), initialProbeWait: TimeSpan.FromSeconds(5));
+            var refresh = new ManualResetEventSlim();
+            var cache = new BiometricAvailabilityCache(() => Interlocked.Increment(ref calls) == 1 || !refresh.Wait(5000), null,
+                ttl: TimeSpan.FromSeconds(1), initialProbeWait: TimeSpan.FromSeconds(5));
 
             Assert.True(cache.GetCachedValue());
             Assert.True(cache.GetCachedValue());
             Assert.Equal(1, calls);
 
-            Thread.Sleep(400);
+            Thread.Sleep(1100);
             // Expired: the cached answer is served while a refresh runs in the background.
             Assert.True(cache.GetCachedValue());
+            refresh.Set();
             Assert.True(SpinWait.SpinUntil(() => calls == 2 && !cache.ProbeInFlight, 5000));
             Assert.False(cache.GetCachedValue());
             Assert.Equal(2, calls);
