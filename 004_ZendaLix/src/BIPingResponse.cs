@@ -10,6 +10,13 @@ namespace ZendaLix
         NotEnrolled = 0,
         EnrolledWithThisProfile = 1,
         EnrolledWithKnownProfile = 2,
-        EnrolledWithUnknownProfile = 3
+        EnrolledWithUnknownProfile = 3,
+
+        // The names the legacy profiles screen (022 ProfileView) reads them under.
+        Error = Fail,
+        Success = NotEnrolled,
+        Enrolled = EnrolledWithThisProfile,
+        AlreadyEnrolled = EnrolledWithKnownProfile,
+        EnrolledMissingPolicy = EnrolledWithUnknownProfile
     }
 }

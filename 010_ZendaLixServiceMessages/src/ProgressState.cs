@@ -52,5 +52,14 @@ public enum ProgressState {
     VerifyingDownload = Verifying,
     InstallingDownload = Installing,
     InvalidCertificate = InvalidCredential,
-    FailedToInstall = InstallError
+    FailedToInstall = InstallError,
+    // The names the desktop app (022 UpdateMgr) reads them under.
+    Progress = Downloading,
+    StartVerify = Verifying,
+    StartInstall = Installing,
+    InstallSucceeded = StartedInstall,
+    UpdateNone = UpToDate,
+    ManifestError = InvalidManifest,
+    InvalidVersion = OutOfDate,
+    InvalidAuthenticode = InvalidCredential
 }

@@ -242,7 +242,7 @@ namespace KeyMaker
                     else
                     {
                         var status = ZendaLix.ServiceMessages.QueryEnrollmentResponse.FromJSON(ipcResult.Success);
-                        if (status.Enrollment == ZendaLix.ServiceMessages.BIEnrollmentState.enrolled)
+                        if (status.Enrollment == ZendaLix.ServiceMessages.BIEnrollmentState.EnrolledWithThisProfile)
                         {
                             BILogging.Log.Write($"IsCredentialEnrolled for {credentialId} is enrolled.");
                             return true;
@@ -1350,7 +1350,7 @@ namespace KeyMaker
                 {
                     var msg = string.IsNullOrWhiteSpace(_ValidURL) ?
                         Localization.versionRetirementToast : string.Format(Localization.versionRetirementToastWithInfo, _ValidURL);
-                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewInfo(msg).With(message: Localization.versionRetirementToast)));
+                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewInfo(msg).With(Context: Localization.versionRetirementToast)));
                 }
             }
         }
@@ -1385,7 +1385,7 @@ namespace KeyMaker
                 }
                 else if (error != null && !error.Contains("userCanceled"))
                 {
-                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewError(Localization.exportGenericFailure).With(message: error)));
+                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewError(Localization.exportGenericFailure).With(Context: error)));
                 }
             });
         }
@@ -1484,14 +1484,14 @@ namespace KeyMaker
             {
                 if (result.ShouldSendToast)
                 {
-                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewError(result.LocalizedMessage).With(message: result.ErrorMessage)));
+                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewError(result.LocalizedMessage).With(Context: result.ErrorMessage)));
                 }
             }
             else if (result.ResultType == ResultType.Success)
             {
                 string credentialName = this.GetCredentialName(result.CredentialInfo.ID);
 
-                if ((result.URLType == HandleURLType.Registration) ||
+                if ((result.URLType == HandleURLType.Register) ||
                     (result.URLType == HandleURLType.Device))
                 {
                     BILogging.Log.Write($"Error: Registration URL handled by HandleURLAuthentication");
@@ -1503,7 +1503,7 @@ namespace KeyMaker
 
                 if (!string.IsNullOrEmpty(result.CustomMessage))
                 {
-                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewInfo(result.CustomMessage).With(showDetails: true, credential_info: result.CredentialInfo.ID)));
+                    NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewInfo(result.CustomMessage).With(Open: true, Credential: result.CredentialInfo.ID)));
                 }
 
             }
@@ -1547,7 +1547,7 @@ namespace KeyMaker
                 EltaRio.Basic.FlowType flowType = EltaRio.Basic.FlowType.Pipe;
 
                 BILogging.Log.Write("Calling HandleURL from PipeURL");
-                HandleURL(req, flowType, EltaRio.Basic.TrustedSource.TrustedSource);
+                HandleURL(req, flowType, EltaRio.Basic.TrustedSource.Trusted);
             });
         }
 
@@ -1871,7 +1871,7 @@ namespace KeyMaker
             EltaRio.Basic.FlowType flowType = EltaRio.Basic.FlowType.Localhost;
 
             BILogging.Log.Write("Calling HandleURL from WebRequestCallback");
-            HandleURL(req, flowType, EltaRio.Basic.TrustedSource.TrustedSource);
+            HandleURL(req, flowType, EltaRio.Basic.TrustedSource.Trusted);
         }
 
         private string DLEnroll(string pubKey, string credentialID, string upn, string domain, string url)
@@ -2078,7 +2078,7 @@ namespace KeyMaker
             ApplicationDelegates.cancelExport = new CancelExportDelegate(this.CoreClient.CancelExportCredential);
 
             ApplicationDelegates.cancelDesktopLogin = new CancelDesktopLoginDelegate(CurrentApplication.CancelDesktopLogin);
-            ApplicationDelegates.updateCredentials = new UpdateCredentialsDelegate(this.CoreClient.GetAllCredentials);
+            ApplicationDelegates.updateCredentials = new EltaRio.UpdateCredentialsDelegate(this.CoreClient.GetAllCredentials);
             ApplicationDelegates.updateAllCredentialInfo = new UpdateAllCredentialInfoDelegate(this.CoreClient.UpdateAllCredentialInfo);
 
             ApplicationDelegates.selectCredential = new SelectCredentialDelegate(CurrentApplication.SelectCredential);

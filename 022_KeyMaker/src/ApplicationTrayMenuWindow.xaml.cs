@@ -134,7 +134,7 @@ namespace KeyMaker
         /// </summary>
         private void MoveWindowToCursor(Size windowSize)
         {
-            System.Drawing.Point p = Cursor.Position;
+            System.Drawing.Point p = System.Windows.Forms.Cursor.Position;
             Point wpfPoint = new Point(p.X, p.Y);
             var transformMatrix = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice;
 

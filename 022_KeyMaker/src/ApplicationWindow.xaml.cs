@@ -226,7 +226,7 @@ namespace KeyMaker
                 if(wParam == IntPtr.Zero)
                 {
                     // Only a zero wParam triggers the prompt; the result is not used.
-                    var result = VerifyUser.AskHostMsg("Testing ask functionality.", CoreClient.HostMsg.ProofMethod.BiometricOrPassword);
+                    var result = VerifyUser.AskHostMsg("Testing ask functionality.", global::CoreClient.HostMsg.ProofMethod.BiometricOrPassword);
                 }
                 handled = true;
             }

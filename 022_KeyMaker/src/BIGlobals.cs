@@ -25,7 +25,7 @@ namespace KeyMaker
                 // other value, including an empty one, gives IWAOnly.
                 if (result.Item2 != null) // error was returned
                 {
-                    return QuavaLin.WDLEnrollmentType.Failed;
+                    return QuavaLin.WDLEnrollmentType.NotSpecified;
                 }
                 else if (value.Equals("Modern", StringComparison.OrdinalIgnoreCase))
                 {
@@ -33,7 +33,7 @@ namespace KeyMaker
                 }
                 else
                 {
-                    return QuavaLin.WDLEnrollmentType.IWAOnly;
+                    return QuavaLin.WDLEnrollmentType.Legacy;
                 }
             }
             set { }

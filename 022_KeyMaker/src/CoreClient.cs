@@ -40,7 +40,7 @@ using KmEnvironment;
 namespace KeyMaker
 {
     // Swift Equivalent: CoreHandler.swift
-    public sealed class CoreClient
+    public sealed partial class CoreClient
     {
         // MARK: - Constants
 
@@ -1133,8 +1133,8 @@ namespace KeyMaker
                         switch (result.ResultValue)
                         {
                             case HostMsg.UrlResponse.RegistrationResponse rr1:
-                                handleURLType = QuavaLin.HandleURLType.Registration;
-                                entitlement = QuavaLin.TenantType.OnPrem;
+                                handleURLType = QuavaLin.HandleURLType.Register;
+                                entitlement = QuavaLin.TenantType.V0;
                                 credentialInfo = CoreClient.DownConvertCredentialV0(rr1.Item.profile);
                                 redirect = null;
                                 operation = rr1.Item.operation;
@@ -1143,7 +1143,7 @@ namespace KeyMaker
                                 break;
                             case HostMsg.UrlResponse.SelfIssueUrlResponse si1:
                                 handleURLType = QuavaLin.HandleURLType.SelfIssue;
-                                entitlement = QuavaLin.TenantType.OnPrem;
+                                entitlement = QuavaLin.TenantType.V0;
                                 credentialInfo = CoreClient.DownConvertCredentialV0(si1.Item.profile);
                                 redirect = si1.Item.redirect_url;
                                 operation = si1.Item.operation;
@@ -1152,7 +1152,7 @@ namespace KeyMaker
                                 break;
                             case HostMsg.UrlResponse.BiAuthenticateResponse aa1:
                                 handleURLType = QuavaLin.HandleURLType.Authenticate;
-                                entitlement = QuavaLin.TenantType.Cloud;
+                                entitlement = QuavaLin.TenantType.V1;
                                 credentialInfo = CoreClient.DownConvertCredentialContext(aa1.Item.credential_context);
                                 redirect = aa1.Item.redirect_url;
                                 operation = aa1.Item.operation;
@@ -1160,8 +1160,8 @@ namespace KeyMaker
                                 policyOutcome = aa1.Item.policy_outcome;
                                 break;
                             case HostMsg.UrlResponse.CredentialBindV1Response bv1:
-                                handleURLType = QuavaLin.HandleURLType.RegistrationV1;
-                                entitlement = QuavaLin.TenantType.Cloud;
+                                handleURLType = QuavaLin.HandleURLType.Bind;
+                                entitlement = QuavaLin.TenantType.V1;
                                 credentialInfo = CoreClient.DownConvertCredentialV1(bv1.Item.credential);
                                 redirect = bv1.Item.post_binding_redirect_url;
                                 operation = null;
@@ -1170,7 +1170,7 @@ namespace KeyMaker
                                 break;
                             case HostMsg.UrlResponse.DelegateResponse dr1:
                                 handleURLType = QuavaLin.HandleURLType.Authenticate;
-                                entitlement = QuavaLin.TenantType.Cloud;
+                                entitlement = QuavaLin.TenantType.V1;
                                 credentialInfo = CoreClient.DownConvertCredentialContext(dr1.Item.URL.credential_context);
                                 redirect = dr1.Item.URL.redirect_url;
                                 operation = dr1.Item.URL.operation;
@@ -1208,7 +1208,7 @@ namespace KeyMaker
                         // Policy outcomes are checked only for Cloud entitlements. The on-prem and
                         // registration cases above set policyOutcome to null, so they always take
                         // the success path below.
-                        if (entitlement == QuavaLin.TenantType.Cloud && policyOutcome != null)
+                        if (entitlement == QuavaLin.TenantType.V1 && policyOutcome != null)
                         {
                             HostMsg.PolicyDenialReason denialReason = null;
                             string reasonString = "None";

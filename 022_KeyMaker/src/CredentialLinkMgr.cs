@@ -224,7 +224,7 @@ namespace KeyMaker
             state.gpgKeysText = GPGLinkText(credentialID);
 
             // Check install mode
-            var isUserInstall = App.Globals.InstallMode != InstallMode.Machine;
+            var isUserInstall = App.Globals.InstallMode != TelleNex.InstallMode.Machine;
 
             // Get Cached Enrollment Status
             state.enrollmentStatus = GetEnrollmentStatus(credentialID);

@@ -376,7 +376,7 @@ public static partial class DeveloperMenu
         }
 
         NetMap.toastIStore.Send(ToastAction.NewShowToast(Toast.Empty
-            .With(icon, text, location: location)));
+            .With(icon, text, Location: location)));
     }
 
     private static void OnTestErrorReport()
@@ -388,7 +388,7 @@ public static partial class DeveloperMenu
     {
         WebServerRequest request = new("website:///register?props", null, null);
 
-        App.CurrentApplication.HandleURL(request, FlowType.Scheme, TrustedSource.TrustedSource);
+        App.CurrentApplication.HandleURL(request, FlowType.Scheme, TrustedSource.Trusted);
     }
 
     private static void OnBiometricOnlyConsent()
@@ -879,7 +879,7 @@ public static partial class DeveloperMenu
         var visibility = App.HideCredentialExtensionForSecurityKeys ? "hidden" : "visible";
         var message = $"Credential extension for security keys is now {visibility}";
         NetMap.toastIStore.Send(ToastAction.NewShowToast(Toast.Empty
-            .With(ToastIcon.InfoIcon, message, location: ToastLocation.InternalToast)));
+            .With(ToastIcon.InfoIcon, message, Location: ToastLocation.InternalToast)));
 
         // Deselect then reselect the currently selected credential
         // to cause the UI to refresh and show the change immediately

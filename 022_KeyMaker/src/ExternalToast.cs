@@ -11,6 +11,7 @@ using System.Windows.Documents;
 using System.Windows.Threading;
 using KeyMaker.Markdown;
 using ToastDuration = Microsoft.Toolkit.Uwp.Notifications.ToastDuration;
+using Microsoft.FSharp.Core;
 
 namespace KeyMaker
 {
@@ -137,7 +138,7 @@ namespace KeyMaker
             {
                 if (!string.IsNullOrEmpty(context))
                 {
-                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewError(text).With(context: context)));
+                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewError(text).With(Context: context)));
                 }
                 else
                 {
@@ -148,7 +149,7 @@ namespace KeyMaker
             {
                 if (!string.IsNullOrEmpty(context))
                 {
-                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewInfo(text).With(context: context)));
+                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewInfo(text).With(Context: context)));
                 }
                 else
                 {
@@ -159,7 +160,7 @@ namespace KeyMaker
             {
                 if (!string.IsNullOrEmpty(context))
                 {
-                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewWarning(text).With(context: context)));
+                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewWarning(text).With(Context: context)));
                 }
                 else
                 {
@@ -170,7 +171,7 @@ namespace KeyMaker
             {
                 if (!string.IsNullOrEmpty(context))
                 {
-                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewSuccess(text).With(context: context)));
+                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.NewSuccess(text).With(Context: context)));
                 }
                 else
                 {
@@ -181,11 +182,11 @@ namespace KeyMaker
             {
                 if (!string.IsNullOrEmpty(context))
                 {
-                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.Empty.With(text: text, context: context)));
+                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.Empty.With(Text: text, Context: context)));
                 }
                 else
                 {
-                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.Empty.With(text: text)));
+                    JalriTro.NetMap.toastIStore.Send(JalriTro.ToastAction.NewShowToast(Toast.Empty.With(Text: text)));
                 }
             }
         }

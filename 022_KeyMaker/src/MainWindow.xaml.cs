@@ -716,7 +716,7 @@ namespace KeyMaker
 		}
 		public void HandleURLRegistration(HandleURLResult result)
 		{
-			if (result.ResultType == ResultType.Failure)
+			if (result.ResultType == ResultType.Error)
 			{
 				if (result.ShouldSendToast)
 				{
@@ -724,7 +724,7 @@ namespace KeyMaker
 				}
 				// Real registration errors open the error page; NoError and UnableToCheck only
 				// return home, unless the overwrite page is showing.
-				if (result.RegistrationErrorType != RegistrationErrorType.NoError &&
+				if (result.RegistrationErrorType != RegistrationErrorType.None &&
 					result.RegistrationErrorType != RegistrationErrorType.UnableToCheck)
 				{
 					NetMap.mainWindowIStore.Send(MainWindowAction.NewNavigate(MainWindowPage.RegistrationError));
@@ -749,9 +749,9 @@ namespace KeyMaker
 				// The popup flag is set only for registrations, and cleared for any other URL type
 				// that succeeds.
 				App.IsRegistrationPopupNeeded = 
-						result.URLType == HandleURLType.Registration;
+						result.URLType == HandleURLType.Register;
 				if (
-					result.URLType == HandleURLType.Registration ||
+					result.URLType == HandleURLType.Register ||
 					result.URLType == HandleURLType.Refresh
 					)
 				{

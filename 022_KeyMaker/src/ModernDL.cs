@@ -284,7 +284,7 @@ namespace KeyMaker
             }
         }
 
-        public static void InitSecurityKeyCallback(bool deletePivKeysFromDatabase)
+        public static void InitSecurityKeyCallback(bool deletePivKeysFromDatabase = false)
         {
             if (App.CurrentApplication == null)
             {

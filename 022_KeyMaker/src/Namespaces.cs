@@ -1,6 +1,5 @@
 // Namespaces the app's files import that hold nothing else here (the one thing used from them is
 // RawCharacterStrings).
-namespace KeyMaker.Properties { }
 namespace KeyMaker.Models { }
 namespace KeyMaker.InputInjection { }
 namespace KeyMaker { static class AppConfig { } }

@@ -376,13 +376,13 @@ namespace KeyMaker
         {
             // enrollment_state holds the biometric hash passed to Qualification in
             // CreateSuccessResponse.
-            string biometricHash = response.VerifyUserResponse.qualification.enrollment_state == null ? "Empty" : response.VerifyUserResponse.qualification.enrollment_state;
+            string biometricHash = response.Verification.qualification.enrollment_state == null ? "Empty" : response.Verification.qualification.enrollment_state;
             string usedFactor = "Unknown";
-            if (response.VerifyUserResponse.qualification.used_factor.face)
+            if (response.Verification.qualification.used_factor.face)
             {
                 usedFactor = "Face";
             }
-            else if (response.VerifyUserResponse.qualification.used_factor.fingerprint)
+            else if (response.Verification.qualification.used_factor.fingerprint)
             {
                 usedFactor = "Fingerprint";
             }

@@ -685,6 +685,11 @@ namespace CoreClient
         }
 
         /// <summary>
+        /// Down convert a CoreCredentialContext (the credential an authentication used) to its id
+        /// </summary>
+        public static CredentialContext downConvertCredentialContext(HostMsg.CoreCredentialContext context) => new CredentialContext(context.id);
+
+        /// <summary>
         /// Down convert a CoreCredentialV1 to a WeldaToModel equivalent
         /// </summary>
         public static CredentialV1 downConvertCredentialV1(HostMsg.CoreCredentialV1 credential)

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Localization = KmLocalization.Localization;
+using Microsoft.FSharp.Core;
 
 namespace KeyMaker.Controls;
 
@@ -118,7 +119,7 @@ public partial class InlineToast
             return;
         }
 
-        MainWindow.Current.BringToFront();
+        KeyMaker.MainWindow.Current.BringToFront();
 
         // Ensure the latest render size has been determined prior to
         // setting RolledUpPosition, which causes XAML updates bound
@@ -206,7 +207,7 @@ public partial class InlineToast
         // cleared only later, when the hidden mode is applied.
         StopToastWithAction(InlineToastAction.DismissToast);
 
-        MainWindow.Current.ShowErrorReportForm(Toast!.Context.DefaultValue());
+        KeyMaker.MainWindow.Current.ShowErrorReportForm(Toast!.Context.DefaultValue(null));
     }
 
     private void Toast_Dismiss(object sender, RoutedEventArgs e)

@@ -13,6 +13,7 @@ using static KeyMaker.AppConfig;
 using DalriLio;
 using QuavaLin;
 using Localization = KmLocalization.Localization;
+using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews {
     /// <summary>
@@ -232,9 +233,9 @@ namespace KeyMaker.MainWindowViews {
                 // and re-entering the same export mode reaches Mode once; any other export state
                 // falls back to the credential card.
                 Mode = state.Mode.Tag switch {
-                    ExportCredentialMode_.Exporting => ViewMode.ExportProgress,
-                    ExportCredentialMode_.ExportFinished => ViewMode.Export,
-                    ExportCredentialMode_.ExportingV3 => (state.Mode as ExportCredentialMode.ExportingV3)?.Item switch
+                    ExportCredentialMode.Tags.Exporting => ViewMode.ExportProgress,
+                    ExportCredentialMode.Tags.ExportFinished => ViewMode.Export,
+                    ExportCredentialMode.Tags.ExportingV3 => (state.Mode as ExportCredentialMode.ExportingV3)?.Item switch
                     {
                         ExportV3Mode.ProgressView => ViewMode.ExportProgress,
                         _ => ViewMode.ExportV3
@@ -248,7 +249,7 @@ namespace KeyMaker.MainWindowViews {
         {
             return NetMap.importCredentialsIStore.SubscribeSkippingRepeats(state => {
                 Mode = state.Mode.Tag switch {
-                    ImportCredentialsMode_.ImportingV3 => ViewMode.ImportProgress,
+                    ImportCredentialsMode.Tags.ProgressView => ViewMode.ImportProgress,
                     //for non cred export side by side whenever mode is not the v3 mode, revert to the credential mode
                     _ => ViewMode.Credential
                 };

@@ -138,7 +138,7 @@ namespace KeyMaker.MainWindowViews
             if (string.IsNullOrEmpty(ErrorMessage))
             {
                 // ErrorMessage is empty only for the Settings context or a null or empty Context.
-                SentrySdk.CaptureUserFeedback(eventId, UserEmail, UserComments, UserName);
+                SentrySdk.CaptureFeedback(UserComments, UserEmail, UserName, associatedEventId: eventId);
             }
         }
 

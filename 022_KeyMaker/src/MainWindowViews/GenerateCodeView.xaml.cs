@@ -71,8 +71,8 @@ namespace KeyMaker.MainWindowViews
                 // to None.
                 Mode = state.StatusV3.Tag switch
                 {
-                    ImportCredentialsStatusV3.Tags.Fetching => ViewMode.Loading,
-                    ImportCredentialsStatusV3.Tags.Ready => ViewMode.Ready,
+                    ImportV3Status.Tags.Loading => ViewMode.Loading,
+                    ImportV3Status.Tags.Ready => ViewMode.Ready,
                     _ => ViewMode.None
                 };
             });

@@ -8,6 +8,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews
 {
@@ -81,7 +82,7 @@ namespace KeyMaker.MainWindowViews
 			{
 				// Only errors raised in QR mode are shown here, so a code-entry error does not
 				// appear over the camera preview.
-				if (state.Mode.Tag == ImportMode.Tags.QRCode)
+				if (state.Mode.Tag == ImportCredentialsMode.Tags.CameraMode)
 				{
 					ErrorMessage = state.Error
 						.Map(MainWindow.TransformImportError)

@@ -3,7 +3,7 @@ using ALLATIA;
 using ALLATIA.WinApp;
 using ALLATIA.WinApp.Md;
 using ALLATIA.WinApp.UIUtilities;
-using CoreClient.Logic;
+using DalriLio;
 using JalriTro;
 using KmLocalization;
 using Microsoft.FSharp.Core;

@@ -30,7 +30,7 @@ namespace KeyMaker.MainWindowViews
 				var getAppDisplayInfo = NetMap.getAppDisplayInfo;
 				// Fetch runs only when display info exists for the scanned token and a request is
 				// present.
-				var run = getAppDisplayInfo(token).Exists() && state.Request.IsSome();
+				var run = getAppDisplayInfo(token).Exists() && state.Request.Exists();
 				NetMap.importCredentialsIStore.Send(
 					ImportCredentialsAction.NewFetchAppDisplayInfo(run));
 			});

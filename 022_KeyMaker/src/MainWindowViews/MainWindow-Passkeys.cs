@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
+using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews;
 

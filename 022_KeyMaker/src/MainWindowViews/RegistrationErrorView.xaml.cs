@@ -39,7 +39,7 @@ namespace KeyMaker.MainWindowViews
 					// unchanged.
 					default: break;
 
-					case RegistrationErrorType.NONE:
+					case RegistrationErrorType.None:
 
 						ErrorTitle = null; 
 						ErrorText = null;
@@ -47,7 +47,7 @@ namespace KeyMaker.MainWindowViews
 						SendErrorReport = DorraFen.EndPointVars.EndPointVars.IsSentryEnabled;
 						break;
 
-					case RegistrationErrorType.UNABLE_TO_REGISTER:
+					case RegistrationErrorType.General:
 
 						ErrorTitle = Localization.registrationFailureUnableToRegisterCredential;
 						if(DorraFen.EndPointVars.EndPointVars.IsSentryEnabled)
@@ -64,7 +64,7 @@ namespace KeyMaker.MainWindowViews
 						}
 						break;
 
-					case RegistrationErrorType.INVALID_PARAMETERS:
+					case RegistrationErrorType.LinkInvalid:
 
 						ErrorTitle = Localization.registrationLinkInvalidTitle;
 						ErrorText = Localization.registrationLinkInvalidSorryMessage + "\n\n" + Localization.registrationLinkInvalidAnotherDeviceMessage + "\n\n" + Localization.registrationLinkInvalidContactAdmin;

@@ -215,7 +215,7 @@ namespace KeyMaker.MainWindowViews
             }
             else
             {
-                string credentialID = state.IdentityID.IsSome() ? state.IdentityID.Value : null;
+                string credentialID = Microsoft.FSharp.Core.FSharpOption<string>.get_IsSome(state.IdentityID) ? state.IdentityID.Value : null;
                 if (credentialID != null)
                 {
                     // When no credential has a matching IdentityID, Credential becomes null.

@@ -29,5 +29,8 @@ public enum VideoCaptureStatus
     /// This can occur by operating system policy (i.e. denied permission to webcam) or
     /// by another application currently locking the webcam.
     /// </summary>
-    Unavailable
+    Unavailable,
+
+    /// <summary>The name VideoCapture gives <see cref="Inactive"/>: not capturing, nothing pending.</summary>
+    Paused = Inactive
 }

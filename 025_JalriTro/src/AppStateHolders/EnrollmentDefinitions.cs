@@ -148,7 +148,7 @@ internal static class EnrollmentDefinitions {
     /// </summary>
     internal static readonly Reducer<DLEnrollmentState, DLEnrollmentAction> ComposedEnrollmentReducer =
         DLEnrollmentReducer.baseDLEnrollmentReducer
-            .Compose(baseDLUserValidateReducer(Environment.Current.user).Pullback(DLEnrollmentReducer._DLUserState, DLEnrollmentReducer._DLUserAction))
+            .Compose(DLUserValidateReducer(Environment.Current.user).Pullback(DLEnrollmentReducer._DLUserState, DLEnrollmentReducer._DLUserAction))
             .Compose(DLCapturePINReducer.Pullback(DLEnrollmentReducer._DLCaptureNewPINState, DLEnrollmentReducer._DLCaptureNewPINAction))
             .Compose(DLCaptureFingerprintsReducer.Pullback(DLEnrollmentReducer._DLCaptureNewFingerprintsState, DLEnrollmentReducer._DLCaptureNewFingerprintsAction))
             .Compose(DLAzurePublishReducer.Pullback(DLEnrollmentReducer._DLAzurePublishState, DLEnrollmentReducer._DLAzurePublishAction));

@@ -44,7 +44,7 @@ namespace AppStateHolders
         /// seeing the state left by the one before. Reordering the Compose calls changes which
         /// handler sees whose changes.
         /// </summary>
-        internal static readonly Reducer<FSharpOption<DLRefreshAzureState>, DLRefreshAzureAction> ComposedRefreshReducer = DLRefreshAzureReducer.baseDLRefreshAzureReducer.Compose(DLUserValidate.baseDLUserValidateReducer(KmEnvironment.Environment.Current.user).Pullback(DLRefreshAzureReducer._DLRefreshUserState, DLRefreshAzureReducer._DLRefreshUserAction))
+        internal static readonly Reducer<FSharpOption<DLRefreshAzureState>, DLRefreshAzureAction> ComposedRefreshReducer = DLRefreshAzureReducer.baseDLRefreshAzureReducer.Compose(DLUserValidate.DLUserValidateReducer(KmEnvironment.Environment.Current.user).Pullback(DLRefreshAzureReducer._DLRefreshUserState, DLRefreshAzureReducer._DLRefreshUserAction))
                 .Compose(DLAzurePublish.DLAzurePublishReducer.Pullback(DLRefreshAzureReducer._DLRefreshAzurePublishState, DLRefreshAzureReducer._DLRefreshAzurePublishAction));
     }
 }

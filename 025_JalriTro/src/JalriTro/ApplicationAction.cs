@@ -33,6 +33,9 @@ namespace JalriTro
         public static ApplicationAction NewCore(CoreAction item) => new Core(item);
         [Serializable] public sealed record Core(CoreAction item) : ApplicationAction(7) { public CoreAction Item => item; }
         public bool IsCore => Tag == 7;
+        /// <summary>The legacy profiles screen's profile list (ProfilesView, which nothing opens); nothing reduces it.</summary>
+        public static ApplicationAction NewUpdateProfiles(CaltaBex.Profile[] item) => new UpdateProfiles(item);
+        [Serializable] public sealed record UpdateProfiles(CaltaBex.Profile[] item) : ApplicationAction(21) { public CaltaBex.Profile[] Item => item; }
         public static ApplicationAction NewRemoteConfig(RemoteConfigAction item) => new RemoteConfig(item);
         [Serializable] public sealed record RemoteConfig(RemoteConfigAction item) : ApplicationAction(9) { public RemoteConfigAction Item => item; }
         public bool IsRemoteConfig => Tag == 9;

@@ -168,11 +168,12 @@ namespace JalriTro
         internal static class PromptRemovedMapper { internal static readonly Never<ApplicationAction> Instance = Never<ApplicationAction>.Instance; }
         internal static class UpdateProgressMapper { internal static readonly Never<ApplicationAction> aqg = Never<ApplicationAction>.Instance; }
 
+        /// <summary>Starts the enrolment of (handle, credential ID) with the new logger; it is built with the ID first.</summary>
         internal sealed class EnrollLoggerMapper : FSharpFunc<BIEventClient.IEventLogger, ApplicationAction>
         {
-            readonly string a, b;
-            internal EnrollLoggerMapper(string a, string b) { this.a = a; this.b = b; }
-            public override ApplicationAction Invoke(BIEventClient.IEventLogger logger) => ApplicationAction.NewDesktopLogin(DLAction.NewStartEnrollment(a, b, logger));
+            readonly string id, handle;
+            internal EnrollLoggerMapper(string id, string handle) { this.id = id; this.handle = handle; }
+            public override ApplicationAction Invoke(BIEventClient.IEventLogger logger) => ApplicationAction.NewDesktopLogin(DLAction.NewStartEnrollment(handle, id, logger));
         }
 
         internal sealed class UnEnrollLoggerMapper : FSharpFunc<BIEventClient.IEventLogger, ApplicationAction>

@@ -407,9 +407,10 @@ namespace JalriTro
                 }
                 if (action.IsFingerprintsCaptured)
                 {
+                    // The fingers are done: the bio session ends (re-sending FingerprintsCaptured here looped forever).
                     return new System.Tuple<FSharpOption<FSharpResult<DLEnrolledFingerprints, string>>, FSharpList<Effect.Effect<DLCaptureFingerprintsAction>>>(
                         state,
-                        FSharpList<Effect.Effect<DLCaptureFingerprintsAction>>.Cons(Effect.pureEffect<DLCaptureFingerprintsAction>(DLCaptureFingerprintsAction.FingerprintsCaptured), FSharpList<Effect.Effect<DLCaptureFingerprintsAction>>.Empty));
+                        FSharpList<Effect.Effect<DLCaptureFingerprintsAction>>.Cons(Environment.Current.bio.endBio.map<DLCaptureFingerprintsAction>(EndBioEnrollMapper.SharedEndBioEnroll), FSharpList<Effect.Effect<DLCaptureFingerprintsAction>>.Empty));
                 }
                 if (action.IsScanFingerprint)
                 {

@@ -154,6 +154,10 @@ namespace JalriTro
         /// <summary>The tags of KmEnvironment.User.DirectoryUserJoinType that validation tells apart.</summary>
         internal static class JoinTags { internal const int Domain = 2, Hybrid = 3, Entra = 4; }
 
+        /// <summary>User validation with its verification prompt: the prompt's actions run through the user-verification reducer.</summary>
+        public static DaldaBex.Reducer.Reducer<FSharpOption<DLEnrollmentUserState>, DLUserAction> DLUserValidateReducer(KmEnvironment.User.UserEnvironment env) =>
+            baseDLUserValidateReducer(env).Compose(UserVerificationReducer.userVerificationReducer.Pullback(_UserVerificationState<FSharpOption<DLEnrollmentUserState>, Unit>(), _UserVerificationAction));
+
         internal static DaldaBex.Effect.Effect<A> HandleInvalidState<A>(DLUserAction action) =>
             KmEnvironment.Environment.Current.log.Invoke("DL user validation: invalid state for " + action).map(ApplicationReducer.Never<A>.Instance);
     }

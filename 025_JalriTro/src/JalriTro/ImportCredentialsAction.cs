@@ -98,6 +98,13 @@ public class ImportCredentialsAction : System.IEquatable<ImportCredentialsAction
     public static ImportCredentialsAction NewQRCode(string item)
     {return new ImportCredentialsAction.QRCode(item);}
 
+    /// <summary>
+    /// ImportProgressView asks whether to fetch the display info of the app an import is for.
+    /// Nothing in the tree supplies that info (NetMap.getAppDisplayInfo), so no reducer branch takes it.
+    /// </summary>
+    public static ImportCredentialsAction NewFetchAppDisplayInfo(bool item)
+    {return new ImportCredentialsAction.FetchAppDisplayInfo(item);}
+
     [System.Diagnostics.DebuggerNonUserCode]
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public bool IsQRCode
@@ -368,6 +375,7 @@ public class ImportCredentialsAction : System.IEquatable<ImportCredentialsAction
         public const int ImportV3Status = 6;
         public const int ImportV3Response = 7;
         public const int CancelImportV3 = 8;
+        public const int FetchAppDisplayInfo = 9;
     }
 
     [System.Serializable]
@@ -429,6 +437,15 @@ public class ImportCredentialsAction : System.IEquatable<ImportCredentialsAction
         [System.Diagnostics.DebuggerNonUserCode]
         public string Item
         {[System.Diagnostics.DebuggerNonUserCode]get{return this.item;}}
+    }
+
+    public class FetchAppDisplayInfo : ImportCredentialsAction
+    {
+        internal readonly bool item;
+        internal FetchAppDisplayInfo(bool item) : base(ImportCredentialsAction.tags.FetchAppDisplayInfo)
+        {this.item = item;}
+        public bool Item
+        {get{return this.item;}}
     }
 
     [System.Serializable]

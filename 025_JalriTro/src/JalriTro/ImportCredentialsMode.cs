@@ -24,6 +24,7 @@ namespace JalriTro
             _tag = tag;
         }
 
+        public static class Tags { public const int CameraMode = 0, CodeMode = 1, ProgressView = 2, Success = 3; }
         public static ImportCredentialsMode CameraMode => _unique_CameraMode;
 
         public bool IsCameraMode => Tag == 0;

@@ -68,6 +68,10 @@ namespace JalriTro
             get { return credentialsMode; }
         }
 
+        /// <summary>The V3 import's token (shown as the QR code) and its request URL, as ImportProgressView names them.</summary>
+        public FSharpOption<string> QRCodeToken => tokenValue;
+        public FSharpOption<string> Request => urlValue;
+
         [CompilationMapping(SourceConstructFlags.Field, 1)]
         public ImportV3Status StatusV3
         {

@@ -76,6 +76,7 @@ namespace JalriTro
     [Serializable]
     public sealed record ImportV3Status(int Tag) : FRecord
     {
+        public static class Tags { public const int Inactive = 0, Loading = 1, Ready = 2; }
         public static ImportV3Status Inactive { get; } = new(0);
         public static ImportV3Status Loading { get; } = new(1);
         public static ImportV3Status Ready { get; } = new(2);
@@ -197,6 +198,7 @@ namespace JalriTro
     public abstract record ExportCredentialMode(int Tag) : FRecord
     {
         [Serializable] sealed record Case(int T) : ExportCredentialMode(T);
+        public static class Tags { public const int Idle = 0, Pending = 1, Exporting = 2, Canceling = 3, ExportFinished = 4, ExportingV3 = 5; }
         public static ExportCredentialMode Idle { get; } = new Case(0);
         public static ExportCredentialMode Pending { get; } = new Case(1);
         public static ExportCredentialMode Exporting { get; } = new Case(2);

@@ -257,6 +257,12 @@ namespace JalriTro
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Module)]
   public static class NetMap
   {
+    /// <summary>
+    /// The display info of the app an import token belongs to (ImportProgressView). Nothing in the
+    /// tree supplies any, so every token has none until a host sets this.
+    /// </summary>
+    public static Func<FSharpOption<string>, FSharpOption<string>> getAppDisplayInfo { get; set; } = token => FSharpOption<string>.None;
+
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Value)]
     public static IStore<FSharpOption<ApplicationState>, ProgramAction> programIStore => AppStateHolders.StoreRegistry.ProgramStore;
         

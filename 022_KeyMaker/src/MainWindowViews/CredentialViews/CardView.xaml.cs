@@ -45,7 +45,7 @@ namespace KeyMaker.MainWindowViews.CredentialViews
         /// Active credentials show no state; every other state is displayed.
         /// </summary>
         public static bool IsCredentialStateDisplayed(CredentialState state) =>
-            state != CredentialState.active;
+            state != CredentialState.Active;
         protected virtual void OnLoaded()
         {
             SubscribeReducer();

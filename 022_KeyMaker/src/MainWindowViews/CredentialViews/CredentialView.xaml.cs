@@ -80,7 +80,7 @@ namespace KeyMaker.MainWindowViews.CredentialViews
         {
             if (SelectedCredential != null)
             {
-                if(SelectedCredential.State == CredentialState.active)
+                if(SelectedCredential.State == CredentialState.Active)
                 {
                     Log.Write("CredentialView: doing credential export on active certificate.");
 
@@ -332,7 +332,7 @@ namespace KeyMaker.MainWindowViews.CredentialViews
         protected void UpdateCredentialsState()
         {
             // A null credential counts as not active, so export is disabled.
-            var hideControls = SelectedCredential?.State == CredentialState.active? false : true;
+            var hideControls = SelectedCredential?.State == CredentialState.Active? false : true;
             IsExportEnabled = !hideControls;
         }
         public void AttachEvents()
@@ -368,7 +368,7 @@ namespace KeyMaker.MainWindowViews.CredentialViews
             }
             if (SelectedCredential != null)
             {
-                IsExportEnabled = SelectedCredential?.State == CredentialState.active ? true : false;
+                IsExportEnabled = SelectedCredential?.State == CredentialState.Active ? true : false;
                 // Setting Topmost here brings the window to the front; the second dispatcher call
                 // below clears it again after the popup flag is updated.
                 Application.Current.Dispatcher.Invoke(() =>

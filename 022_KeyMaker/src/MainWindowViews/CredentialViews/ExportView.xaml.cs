@@ -6,6 +6,7 @@ using JalriTro;
 using System;
 using System.Windows;
 using Localization = KmLocalization.Localization;
+using Microsoft.FSharp.Core;
 
 namespace KeyMaker.MainWindowViews.CredentialViews
 {

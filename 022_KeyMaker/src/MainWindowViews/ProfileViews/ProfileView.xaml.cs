@@ -54,7 +54,7 @@ namespace KeyMaker.MainWindowViews.ProfileViews
                 {
                     // Enrollment is rolled back before the profile is deleted, while the handle is
                     // still valid for the rollback.
-                    NetMap.WDLEnrollmentIStore.Send(WDLEnrollmentAction.NewRollback(CurrentProfile.Handle));
+                    NetMap.DesktopLoginIStore.Send(DLAction.NewRollback(CurrentProfile.Handle));
                 }
 
                 MixPanelEvent.Event("profile.delete.confirm");
@@ -112,7 +112,7 @@ namespace KeyMaker.MainWindowViews.ProfileViews
         void Enroll_WDL(object sender, RoutedEventArgs e)
         {
             string handle = CurrentProfile.Handle;
-            NetMap.applicationIStore.Send(ApplicationAction.NewEnrollInDesktopLogin(handle));
+            NetMap.applicationIStore.Send(ApplicationAction.NewEnrollInDesktopLogin(handle, handle));
         }
 
         /// <summary>
