@@ -35,7 +35,7 @@ namespace KeyMaker
                 // Overridden by TracesSampler below, which takes precedence when it is set.
                 o.TracesSampleRate = 0.1;
                 o.SampleRate = 1f;
-                // o.EnableScopeSync = true; (Sentry 7 sets scope sync itself; the option is internal there)
+                o.EnableScopeSync = true;
                 o.AutoSessionTracking = true;
                 // Before the App exists it falls back to 0.1; after that it follows the feature
                 // value.

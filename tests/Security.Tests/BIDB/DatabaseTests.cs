@@ -14,7 +14,7 @@ namespace Security.Tests.BIDB
 
         public void Dispose() => Directory.Delete(_dir, true);
 
-        // The same as 013's ServiceDBEncryption (internal to 013, which does not build yet):
+        // The same as 013's ServiceDBEncryption (internal to 013):
         // ServiceStore with the one AES key it is given.
         private class TestEncryption : IDatabaseEncryption
         {
