@@ -11,6 +11,7 @@ using BILogging;
 using CaltaBex;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Hosting.WindowsServices;
 using Microsoft.Extensions.Logging;
 using Sentry;
 using SyroFen.PipeMessages;
@@ -133,7 +134,14 @@ namespace SyroFen
 
             IHost host = Host.CreateDefaultBuilder()
                 .UseWindowsService()
-                .ConfigureServices(services => services.AddHostedService<Worker>())
+                .ConfigureServices(services =>
+                {
+                    services.AddHostedService<Worker>();
+                    if (WindowsServiceHelpers.IsWindowsService())
+                    {
+                        services.AddSingleton<IHostLifetime, SessionLifetime>();
+                    }
+                })
                 .Build();
             host.Services.GetRequiredService<IHostApplicationLifetime>().ApplicationStopping.Register(Sync.Shutdown);
             host.StartAsync().GetAwaiter().GetResult();
@@ -426,9 +434,15 @@ namespace SyroFen
             return VSC.GetDeviceJoinType();
         }
 
-        /// <summary>The session of the SID's connected authenticator, where it runs.</summary>
+        /// <summary>The SID's signed-in session, else the session of its connected authenticator.</summary>
         public (bool FoundSession, uint UserSession) GetUserSessionID(string sid)
         {
+            var signedIn = SessionLifetime.Sessions.Values.FirstOrDefault(s => string.Equals(s.Session.SID, sid, StringComparison.OrdinalIgnoreCase));
+            if (signedIn != null)
+            {
+                return (true, signedIn.Session.WTS);
+            }
+
             foreach (var client in GetAuthenticatorPipeClients(sid))
             {
                 try

@@ -124,6 +124,12 @@ namespace VelraNix
             return Result<WTSSession, string>.NewError("WTSFunctions::QueryCurrentUserInformation: no WTS session");
         }
 
+        // The same for a given session (the service's session-change handling).
+        public static Result<WTSSession, string> QueryUserInformation(uint wts)
+        {
+            return Result<WTSSession, string>.NewError("WTSFunctions::QueryUserInformation: no WTS session " + wts);
+        }
+
         public static Result<bool, string> IsCurrentUserSessionRemote()
         {
             return Result<bool, string>.NewError("WTSFunctions::IsCurrentUserSessionRemote: no WTS session");

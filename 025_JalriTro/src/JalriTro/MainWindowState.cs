@@ -25,7 +25,7 @@ namespace JalriTro
         public bool IsOpened => Tag == Tags.Opened;
     }
 
-    /// <summary>The pages of the main window; CredentialList, ImportCameraView and ExportCameraView are other names of Credentials, ImportCamera and ExportCamera.</summary>
+    /// <summary>The pages of the main window; the pages at the end are other names, as the reducers and the window each name them.</summary>
     [Serializable]
     public sealed record MainWindowPage(int Tag, string Name) : FRecord
     {
@@ -35,13 +35,11 @@ namespace JalriTro
         public static MainWindowPage Credentials { get; } = new(2, nameof(Credentials));
         public static MainWindowPage ImportCode { get; } = new(3, nameof(ImportCode));
         public static MainWindowPage ImportCamera { get; } = new(4, nameof(ImportCamera));
-        public static MainWindowPage ImportDecision { get; } = new(5, nameof(ImportDecision));
         public static MainWindowPage ImportWating { get; } = new(6, nameof(ImportWating));
         public static MainWindowPage ImportResult { get; } = new(7, nameof(ImportResult));
         public static MainWindowPage ExportCredential { get; } = new(8, nameof(ExportCredential));
         public static MainWindowPage ExportCamera { get; } = new(9, nameof(ExportCamera));
         public static MainWindowPage GenerateCode { get; } = new(10, nameof(GenerateCode));
-        public static MainWindowPage EditEnrollment { get; } = new(11, nameof(EditEnrollment));
         public static MainWindowPage EnrollStartView { get; } = new(12, nameof(EnrollStartView));
         public static MainWindowPage EnrollInProgress { get; } = new(13, nameof(EnrollInProgress));
         public static MainWindowPage EnrollSuccess { get; } = new(14, nameof(EnrollSuccess));
@@ -52,15 +50,12 @@ namespace JalriTro
         public static MainWindowPage VerifyPIN { get; } = new(19, nameof(VerifyPIN));
         public static MainWindowPage CreatePIN { get; } = new(20, nameof(CreatePIN));
         public static MainWindowPage ConfirmPIN { get; } = new(21, nameof(ConfirmPIN));
-        public static MainWindowPage EnrollFingerprint { get; } = new(22, nameof(EnrollFingerprint));
-        public static MainWindowPage EnrollFingerprintScan { get; } = new(23, nameof(EnrollFingerprintScan));
         public static MainWindowPage FingerprintSelection { get; } = new(24, nameof(FingerprintSelection));
         public static MainWindowPage FingerprintScan { get; } = new(25, nameof(FingerprintScan));
         public static MainWindowPage InsertSecurityKey { get; } = new(26, nameof(InsertSecurityKey));
         public static MainWindowPage SetupSecurityKey { get; } = new(27, nameof(SetupSecurityKey));
         public static MainWindowPage SecurityKeyInfo { get; } = new(28, nameof(SecurityKeyInfo));
         public static MainWindowPage UpdateSecurityKeyPin { get; } = new(29, nameof(UpdateSecurityKeyPin));
-        public static MainWindowPage ResetSecurityKeyPIN { get; } = new(30, nameof(ResetSecurityKeyPIN));
         public static MainWindowPage RegistrationProgress { get; } = new(31, nameof(RegistrationProgress));
         public static MainWindowPage RegistrationError { get; } = new(32, nameof(RegistrationError));
         public static MainWindowPage RegistrationOverwrite { get; } = new(33, nameof(RegistrationOverwrite));
@@ -68,11 +63,16 @@ namespace JalriTro
         public static MainWindowPage Profiles { get; } = new(35, nameof(Profiles));
         public static MainWindowPage NoProfiles { get; } = new(36, nameof(NoProfiles));
         public static MainWindowPage AddProfile { get; } = new(37, nameof(AddProfile));
-        public static MainWindowPage GPGKeys { get; } = new(38, nameof(GPGKeys));
         public static MainWindowPage ManageGPGKeys { get; } = new(39, nameof(ManageGPGKeys));
         public static MainWindowPage CredentialList => Credentials;
         public static MainWindowPage ImportCameraView => ImportCamera;
         public static MainWindowPage ExportCameraView => ExportCamera;
+        public static MainWindowPage ImportDecision => ImportResult;
+        public static MainWindowPage EditEnrollment => EnrollEditView;
+        public static MainWindowPage EnrollFingerprint => FingerprintSelection;
+        public static MainWindowPage EnrollFingerprintScan => FingerprintScan;
+        public static MainWindowPage ResetSecurityKeyPIN => UpdateSecurityKeyPin;
+        public static MainWindowPage GPGKeys => ManageGPGKeys;
     }
 
     [Serializable]

@@ -32,6 +32,9 @@ namespace JalriTro
         [Serializable] public sealed record Updated(RemoteConfigUpdateEvent item) : RemoteConfigAction(3) { public RemoteConfigUpdateEvent Item => item; }
         public static RemoteConfigAction NewFeatures(Dictionary<string, string> item) => new Features(item);
         [Serializable] public sealed record Features(Dictionary<string, string> item) : RemoteConfigAction(4) { public Dictionary<string, string> Item => item; }
+        /// <summary>The datafile cached by an earlier run, read after a failed download.</summary>
+        public static RemoteConfigAction NewCachedFile(FSharpResult<string, Exception> item) => new CachedFile(item);
+        [Serializable] public sealed record CachedFile(FSharpResult<string, Exception> item) : RemoteConfigAction(5) { public FSharpResult<string, Exception> Item => item; }
     }
 
     public static class RemoteConfigReducer
@@ -42,7 +45,9 @@ namespace JalriTro
         /// Initialize creates the client (sdkKey, download interval in seconds); once available it
         /// is started, its updates are listened to, and every start or update reads the enabled
         /// features for the app's attributes into config. The first read fills the session
-        /// features too.
+        /// features too. A downloaded datafile restarts the client on it and is saved as the cache;
+        /// a failed download restarts it on the cached datafile (ReadFromCachedFile), or, with no
+        /// cache, leaves it as it is (FailedToDownloadFile).
         /// </summary>
         public static DaldaBex.Reducer.Reducer<RCState, RemoteConfigAction> remoteConfigReducer(string sdkKey, double seconds)
         {
@@ -80,10 +85,21 @@ namespace JalriTro
                         return Tuple.Create(s, FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Cons(
                             rc.StartWithoutDataFile.Invoke(available.Item).map(FuncConvert.FromFunc<RemoteConfigStartEvent, RemoteConfigAction>(RemoteConfigAction.NewStarted)),
                             One(rc.StartListeningForUpdates.Invoke(available.Item).map(FuncConvert.FromFunc<RemoteConfigUpdateEvent, RemoteConfigAction>(RemoteConfigAction.NewUpdated)))));
+                    case RemoteConfigAction.Started { item: RemoteConfigStartEvent.DataFile file }:
+                        // The downloaded datafile starts the client and is saved as the cache for a later failed download.
+                        var save = DaldaBex.Effect.fireAndIgnore<FSharpResult<Unit, Exception>, RemoteConfigAction>(AtDataFile(path => rc.SaveDataFile.Invoke(Tuple.Create(path, file.Item))));
+                        return Tuple.Create(Tuple.Create(state with { started = FSharpOption<RemoteConfigStartEvent>.Some(file), config = WithStartType(state.config, RemoteConfigClientStartType.NewDownloadedFile(true)) }, attributes),
+                            FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Cons(Start(state, file.Item), One(save)));
+                    case RemoteConfigAction.Started { item: RemoteConfigStartEvent.Exception failed }:
+                        return Tuple.Create(Tuple.Create(state with { started = FSharpOption<RemoteConfigStartEvent>.Some(failed) }, attributes),
+                            One(AtDataFile(rc.LoadDataFile.Invoke).map(FuncConvert.FromFunc<FSharpResult<string, Exception>, RemoteConfigAction>(RemoteConfigAction.NewCachedFile))));
+                    case RemoteConfigAction.CachedFile { item.IsOk: true } cached:
+                        return Tuple.Create(Tuple.Create(state with { config = WithStartType(state.config, RemoteConfigClientStartType.ReadFromCachedFile) }, attributes), One(Start(state, cached.item.ResultValue)));
+                    case RemoteConfigAction.CachedFile:
+                        return Tuple.Create(Tuple.Create(state with { config = WithStartType(state.config, RemoteConfigClientStartType.FailedToDownloadFile) }, attributes),
+                            state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
                     case RemoteConfigAction.Started started:
-                        var startType = started.item.IsDataFile ? RemoteConfigClientStartType.NewDownloadedFile(true)
-                            : started.item.IsException ? RemoteConfigClientStartType.FailedToDownloadFile : state.config.clientStartType;
-                        var next = state with { started = FSharpOption<RemoteConfigStartEvent>.Some(started.item), config = WithStartType(state.config, startType) };
+                        var next = state with { started = FSharpOption<RemoteConfigStartEvent>.Some(started.item) };
                         return Tuple.Create(Tuple.Create(next, attributes), state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
                     case RemoteConfigAction.Updated:
                         return Tuple.Create(s, state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
@@ -97,6 +113,15 @@ namespace JalriTro
                         return Tuple.Create(s, none);
                 }
             }
+
+            static DaldaBex.Effect.Effect<RemoteConfigAction> Start(RemoteConfigState state, string dataFile) =>
+                state.client == null ? DaldaBex.Effect.Effect<RemoteConfigAction>.empty
+                    : KmEnvironment.Environment.Current.remoteConfig.StartWithDataFile.Invoke(Tuple.Create(state.client.Value, dataFile)).map(FuncConvert.FromFunc<RemoteConfigStartEvent, RemoteConfigAction>(RemoteConfigAction.NewStarted));
+
+            /// <summary>f of the cached datafile's path; an error finding the path is f's error.</summary>
+            static DaldaBex.Effect.Effect<FSharpResult<T, Exception>> AtDataFile<T>(Func<string, DaldaBex.Effect.Effect<FSharpResult<T, Exception>>> f) =>
+                new(FuncConvert.FromAction((FSharpFunc<FSharpResult<T, Exception>, Unit> cb) => KmEnvironment.Environment.Current.remoteConfig.DataFileURL.run.Invoke(FuncConvert.FromAction((FSharpResult<string, Exception> path) =>
+                    (path.IsOk ? f(path.ResultValue) : DaldaBex.Effect.pureEffect(FSharpResult<T, Exception>.NewError(path.ErrorValue))).run.Invoke(cb)))));
 
             static RemoteConfig WithStartType(RemoteConfig c, RemoteConfigClientStartType t) =>
                 new(c.sessionFeatures, c.latestFeatures, c.sessionUpdated, c.latestUpdated, t);

@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.IO;
 using System.IO.Compression;
 using BILogging;
@@ -12,8 +12,8 @@ namespace Security.Tests.BILogging
     {
         private class ListSink : BaseLogSink
         {
-            public readonly List<string> Lines = new List<string>();
-            public override void Write(string message) => Lines.Add(message);
+            public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+            public override void Write(string message) => Lines.Enqueue(message);
         }
 
         [Fact]
@@ -28,7 +28,7 @@ namespace Security.Tests.BILogging
             {
                 Log.Write(LogMode.Error, "disk full");
 
-                Assert.Contains("[Error] disk full", list.Lines[0]);
+                Assert.Contains(list.Lines, line => line.Contains("[Error] disk full"));
                 SaveResult saved = Log.Save("app", "{\"os\":\"test\"}");
                 Assert.True(saved.Success, saved.Message);
                 using var zip = ZipFile.OpenRead(saved.ZipPath);
@@ -45,4 +45,8 @@ namespace Security.Tests.BILogging
             }
         }
     }
+
+    /// <summary>Log's sinks are the process's: the tests that set them run alone.</summary>
+    [CollectionDefinition("BILogging", DisableParallelization = true)]
+    public class BILoggingCollection { }
 }

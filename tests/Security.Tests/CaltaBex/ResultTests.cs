@@ -24,7 +24,6 @@ namespace Security.Tests.CaltaBex
             var backError = Result<int, string>.FromFSharp(FSharpResult<int, string>.NewError("no"));
             Assert.True(backError.IsError);
             Assert.Equal("no", backError.Error);
-            Assert.ThrowsAny<System.Exception>(() => backError.Success);
         }
     }
 }

@@ -217,6 +217,19 @@ namespace Security.Tests.JalriTro
             Assert.Equal(("failure", "certificate request refused"), (failure.Outcome, failure.OutcomeDetail));
         }
 
+        /// <summary>The edit pages are the window's: EnrollEditView and the fingerprint pages the enrolment uses.</summary>
+        [Fact]
+        public void EditingADesktopLoginOpensTheEditPageAndItsFingerprintPages()
+        {
+            Start(WithCredentials(MockApp.Credential("cred-1", "handle-1")));
+            NetMap.mainWindowIStore.Send(MainWindowAction.Open);
+            NetMap.applicationIStore.Send(ApplicationAction.NewEditDesktopLoginEnrollment("handle-1"));
+            Settle();
+            Assert.Equal(MainWindowMode.NewOpened(MainWindowPage.EnrollEditView), NetMap.mainWindowIStore.State.Item1.Mode);
+            NetMap.DesktopLoginIStore.Send(DLAction.NewEditSettingsAction(DLEditSettingsAction.NewNavigate(DLEditSettingsView.NewDLCaptureFingerprints(DLCaptureFingerprintsView.DLViewFingerprintScan))));
+            Assert.Equal(MainWindowMode.NewOpened(MainWindowPage.FingerprintScan), NetMap.mainWindowIStore.State.Item1.Mode);
+        }
+
         [Fact]
         public void AnAutomaticCheckFindsTheNewerReleaseOfTheManifest()
         {

@@ -5,10 +5,11 @@ using Microsoft.FSharp.Core;
 using Xunit;
 using global::KmEnvironment;
 using Effect = global::DaldaBex.Effect;
+using Env = global::KmEnvironment.Environment;
 
 namespace Security.Tests.KmEnvironment
 {
-    /// <summary>The app's mainScheduler/backgroundScheduler (over AsyncEnvironment.live) and their mock.</summary>
+    /// <summary>Environment.Current's mainScheduler/backgroundScheduler, over AsyncEnvironment.live as live wires them, and over the mock.</summary>
     [Collection("KmEnvironment")]
     public class SchedulerTests
     {
@@ -21,8 +22,9 @@ namespace Security.Tests.KmEnvironment
         [Fact]
         public void MainRunsOnTheMainThreadAndBackgroundOnAPoolThread()
         {
-            var main = Scheduler.Dispatcher.main(AsyncEnvironment.live);
-            var background = Scheduler.Dispatcher.background(AsyncEnvironment.live);
+            Env.Current = new MockApp { Async = AsyncEnvironment.live }.Build();
+            var main = Env.Current.mainScheduler;
+            var background = Env.Current.backgroundScheduler;
 
             // observeOn: the answer arrives on the main thread.
             Assert.Same(_env.MainThread, KmEnvironmentFixture.First(Scheduler.observeOn(main, Effect.pureEffect(1)).map(CurrentThread)));
@@ -39,7 +41,8 @@ namespace Security.Tests.KmEnvironment
         public void TheMockRunsADelayedEffectOnlyOnceTimeHasPassed()
         {
             MockScheduler.mockScheduler = MockScheduler.makeMockScheduler;
-            var main = Scheduler.Dispatcher.main(AsyncEnvironment.mock);
+            Env.Current = new MockApp().Build();
+            var main = Env.Current.mainScheduler;
             var seen = new List<int>();
 
             Scheduler.observeOnDelay(main, When.NewAfter(1000), Effect.pureEffect(7)).run.Invoke(FuncConvert.FromAction<int>(seen.Add));

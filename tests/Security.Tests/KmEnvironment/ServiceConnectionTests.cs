@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Xunit;
 using global::KmEnvironment;
 using Action = global::KmEnvironment.ServiceConnection.ServicePipeAction;
+using Env = global::KmEnvironment.Environment;
 
 namespace Security.Tests.KmEnvironment
 {
@@ -60,12 +61,13 @@ namespace Security.Tests.KmEnvironment
             using var serviceRunning = new Mutex(false, _env.PipeName);
             try
             {
+                Env.Current = new MockApp { Service = Service.ServiceEnvironment.live, DLEnroll = DLEnroll.DLEnrollEnvironment.live }.Build();
                 var actions = new BlockingCollection<Action>();
                 // service.initialize makes the pipe; the first request connects it and is sent.
-                Service.ServiceEnvironment.live.initialize.run.Invoke(FuncConvert.FromAction<Action>(actions.Add));
+                Env.Current.service.initialize.run.Invoke(FuncConvert.FromAction<Action>(actions.Add));
                 Assert.True(actions.Take().IsInitialized);
 
-                var signature = KmEnvironmentFixture.First(DLEnroll.DLEnrollEnvironment.live.signWithDeviceKey.Invoke("payload"));
+                var signature = KmEnvironmentFixture.First(Env.Current.dlEnroll.signWithDeviceKey.Invoke("payload"));
 
                 Assert.Equal(FSharpResult<string, string>.NewOk("daolyap"), signature);
                 Assert.Contains(actions.ToArray(), a => a.IsConnected);
@@ -85,7 +87,8 @@ namespace Security.Tests.KmEnvironment
                 FuncConvert.FromAction<Unit>(_ => { }), FuncConvert.FromAction<uint>(_ => { }), FuncConvert.FromAction<Unit>(_ => { }),
                 FuncConvert.FromAction<FSharpResult<ServiceConnection.PipeMessage, string>>(_ => { })));
 
-            var signature = KmEnvironmentFixture.First(DLEnroll.DLEnrollEnvironment.live.signWithDeviceKey.Invoke("payload"));
+            Env.Current = new MockApp { DLEnroll = DLEnroll.DLEnrollEnvironment.live }.Build();
+            var signature = KmEnvironmentFixture.First(Env.Current.dlEnroll.signWithDeviceKey.Invoke("payload"));
 
             Assert.Equal(FSharpResult<string, string>.NewError("Service not running."), signature);
         }

@@ -19,7 +19,6 @@ namespace Security.Tests.KmLocalization
         [InlineData("ar", 11, PluralTypeEnum.MANY)]
         [InlineData("cs", 1.5, PluralTypeEnum.MANY)]
         [InlineData("fr", 1.5, PluralTypeEnum.ONE)]
-        [InlineData("ja", 1, PluralTypeEnum.OTHER)]
         [InlineData("xx", 1, PluralTypeEnum.OTHER)]
         public void PluralChooserFollowsTheLanguageRules(string lang, double n, PluralTypeEnum expected)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -27,7 +28,7 @@ namespace Security.Tests.VelraNix
         [Fact]
         public void BioProbeGuardReturnsTheFallbackForAHungOrFailingProbe()
         {
-            Assert.Equal(7, BioProbeGuard.RunBounded(() => 7, -1, "Fingerprint", 1, out bool timedOut));
+            Assert.Equal(7, BioProbeGuard.RunBounded(() => 7, -1, "Fingerprint", 5, out bool timedOut));
             Assert.False(timedOut);
 
             using var hung = new ManualResetEventSlim();
@@ -37,7 +38,7 @@ namespace Security.Tests.VelraNix
             Assert.InRange(clock.ElapsedMilliseconds, 900, 4000);
             hung.Set();
 
-            Assert.Equal(-1, BioProbeGuard.RunBounded<int>(() => throw new InvalidOperationException("driver"), -1, "Facial", 1, out timedOut));
+            Assert.Equal(-1, BioProbeGuard.RunBounded<int>(() => throw new InvalidOperationException("driver"), -1, "Facial", 5, out timedOut));
             Assert.False(timedOut);
         }
 
@@ -56,6 +57,11 @@ namespace Security.Tests.VelraNix
         }
     }
 
+    // EndPointVars is process-wide: this test points SyroFenPipeName at a pipe of its own, apart from the other tests.
+    [CollectionDefinition("EndPointVars", DisableParallelization = true)]
+    public class EndPointVarsCollection { }
+
+    [Collection("EndPointVars")]
     public class NetPipeRequestsTests
     {
         // Answers like the service's ServicePipeClient: after connecting it pushes a message of its
@@ -94,11 +100,16 @@ namespace Security.Tests.VelraNix
         [Fact]
         public void SendRequestReturnsTheServiceReplyOrItsErrorAndTimesOutWithoutAService()
         {
-            EndPointVars.InitJsonConfig();
+            // A pipe name of its own, so no other service (or run of these tests) answers.
+            var dir = Directory.CreateTempSubdirectory().FullName;
+            var vars = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "EndPointVars.json")));
+            vars["SyroFenPipeName"] = "VelraNixTest-" + Guid.NewGuid().ToString("N");
+            File.WriteAllText(Path.Combine(dir, "EndPointVars.json"), JsonConvert.SerializeObject(vars));
+            Assert.True(EndPointVars.InitJsonConfig(Path.Combine(dir, "EndPointVars.json")));
             var service = new Service(EndPointVars.SyroFenPipeName);
-            Assert.True(service.Start().Succeeded);
             try
             {
+                Assert.True(service.Start().Succeeded);
                 Result<string, string> reply = NetPipeRequests.SendRequest("QueryEnrollment", "{\"SID\":\"S-1\"}", "QueryEnrollmentResponse", 3000);
                 Assert.True(reply.IsSuccess, reply.IsError ? reply.Error : null);
                 Assert.Equal("enrolled:{\"SID\":\"S-1\"}", reply.Success);
@@ -106,15 +117,18 @@ namespace Security.Tests.VelraNix
                 Assert.Equal("Unexpected type 'QueryEnrollmentResponse' while parsing 'Unit'",
                     NetPipeRequests.SendRequest("QueryEnrollment", "{}", "Unit", 3000).Error);
                 Assert.Equal("User not found.", NetPipeRequests.SendRequest("Rollback", "{}", "Unit", 3000).Error);
+
+                service.Close();
+                var clock = Stopwatch.StartNew();
+                Assert.True(NetPipeRequests.SendRequest("QueryEnrollment", "{}", "QueryEnrollmentResponse", 500).IsError);
+                Assert.InRange(clock.ElapsedMilliseconds, 0, 3000);
             }
             finally
             {
                 service.Close();
+                EndPointVars.InitJsonConfig();
+                Directory.Delete(dir, true);
             }
-
-            var clock = Stopwatch.StartNew();
-            Assert.True(NetPipeRequests.SendRequest("QueryEnrollment", "{}", "QueryEnrollmentResponse", 500).IsError);
-            Assert.InRange(clock.ElapsedMilliseconds, 0, 3000);
         }
     }
 }

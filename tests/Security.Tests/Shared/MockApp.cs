@@ -4,7 +4,7 @@ using global::KmEnvironment;
 using Effect = global::DaldaBex.Effect;
 using Env = global::KmEnvironment.Environment;
 
-namespace Security.Tests.JalriTro
+namespace Security.Tests
 {
     /// <summary>
     /// The mock app environment as Environment.AppEnvironment.mock builds it, less its two message
@@ -22,16 +22,15 @@ namespace Security.Tests.JalriTro
         public DLEnroll.DLEnrollEnvironment DLEnroll = global::KmEnvironment.DLEnroll.DLEnrollEnvironment.mock;
         public User.UserEnvironment User = global::KmEnvironment.User.UserEnvironment.mock;
         public Eventing.EventEnvironment Events = Eventing.EventEnvironment.mock;
+        public Service.ServiceEnvironment Service = new(None<ServiceConnection.ServicePipeAction>(), None<Nothing>());
+        public AsyncEnvironment Async = AsyncEnvironment.mock;
+        public FSharpFunc<string, global::DaldaBex.EffectTypes.Effect<Nothing>> Log = Ignore;
         public global::DaldaBex.EffectTypes.Effect<FSharpOption<string>> RequestUpdate = Effect.pureEffect<FSharpOption<string>>(null);
         public FSharpFunc<Tuple<Version, global::TelleNex.ManifestRelease, bool, bool>, global::DaldaBex.EffectTypes.Effect<Nothing>> UpdateAvailable = F<Tuple<Version, global::TelleNex.ManifestRelease, bool, bool>, Nothing>(_ => None<Nothing>());
         public FSharpFunc<Action<global::CaltaBex.Result<bool, string>>, global::DaldaBex.EffectTypes.Effect<ulong>> AllocatePrompt = F<Action<global::CaltaBex.Result<bool, string>>, ulong>(_ => Effect.pureEffect(1UL));
         public FSharpFunc<ulong, FSharpFunc<FSharpResult<bool, string>, global::DaldaBex.EffectTypes.Effect<Nothing>>> CallPrompt =
             FuncConvert.FromFunc((ulong _) => F<FSharpResult<bool, string>, Nothing>(__ => None<Nothing>()));
 
-        /// <summary>
-        /// Sets the environment's fields one by one: its constructor names WPF types, which a
-        /// caller here cannot even compile against.
-        /// </summary>
         /// <summary>A copy of a part with one of its fields replaced.</summary>
         public static T With<T>(T part, string field, object value)
         {
@@ -49,9 +48,17 @@ namespace Security.Tests.JalriTro
             return (global::QuavaLin.ICredential)c;
         }
 
+        /// <summary>The closure a slot of AppEnvironment.live holds (internal to KmEnvironment), for the slots that load no WPF.</summary>
+        public static T Live<T>(string closure) =>
+            (T)typeof(Env).Assembly.GetType(typeof(Env).FullName + "+" + closure).GetField("Instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+
+        /// <summary>
+        /// Sets the environment's fields one by one: its constructor names WPF types, which a
+        /// caller here cannot even compile against.
+        /// </summary>
         public Env.AppEnvironment Build()
         {
-            var async = AsyncEnvironment.mock;
+            var async = Async;
             var env = (Env.AppEnvironment)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(Env.AppEnvironment));
             void Set(string name, object value) => typeof(Env.AppEnvironment).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(env, value);
             Set("fatalFn", Ignore);
@@ -62,7 +69,7 @@ namespace Security.Tests.JalriTro
             Set("kmcEnvironment", Kmc);
             Set("bioEnvironment", Biometric.BioEnvironment.mock);
             Set("dlEnrollEnvironment", DLEnroll);
-            Set("serviceEnvironment", new Service.ServiceEnvironment(None<ServiceConnection.ServicePipeAction>(), None<Nothing>()));
+            Set("serviceEnvironment", Service);
             Set("userEnvironment", User);
             Set("tpmEnvironment", TPMEnvironment.mock);
             Set("asyncEnvironment", async);
@@ -86,7 +93,7 @@ namespace Security.Tests.JalriTro
             Set("setApplicationRedesignFn", F<bool, Nothing>(_ => None<Nothing>()));
             Set("flagEffect", Effect.pureEffect(true));
             Set("boolSinkFn", F<bool, Nothing>(_ => None<Nothing>()));
-            Set("stringSinkFn", Ignore);
+            Set("stringSinkFn", Log);
             Set("schedulerA", Scheduler.Dispatcher.main(async));
             Set("schedulerB", Scheduler.Dispatcher.background(async));
             Set("stringEffectA", Effect.pureEffect("win-236cf6c2-5f6e-4275-8fc9-59aa8bfe8fb7"));
