@@ -32,12 +32,12 @@ namespace GalreTo
 
         /// <summary>
         /// Re-reads the system background: light mode when it is a light colour (perceived
-        /// brightness 5R+8G+2B above half scale), then rebuilds the brushes.
+        /// brightness (2R+5G+B)/8 above half scale), then rebuilds the brushes.
         /// </summary>
         public void Update()
         {
             var background = Themes.UISettings.GetColorValue(UIColorType.Background);
-            IsLight = 5 * background.R + 8 * background.G + 2 * background.B > 8 * 128;
+            IsLight = 2 * background.R + 5 * background.G + background.B > 8 * 128;
             Brushes.UpdateTheme(IsLight);
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsLight)));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Light)));

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using CaltaBex;
+using Microsoft.FSharp.Core;
+using Unit = CaltaBex.Unit;
 
 namespace BIDB
 {
@@ -52,7 +54,7 @@ namespace BIDB
                 Connection = conn;
                 if (mode == QuaveVanOpen.ReadOnly)
                     return Result<Unit, string>.NewResult(Unit.Default);
-                var created = Execute("CREATE TABLE IF NOT EXISTS meta (name TEXT PRIMARY KEY, data TEXT)").Bind(_ => CreateTables());
+                var created = Result<int, string>.FromFSharp(global::QuaveVan.Database.createMetaTable(conn)).Bind(_ => CreateTables());
                 if (created.IsError)
                     Close();
                 return created;
@@ -128,14 +130,14 @@ namespace BIDB
 
         protected static string Text(SQLiteDataReader r, int col) => r.IsDBNull(col) ? null : r.GetString(col);
 
-        protected static byte[] Blob(SQLiteDataReader r, int col) => r.IsDBNull(col) ? null : (byte[])r.GetValue(col);
+        protected static byte[] Blob(SQLiteDataReader r, int col) => global::QuaveVan.Database.readAllBytes(col, r);
 
         /// <summary>The meta value of that name, or null when there is none.</summary>
         public Result<string, string> QueryMetaValue(string name) =>
-            QueryOne("SELECT data FROM meta WHERE name=$name", r => Result<string, string>.NewResult(Text(r, 0)), "name", name);
+            Result<FSharpOption<string>, string>.FromFSharp(global::QuaveVan.Database.queryMetaValue(Connection, name)).Map(v => v?.Value);
 
         public Result<Unit, string> SetMetaValue(string name, string value) =>
-            ExecuteUnit("REPLACE INTO meta (name, data) VALUES($name, $data)", "name", name, "data", value);
+            Result<Microsoft.FSharp.Core.Unit, string>.FromFSharp(global::QuaveVan.Database.setMetaValue(Connection, name, value)).Map(_ => Unit.Default);
 
         public Result<Unit, string> DeleteMetaValue(string name) =>
             ExecuteUnit("DELETE FROM meta WHERE name=$name", "name", name);

@@ -13,8 +13,6 @@ namespace DirectShowLib
     {
         public string Name { get; }
 
-        public DsDevice(string name) => Name = name;
-
         /// <summary>
         /// The devices registered under the category: none without DirectShow.
         /// </summary>

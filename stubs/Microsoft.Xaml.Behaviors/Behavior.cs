@@ -5,23 +5,12 @@ using System.Windows;
 namespace Microsoft.Xaml.Behaviors
 {
     /// <summary>
-    /// Attaches to one object: Attach stores it and calls OnAttached, Detach calls OnDetaching and clears it.
+    /// The object the behavior is attached to. Nothing here attaches one (no XAML names the
+    /// behavior), so there is no Attach or Detach.
     /// </summary>
     public abstract class Behavior<T> : DependencyObject where T : DependencyObject
     {
-        public T AssociatedObject { get; private set; }
-
-        public void Attach(DependencyObject associatedObject)
-        {
-            AssociatedObject = (T)associatedObject;
-            OnAttached();
-        }
-
-        public void Detach()
-        {
-            OnDetaching();
-            AssociatedObject = null;
-        }
+        public T AssociatedObject { get; }
 
         protected virtual void OnAttached() { }
 

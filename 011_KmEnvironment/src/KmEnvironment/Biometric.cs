@@ -2,6 +2,7 @@ using System;
 using Microsoft.FSharp.Core;
 using VelraNix;
 using static DaldaBex.Effect;
+using static KmEnvironment.User.UserEnvironment;
 using Bio = VelraNix.Biometric;
 
 namespace KmEnvironment
@@ -44,12 +45,6 @@ namespace KmEnvironment
             public FSharpFunc<int, Effect<FSharpResult<int, string>>> bioSelectReader { get; }
             public Effect<bool> bioShowEnrollmentUI { get; }
             public FSharpFunc<bool, Effect<Nothing>> showFingerprintSignIn { get; }
-
-            static Effect<T> effectOf<T>(Func<T> produce) =>
-                new Effect<T>(FSharpFunc<FSharpFunc<T, Unit>, Unit>.FromConverter(cb => cb.Invoke(produce())));
-
-            static FSharpFunc<A, Effect<T>> effectFunc<A, T>(Func<A, T> produce) =>
-                FSharpFunc<A, Effect<T>>.FromConverter(a => effectOf(() => produce(a)));
 
             static Effect<Nothing> run(Action act) =>
                 new Effect<Nothing>(FSharpFunc<FSharpFunc<Nothing, Unit>, Unit>.FromConverter(_ => { act(); return null; }));

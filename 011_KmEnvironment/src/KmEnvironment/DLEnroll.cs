@@ -5,6 +5,7 @@ using EltaRio;
 using Microsoft.FSharp.Core;
 using ZendaLix.ServiceMessages;
 using static DaldaBex.Effect;
+using static KmEnvironment.User.UserEnvironment;
 using EndPointVars = DorraFen.EndPointVars.EndPointVars;
 using DirectoryUser = KmEnvironment.User.DirectoryUser;
 using AzureToken = KmEnvironment.User.AzureToken;
@@ -41,9 +42,6 @@ namespace KmEnvironment
 
         static FSharpFunc<A, Effect<T>> pipeFunc<A, T>(Action<A, FSharpFunc<T, Unit>> send) =>
             FSharpFunc<A, Effect<T>>.FromConverter(a => pipe<T>(cb => send(a, cb)));
-
-        static FSharpFunc<A, Effect<T>> effectFunc<A, T>(Func<A, T> produce) =>
-            FSharpFunc<A, Effect<T>>.FromConverter(a => new Effect<T>(FSharpFunc<FSharpFunc<T, Unit>, Unit>.FromConverter(cb => cb.Invoke(produce(a)))));
 
         /// <summary>A delegate's answer: null is success, anything else the error text.</summary>
         static Sent sent(string error) => error == null ? Sent.NewOk(null) : Sent.NewError(error);

@@ -39,7 +39,7 @@ namespace KmEnvironment
         }
 
         public static FSharpOption<CredentialIdentifier> selectedCredential() =>
-            string.IsNullOrEmpty(text("SelectedCredential")) ? null : FSharpOption<CredentialIdentifier>.Some(new CredentialIdentifier(text("SelectedCredential")));
+            text("SelectedCredential") is { Length: > 0 } id ? FSharpOption<CredentialIdentifier>.Some(new CredentialIdentifier(id)) : null;
 
         public static void setSelectedCredential(FSharpOption<string> id)
         {

@@ -1144,10 +1144,10 @@ namespace KmEnvironment
             /// The effect calls produce only when it is run with a callback, not when the effect is
             /// built, so building an environment does no system queries.
             /// </summary>
-            static Effect<T> effectOf<T>(Func<T> produce) =>
+            internal static Effect<T> effectOf<T>(Func<T> produce) =>
                 new Effect<T>(FSharpFunc<FSharpFunc<T, Unit>, Unit>.FromConverter(cb => cb.Invoke(produce())));
 
-            static FSharpFunc<TArg, Effect<T>> effectFunc<TArg, T>(Func<TArg, T> produce) =>
+            internal static FSharpFunc<TArg, Effect<T>> effectFunc<TArg, T>(Func<TArg, T> produce) =>
                 FSharpFunc<TArg, Effect<T>>.FromConverter(arg => effectOf(() => produce(arg)));
 
             /// <summary>

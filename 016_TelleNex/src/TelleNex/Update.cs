@@ -81,9 +81,13 @@ namespace TelleNex
         public delegate FSharpResult<Unit, string> WriteWebViewListDelagate(string list);
 
         /// <summary>Set by the desktop app; until then a written list goes nowhere.</summary>
-        public static WriteWebViewListDelagate writeWebViewList = new WriteWebViewListDelagate(UnitResultFactory.Invoke);
+        public static WriteWebViewListDelagate writeWebViewList
+        {
+            get => UpdateHelpers.ManifestHelpers.WebViewListWriter;
+            set => UpdateHelpers.ManifestHelpers.WebViewListWriter = value;
+        }
 
-        public static Version appVersion => Operators.DefaultArg(parseVersion(EndPointVars.FileVersion), new Version(0, 0, 10, 0));
+        public static Version appVersion => UpdateHelpers.ManifestHelpers.ProgramVersion;
 
         public static FSharpOption<Version> parseVersion(string version) =>
             System.Version.TryParse(version, out Version v) ? FSharpOption<Version>.Some(v) : FSharpOption<Version>.None;
@@ -125,15 +129,9 @@ namespace TelleNex
             return local.Length > 0 && dir.StartsWith(local, StringComparison.OrdinalIgnoreCase) ? InstallMode.User : InstallMode.System;
         }
 
-        public static FSharpAsync<FSharpOption<string>> httpManifest => ExtraTopLevelOperators.DefaultAsyncBuilder.Delay(DelayedManifestRequest.Instance);
+        public static FSharpAsync<FSharpOption<string>> httpManifest => UpdateHelpers.ManifestHelpers.LatestVersionAsync;
 
-        public static FSharpAsync<FSharpOption<string>> webViewList => ExtraTopLevelOperators.DefaultAsyncBuilder.Delay(DelayedWebViewListDownload.Instance);
-
-        public static bool VerifySHA256(string path, string sha256)
-        {
-            using (FileStream file = File.OpenRead(path))
-                return string.Equals(Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(file)), sha256, StringComparison.OrdinalIgnoreCase);
-        }
+        public static FSharpAsync<FSharpOption<string>> webViewList => UpdateHelpers.ManifestHelpers.ReleaseNotesAsync;
 
         /// <summary>The body of a GET of the URL, or None when it can't be had.</summary>
         private static async Task<FSharpOption<string>> HttpGet(string url)

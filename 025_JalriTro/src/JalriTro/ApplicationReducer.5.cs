@@ -91,8 +91,8 @@ namespace JalriTro
         internal static Step ReduceImportCredentialsAction(ApplicationState state, ApplicationAction action, Unit _) =>
             ((ApplicationAction.ImportCredentials)action).item switch
             {
-                ImportCredentialsAction.SetMode { Item: var m } when m.Tag == 0 => Navigate(state, MainWindowPage.ImportCamera),
-                ImportCredentialsAction.SetMode { Item: var m } when m.Tag == 1 => Navigate(state, MainWindowPage.ImportCode),
+                ImportCredentialsAction.SetMode { Item: var m } when m.IsCameraMode => Navigate(state, MainWindowPage.ImportCamera),
+                ImportCredentialsAction.SetMode { Item: var m } when m.IsCodeMode => Navigate(state, MainWindowPage.ImportCode),
                 ImportCredentialsAction.ImportCredentialsResponse { Item: var r } when r.IsOk => Send(state, ApplicationAction.NewCredentials(CredentialsAction.UpdateCredentials)),
                 _ => Same(state),
             };
@@ -109,7 +109,7 @@ namespace JalriTro
             var view = ((DLEnrollmentAction.Navigate)action).item;
             var page = view switch
             {
-                DLEnrollmentView.DLCapturePIN p => p.item.Tag == 1 ? MainWindowPage.ConfirmPIN : MainWindowPage.CreatePIN,
+                DLEnrollmentView.DLCapturePIN p => p.item.IsDLViewConfirmPIN ? MainWindowPage.ConfirmPIN : MainWindowPage.CreatePIN,
                 DLEnrollmentView.DLCaptureFingerprints f => f.item.Tag switch { 1 => MainWindowPage.FingerprintSelection, 2 => MainWindowPage.FingerprintScan, _ => null },
                 _ => view.Tag switch
                 {

@@ -126,10 +126,8 @@ namespace JalriTro {
 										homePage(windowState, credentials))),
 									FSharpList<FSharpEffect>.Empty));
 						// The window state is unchanged here; the onboarding state itself is
-						// updated by the pulled-back onboarding reducer in mainWindowReducer. On
-						// LogStatus the page is picked from the current PageMode: ImportDecision
-						// for Win, ImportCode for Mac, no navigation otherwise.
-						case MainWindowAction.Onboarding { Item: var onboardingAction }:
+						// updated by the pulled-back onboarding reducer in mainWindowReducer.
+						case MainWindowAction.Onboarding:
 							var st = new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
 								windowState, credentials);
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(

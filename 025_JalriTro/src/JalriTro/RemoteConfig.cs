@@ -65,8 +65,10 @@ namespace JalriTro
         static FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>> One(DaldaBex.Effect.Effect<RemoteConfigAction> e) =>
             FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Cons(e, FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Empty);
 
-        static DaldaBex.Effect.Effect<RemoteConfigAction> ReadFeatures(RemoteConfigClient client, RemoteConfigAttributes attributes) =>
-            KmEnvironment.Environment.Current.remoteConfig.GetEnabledFeatures.Invoke(Tuple.Create(client, attributes)).map(FuncConvert.FromFunc<Dictionary<string, string>, RemoteConfigAction>(RemoteConfigAction.NewFeatures));
+        /// <summary>Reads the enabled features from the client, once there is one.</summary>
+        static FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>> ReadFeatures(RemoteConfigState state, RemoteConfigAttributes attributes) =>
+            state.client == null ? FSharpList<DaldaBex.Effect.Effect<RemoteConfigAction>>.Empty
+                : One(KmEnvironment.Environment.Current.remoteConfig.GetEnabledFeatures.Invoke(Tuple.Create(state.client.Value, attributes)).map(FuncConvert.FromFunc<Dictionary<string, string>, RemoteConfigAction>(RemoteConfigAction.NewFeatures)));
 
         internal sealed class RemoteConfigReducerFunction : OptimizedClosures.FSharpFunc<RCState, RemoteConfigAction, RCStep>
         {
@@ -97,12 +99,12 @@ namespace JalriTro
                         return Tuple.Create(Tuple.Create(state with { config = WithStartType(state.config, RemoteConfigClientStartType.ReadFromCachedFile) }, attributes), One(Start(state, cached.item.ResultValue)));
                     case RemoteConfigAction.CachedFile:
                         return Tuple.Create(Tuple.Create(state with { config = WithStartType(state.config, RemoteConfigClientStartType.FailedToDownloadFile) }, attributes),
-                            state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
+                            ReadFeatures(state, attributes));
                     case RemoteConfigAction.Started started:
                         var next = state with { started = FSharpOption<RemoteConfigStartEvent>.Some(started.item) };
-                        return Tuple.Create(Tuple.Create(next, attributes), state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
+                        return Tuple.Create(Tuple.Create(next, attributes), ReadFeatures(state, attributes));
                     case RemoteConfigAction.Updated:
-                        return Tuple.Create(s, state.client == null ? none : One(ReadFeatures(state.client.Value, attributes)));
+                        return Tuple.Create(s, ReadFeatures(state, attributes));
                     case RemoteConfigAction.Features features:
                         var c = state.config;
                         var first = !c.sessionUpdated;
