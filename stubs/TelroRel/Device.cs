@@ -1,9 +1,12 @@
 // Stand-in for the device side of TelroRel (C++/CLI over the TPM's key provider, tpmvscmgr and
 // the Azure AD device key): a software TPM (RSA keys and an endorsement certificate kept as files
 // in SoftwareTPM.Folder; no folder = no TPM) and software virtual smart cards kept beside them.
+// The device's Azure AD join is the record AzureADJoin in the folder (device id, then tenant id, a
+// line each), which netapi32's stand-in (stubs/native/netapi32.c) reports; no record = not joined.
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -12,11 +15,38 @@ using CaltaBex;
 
 namespace TelroRel {
     public static class SoftwareTPM {
-        /// <summary>Where the software TPM keeps its keys; null when the machine has no TPM.</summary>
-        public static string Folder { get; set; } =
+        private static string folder =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TelroRel");
 
+        /// <summary>
+        /// Where the software TPM keeps its keys; null when the machine has no TPM. Assigning it sets
+        /// TELROREL_FOLDER ("" for none) in the process's own environment, where netapi32's stand-in looks.
+        /// </summary>
+        public static string Folder {
+            get => folder;
+            set { folder = value; setenv("TELROREL_FOLDER", value ?? "", 1); }
+        }
+
+        [DllImport("libc")]
+        private static extern int setenv(string name, string value, int overwrite);
+
         internal static string PathOf(string name) => Path.Combine(Folder, name);
+
+        /// <summary>The recorded Azure AD join: device id and tenant id; null when there is none.</summary>
+        internal static string[] AzureADJoin() {
+            var path = Folder == null ? null : PathOf("AzureADJoin");
+            return path != null && File.Exists(path) ? File.ReadAllLines(path) : null;
+        }
+
+        /// <summary>The named certificate of a key, self-signed for the subject the first time it is asked for.</summary>
+        internal static byte[] Certificate(string name, string subject, RSA key) {
+            var path = PathOf(name + ".cer");
+            if (!File.Exists(path)) {
+                var request = new CertificateRequest(subject, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                File.WriteAllBytes(path, request.CreateSelfSigned(DateTimeOffset.UtcNow, DateTimeOffset.UtcNow.AddYears(30)).RawData);
+            }
+            return File.ReadAllBytes(path);
+        }
 
         internal static RSA Key(string name, bool create) {
             var path = PathOf(name + ".key");
@@ -39,13 +69,8 @@ namespace TelroRel {
             try {
                 using var ek = SoftwareTPM.Key("EK", true);
                 using var srk = SoftwareTPM.Key("SRK", true);
-                var certPath = SoftwareTPM.PathOf("EK.cer");
-                if (!File.Exists(certPath)) {
-                    var request = new CertificateRequest("CN=Software TPM EK", ek, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-                    File.WriteAllBytes(certPath, request.CreateSelfSigned(DateTimeOffset.UtcNow, DateTimeOffset.UtcNow.AddYears(30)).RawData);
-                }
                 var info = new SecureStoreTPM(new Version(2, 0), "SW", new Version(1, 0), new Version(1, 59),
-                    srk.ExportSubjectPublicKeyInfo(), File.ReadAllBytes(certPath), new[] { "RSA", "AES", "SHA1", "SHA256" }) { Level = "0" };
+                    srk.ExportSubjectPublicKeyInfo(), SoftwareTPM.Certificate("EK", "CN=Software TPM EK", ek), new[] { "RSA", "AES", "SHA1", "SHA256" }) { Level = "0" };
                 return Result<SecureStoreTPM, string>.NewResult(info);
             } catch (Exception e) {
                 return Result<SecureStoreTPM, string>.NewError("failed to query TPM: " + e.Message);
@@ -127,9 +152,9 @@ namespace TelroRel {
             return Result<Unit, string>.NewResult(Unit.Default);
         }
 
-        /// <summary>This machine is joined to no directory.</summary>
+        /// <summary>Azure AD joined when the software TPM records a join; joined to no directory otherwise.</summary>
         public static Result<DirectoryJoinType, string> GetDeviceJoinType() =>
-            Result<DirectoryJoinType, string>.NewResult(DirectoryJoinType.NotJoined);
+            Result<DirectoryJoinType, string>.NewResult(SoftwareTPM.AzureADJoin() == null ? DirectoryJoinType.NotJoined : DirectoryJoinType.AzureADJoined);
 
         public static Result<bool, string> IsUserEnrolled(string sid) =>
             Result<bool, string>.NewResult(Cards().Any(c => c.SID == sid));
@@ -145,16 +170,27 @@ namespace TelroRel {
             return Result<Unit, string>.NewResult(Unit.Default);
         }
 
-        /// <summary>The Azure AD device key is the TPM key named after the device id, with its certificate beside it.</summary>
+        /// <summary>
+        /// The Azure AD device key is the TPM key named after the recorded device id, with its certificate
+        /// beside it; both are made the first time either is asked for. Any other device id has none.
+        /// </summary>
+        private static RSA AzureKey(string deviceId) {
+            if (!string.Equals(SoftwareTPM.AzureADJoin()?.FirstOrDefault(), deviceId, StringComparison.OrdinalIgnoreCase))
+                return null;
+            var key = SoftwareTPM.Key(deviceId, true);
+            SoftwareTPM.Certificate(deviceId, "CN=" + deviceId, key);
+            return key;
+        }
+
         public static Result<string, string> GetAzureCertificate(string deviceId) {
-            var path = SoftwareTPM.Folder == null ? null : SoftwareTPM.PathOf(deviceId + ".cer");
-            if (path == null || !File.Exists(path))
+            using var key = AzureKey(deviceId);
+            if (key == null)
                 return Result<string, string>.NewError("no device certificate for '" + deviceId + "'");
-            return Result<string, string>.NewResult(Convert.ToBase64String(File.ReadAllBytes(path)));
+            return Result<string, string>.NewResult(Convert.ToBase64String(File.ReadAllBytes(SoftwareTPM.PathOf(deviceId + ".cer"))));
         }
 
         public static Result<string, string> SignWithAzureKey(string deviceId, string payload) {
-            using var key = SoftwareTPM.Folder == null ? null : SoftwareTPM.Key(deviceId, false);
+            using var key = AzureKey(deviceId);
             if (key == null)
                 return Result<string, string>.NewError("no device key for '" + deviceId + "'");
             return Result<string, string>.NewResult(Convert.ToBase64String(

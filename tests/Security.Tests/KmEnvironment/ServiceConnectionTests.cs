@@ -1,64 +1,29 @@
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Linq;
+using System.IO;
+using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
-using BIPipes;
 using Microsoft.FSharp.Core;
-using Newtonsoft.Json;
+using Security.Tests.SyroFen;
 using Xunit;
 using global::KmEnvironment;
 using Action = global::KmEnvironment.ServiceConnection.ServicePipeAction;
 using Env = global::KmEnvironment.Environment;
+using X509CertificateLoader = System.Security.Cryptography.X509Certificates.X509CertificateLoader;
 
 namespace Security.Tests.KmEnvironment
 {
-    /// <summary>A service end that signs a SignWithDeviceKey payload by reversing it; it answers nothing else.</summary>
-    internal sealed class SigningServer : PipeServer
+    /// <summary>The app's connection to the service running in this process, on a device with an Azure AD join record.</summary>
+    [Collection("SyroFen service")]
+    public class ServiceConnectionToTheServiceTests
     {
-        public SigningServer(string name) : base(name, false) { }
-
-        public override PipeClient OnNewClient(ulong handle) => new Client(this, handle);
-
-        private sealed class Client : PipeClient
-        {
-            private List<byte> _buffer = new List<byte>();
-
-            public Client(PipeServer server, ulong handle) : base(server, handle) { }
-
-            protected override void OnRead(byte[] chunk)
-            {
-                _buffer.AddRange(chunk);
-                while (_buffer.Count >= 8 && _buffer.Count >= 8 + (int)BitConverter.ToUInt64(_buffer.Take(8).ToArray()))
-                {
-                    int size = (int)BitConverter.ToUInt64(_buffer.Take(8).ToArray());
-                    var request = JsonConvert.DeserializeObject<Dictionary<string, string>>(Encoding.UTF8.GetString(_buffer.Skip(8).Take(size).ToArray()));
-                    _buffer = _buffer.Skip(8 + size).ToList();
-                    if (request["Type"] != "SignWithDeviceKey")
-                        continue;
-                    string payload = JsonConvert.DeserializeObject<Dictionary<string, string>>(request["Message"])["Payload"];
-                    string response = JsonConvert.SerializeObject(new Dictionary<string, string> { ["Signature"] = new string(payload.Reverse().ToArray()) });
-                    string result = JsonConvert.SerializeObject(new Dictionary<string, string> { ["Result"] = "Success", ["Type"] = "SignWithDeviceKeyResponse", ["Success"] = response });
-                    WritePacket(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new Dictionary<string, string> { ["Type"] = "Result", ["Context"] = request["Context"], ["Message"] = result })));
-                }
-            }
-        }
-    }
-
-    [Collection("KmEnvironment")]
-    public class ServiceConnectionTests
-    {
-        private readonly KmEnvironmentFixture _env;
-
-        public ServiceConnectionTests(KmEnvironmentFixture env) => _env = env;
+        public ServiceConnectionToTheServiceTests(RunningService service) { }
 
         [Fact]
         public void ATypedRequestGoesOverThePipeAndItsReplyReachesTheCallback()
         {
-            var server = new SigningServer(_env.PipeName);
-            Assert.True(server.Start().Succeeded);
-            using var serviceRunning = new Mutex(false, _env.PipeName);
+            string record = Path.Combine(TelroRel.SoftwareTPM.Folder, "AzureADJoin");
+            File.WriteAllLines(record, new[] { Guid.NewGuid().ToString(), Guid.NewGuid().ToString() });
             try
             {
                 Env.Current = new MockApp { Service = Service.ServiceEnvironment.live, DLEnroll = DLEnroll.DLEnrollEnvironment.live }.Build();
@@ -68,17 +33,23 @@ namespace Security.Tests.KmEnvironment
                 Assert.True(actions.Take().IsInitialized);
 
                 var signature = KmEnvironmentFixture.First(Env.Current.dlEnroll.signWithDeviceKey.Invoke("payload"));
+                var certificate = KmEnvironmentFixture.First(Env.Current.dlEnroll.getDeviceKeyCertificate);
 
-                Assert.Equal(FSharpResult<string, string>.NewOk("daolyap"), signature);
+                using var key = X509CertificateLoader.LoadCertificate(Convert.FromBase64String(certificate.ResultValue)).PublicKey.GetRSAPublicKey();
+                Assert.True(key.VerifyData(Encoding.UTF8.GetBytes("payload"), Convert.FromBase64String(signature.ResultValue), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
                 Assert.Contains(actions.ToArray(), a => a.IsConnected);
             }
             finally
             {
                 ServiceConnection.servicePipe?.Value.Close();
-                server.Close();
+                File.Delete(record);
             }
         }
+    }
 
+    [Collection("KmEnvironment")]
+    public class ServiceConnectionTests
+    {
         [Fact]
         public void ARequestWithoutTheServiceRunningFailsAtOnce()
         {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using CaltaBex;
 using Newtonsoft.Json;
@@ -14,6 +16,7 @@ using VelraNix;
 using Xunit;
 using ZendaLix.ServiceMessages;
 using EndPointVars = DorraFen.EndPointVars.EndPointVars;
+using X509CertificateLoader = System.Security.Cryptography.X509Certificates.X509CertificateLoader;
 
 namespace Security.Tests.SyroFen
 {
@@ -297,6 +300,27 @@ int main(int c, char **v) {
                 RollBack();
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void DeviceKeySignsOnlyWhileTheDeviceIsAzureADJoined()
+        {
+            string record = Path.Combine(TelroRel.SoftwareTPM.Folder, "AzureADJoin");
+            Result<string, string> Sign() => Send("SignWithDeviceKey", SignWithDeviceKey.ToJSON(new SignWithDeviceKey("payload")), "SignWithDeviceKeyResponse");
+            Result<string, string> Certificate() => Send("GetDeviceKeyCertificate", GetDeviceKeyCertificate.ToJSON(new GetDeviceKeyCertificate()), "GetDeviceKeyCertifcateResponse");
+            File.WriteAllLines(record, new[] { Guid.NewGuid().ToString(), Guid.NewGuid().ToString() });
+            try
+            {
+                var signature = Convert.FromBase64String(SignWithDeviceKeyResponse.FromJSON(Ok(Sign())).Signature);
+                var certificate = Convert.FromBase64String(GetDeviceKeyCertifcateResponse.FromJSON(Ok(Certificate())).Certificate);
+                using var key = X509CertificateLoader.LoadCertificate(certificate).PublicKey.GetRSAPublicKey();
+                Assert.True(key.VerifyData(Encoding.UTF8.GetBytes("payload"), signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
+            }
+            finally
+            {
+                File.Delete(record);
+            }
+            Assert.Equal(("Failed to get azure Device ID.", "Failed to get azure Device ID."), (Sign().Error, Certificate().Error));
         }
 
         [Fact]

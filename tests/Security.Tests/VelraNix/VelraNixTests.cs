@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Text;
 using System.Threading;
-using BIPipes;
-using CaltaBex;
 using DorraFen.EndPointVars;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using VelraNix;
 using Xunit;
 
@@ -64,68 +59,23 @@ namespace Security.Tests.VelraNix
     [Collection("EndPointVars")]
     public class NetPipeRequestsTests
     {
-        // Answers like the service's ServicePipeClient: after connecting it pushes a message of its
-        // own, then answers each request with a Result carrying the request's Context.
-        private class Service : PipeServer
-        {
-            public Service(string name) : base(name, true) { }
-            public override PipeClient OnNewClient(ulong handle) => new Client(this, handle);
-        }
-
-        private class Client : PipeClient
-        {
-            private byte[] pending = new byte[0];
-            public Client(PipeServer server, ulong handle) : base(server, handle) { }
-
-            private void Send(Dictionary<string, string> values) => WritePacket(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(values)));
-
-            protected override void OnConnected() => Send(new Dictionary<string, string> { ["Type"] = "UpdateRecoveryKeys", ["Message"] = "{}" });
-
-            protected override void OnRead(byte[] buffer)
-            {
-                pending = pending.Concat(buffer).ToArray();
-                while (pending.Length >= 8 && pending.Length - 8 >= (int)BitConverter.ToUInt64(pending, 0))
-                {
-                    int size = (int)BitConverter.ToUInt64(pending, 0);
-                    JObject request = JObject.Parse(Encoding.UTF8.GetString(pending, 8, size));
-                    pending = pending[(8 + size)..];
-                    var result = (string)request["Type"] == "QueryEnrollment"
-                        ? new Dictionary<string, string> { ["Result"] = "Success", ["Type"] = "QueryEnrollmentResponse", ["Success"] = "enrolled:" + (string)request["Message"] }
-                        : new Dictionary<string, string> { ["Result"] = "Error", ["Error"] = "User not found." };
-                    Send(new Dictionary<string, string> { ["Type"] = "Result", ["Context"] = (string)request["Context"], ["Message"] = JsonConvert.SerializeObject(result) });
-                }
-            }
-        }
-
         [Fact]
-        public void SendRequestReturnsTheServiceReplyOrItsErrorAndTimesOutWithoutAService()
+        public void SendRequestWithoutAServiceFailsWithinItsTimeout()
         {
-            // A pipe name of its own, so no other service (or run of these tests) answers.
+            // A pipe name of its own, so no service (or run of these tests) answers.
             var dir = Directory.CreateTempSubdirectory().FullName;
             var vars = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "EndPointVars.json")));
             vars["SyroFenPipeName"] = "VelraNixTest-" + Guid.NewGuid().ToString("N");
             File.WriteAllText(Path.Combine(dir, "EndPointVars.json"), JsonConvert.SerializeObject(vars));
             Assert.True(EndPointVars.InitJsonConfig(Path.Combine(dir, "EndPointVars.json")));
-            var service = new Service(EndPointVars.SyroFenPipeName);
             try
             {
-                Assert.True(service.Start().Succeeded);
-                Result<string, string> reply = NetPipeRequests.SendRequest("QueryEnrollment", "{\"SID\":\"S-1\"}", "QueryEnrollmentResponse", 3000);
-                Assert.True(reply.IsSuccess, reply.IsError ? reply.Error : null);
-                Assert.Equal("enrolled:{\"SID\":\"S-1\"}", reply.Success);
-
-                Assert.Equal("Unexpected type 'QueryEnrollmentResponse' while parsing 'Unit'",
-                    NetPipeRequests.SendRequest("QueryEnrollment", "{}", "Unit", 3000).Error);
-                Assert.Equal("User not found.", NetPipeRequests.SendRequest("Rollback", "{}", "Unit", 3000).Error);
-
-                service.Close();
                 var clock = Stopwatch.StartNew();
                 Assert.True(NetPipeRequests.SendRequest("QueryEnrollment", "{}", "QueryEnrollmentResponse", 500).IsError);
                 Assert.InRange(clock.ElapsedMilliseconds, 0, 3000);
             }
             finally
             {
-                service.Close();
                 EndPointVars.InitJsonConfig();
                 Directory.Delete(dir, true);
             }
