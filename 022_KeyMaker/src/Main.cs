@@ -26,6 +26,8 @@ namespace KeyMaker
                 return;
             }
 
+            BIEventClient.Global.Initialize(DorraFen.EndPointVars.EndPointVars.UnattestedEventUrl, PelreTec.DistinctID.getDistinctID(DorraFen.EndPointVars.EndPointVars.KeyMakerRegistry));
+
             using (SentrySdk.Init(o =>
             {
                 o.Dsn = DorraFen.EndPointVars.EndPointVars.SentryDSN;
