@@ -76,9 +76,14 @@ namespace JalriTro
 
         internal static Step ReduceUpdateAction(ApplicationState state, ApplicationAction action, Unit _) => Same(state);
 
-        /// <summary>The app instance id is kept before the remote config reducer reads the attributes built from it.</summary>
+        /// <summary>
+        /// The app instance id is kept before the remote config reducer reads the attributes built
+        /// from it, and the device info is collected for it.
+        /// </summary>
         internal static Step ReduceRemoteConfigAction(ApplicationState state, ApplicationAction action, Unit _) =>
-            Same(((ApplicationAction.RemoteConfig)action).item is RemoteConfigAction.Initialize i ? state with { appInstanceId = FSharpOption<string>.Some(i.item) } : state);
+            ((ApplicationAction.RemoteConfig)action).item is RemoteConfigAction.Initialize i
+                ? new(state with { appInstanceId = FSharpOption<string>.Some(i.item) }, Effects.Cons(KmEnvironment.Environment.Current.getDeviceInfo.Invoke(i.item).map(DeviceInfoMapper.Instance), Effects.Empty))
+                : Same(state);
 
         /// <summary>A pasted app link is imported the way a scanned one is.</summary>
         internal static Step ReducePastedUri(ApplicationState state, string uri, Unit _) =>
@@ -136,6 +141,7 @@ namespace JalriTro
 
         internal static class SidResultMapper { internal static readonly Map<FSharpResult<string, string>> Instance = new(ApplicationAction.NewSIDResult); }
         internal static class AppInstanceIdMapper { internal static readonly Map<string> Instance = new(id => ApplicationAction.NewRemoteConfig(RemoteConfigAction.NewInitialize(id))); }
+        internal static class DeviceInfoMapper { internal static readonly Map<PelreTec.DeviceInfo> Instance = new(ApplicationAction.NewDeviceInfoRetrieved); }
         internal static class ClipboardContentsMapper { internal static readonly Map<FSharpOption<string>> Instance = new(ApplicationAction.NewPastedContents); }
         internal static class StartUpdateResultMapper { internal static readonly Map<FSharpResult<Unit, string>> Instance = new(ApplicationAction.NewStartUpdateCompleted); }
         internal static class CancelUpdateResultMapper { internal static readonly Map<FSharpResult<Unit, string>> Instance = new(ApplicationAction.NewCancelUpdateCompleted); }

@@ -65,6 +65,20 @@ namespace Security.Tests.JalriTro
         }
 
         [Fact]
+        public void TheAppInstanceIdBringsTheDeviceInfoToTheCoresAppDataFolder()
+        {
+            var state = Start();
+            // As the live slot collects it, less the app's credential list (EltaRio's delegates load WPF).
+            var env = MockApp.With(global::KmEnvironment.Environment.Current, "deviceInfoLookupFn", FuncConvert.FromFunc((string id) =>
+                Effect.pureEffect(global::PelreTec.DeviceInfo.CollectInfo(global::DorraFen.EndPointVars.EndPointVars.FullVersion, id, () => new global::QuavaLin.ICredential[0]))));
+            global::KmEnvironment.Environment.Current = MockApp.With(env, "tuplePairFn", MockApp.Live<FSharpFunc<Tuple<string, string>, global::DaldaBex.EffectTypes.Effect<Nothing>>>("WriteFileEffect"));
+            NetMap.applicationIStore.Send(ApplicationAction.NewRemoteConfig(RemoteConfigAction.NewInitialize(state.appInstanceId.Value)));
+            Settle();
+            var deviceInfo = System.IO.File.ReadAllText(System.IO.Path.Combine(state.Core.Paths.Value.appDataPath, "DeviceInfo.json"));
+            Assert.Contains($"\"{state.appInstanceId.Value}\"", deviceInfo);
+        }
+
+        [Fact]
         public void OpeningTheMainWindowShowsAPageAndNavigationChangesIt()
         {
             Start();
