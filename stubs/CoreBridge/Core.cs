@@ -64,7 +64,7 @@ namespace CoreBridge
             var store = File.Exists(path) ? (JObject)Parse(File.ReadAllText(path)) : new JObject();
             store["app_instance_id"] ??= Guid.NewGuid().ToString();
             foreach (var list in new[] { "profiles", "credentials" }) store[list] ??= new JArray();
-            foreach (var map in new[] { "pgp_keys", "entitlements" }) store[map] ??= new JObject();
+            store["pgp_keys"] ??= new JObject();
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
             File.WriteAllText(path, store.ToString());
             storePath = path;
@@ -133,7 +133,7 @@ namespace CoreBridge
                 case "ConfigureGit": return ConfigureGit(arg, keys);
                 case "AllEntitlementsV2":
                     if (!profiles.Concat(credentials).Any(c => (string)c["id"] == (string)arg)) return Flattened("CredentialNotFound", $"no credential {arg}");
-                    return Ok("EntitlementsV2", store["entitlements"][(string)arg] ?? new JObject());
+                    return Cloud(name, cb);
                 case "UpdateAllCredentialInfo":
                     // The credentials' info and entitlements come from the server.
                     return profiles.Count + credentials.Count == 0 ? Unit : Cloud(name, cb);

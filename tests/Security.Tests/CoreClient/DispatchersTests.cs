@@ -83,6 +83,16 @@ namespace Security.Tests.CoreClient
         }
 
         [Fact]
+        public void TheEntitlementsOfACredentialEndInTheNetworkError()
+        {
+            Migrate(NewStore());
+            var profile = Dispatchers.createProfile(config, "pr:entitled", "Work", "", log);
+            var result = Dispatchers.allEntitlementsV2(config, profile.id, log);
+            Assert.True(result.IsError);
+            Assert.Equal(Localized("coreFailureResultNetworkError"), result.ErrorValue);
+        }
+
+        [Fact]
         public void TheDeviceInfoCallbackIsAnsweredWithTheDeviceInfoMessage()
         {
             var reply = JObject.Parse(Callback("\"GetDeviceInfo\""));
