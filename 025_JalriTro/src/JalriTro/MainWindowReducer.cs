@@ -126,12 +126,35 @@ namespace JalriTro {
 										homePage(windowState, credentials))),
 									FSharpList<FSharpEffect>.Empty));
 						// The window state is unchanged here; the onboarding state itself is
-						// updated by the pulled-back onboarding reducer in mainWindowReducer.
+						// updated by the pulled-back onboarding reducer in mainWindowReducer. On
+						// LogStatus the page is picked from the current PageMode: ImportDecision
+						// for Win, ImportCode for Mac, no navigation otherwise.
+#if false // another version's onboarding: OnboardingAction has no LogStatus, OnboardingState no PageMode
+						case MainWindowAction.Onboarding { Item: var onboardingAction }:
+							var st = new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
+								windowState, credentials);
+							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
+								st, onboardingAction.IsLogStatus ?
+									windowState.Onboarding.PageMode switch {
+										{ IsStartedWin: true } =>
+											FSharpList<FSharpEffect>.Cons(
+												DaldaBex.Effect.pureEffect(MainWindowAction.NewNavigate(
+													MainWindowPage.ImportDecision)),
+												FSharpList<FSharpEffect>.Empty),
+										{ IsStartedMac: true } =>
+											FSharpList<FSharpEffect>.Cons(
+												DaldaBex.Effect.pureEffect(MainWindowAction.NewNavigate(
+													MainWindowPage.ImportCode)),
+												FSharpList<FSharpEffect>.Empty),
+										_ => FSharpList<FSharpEffect>.Empty,
+									} : FSharpList<FSharpEffect>.Empty);
+#else
 						case MainWindowAction.Onboarding:
 							var st = new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
 								windowState, credentials);
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
 								st, FSharpList<FSharpEffect>.Empty);
+#endif
 						case MainWindowAction.ShowModalPopup { Item: var popup }:
 							return new Tuple<Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>, FSharpList<FSharpEffect>>(
 								new Tuple<MainWindowState, FSharpOption<QuavaLin.ICredential[]>>(
