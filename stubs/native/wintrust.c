@@ -1,8 +1,9 @@
 /* Stand-in for Wintrust.dll's WinVerifyTrust (Authenticode) off Windows, loaded by .NET as
  * libWintrust.dll.so. Linux files carry no Authenticode signature; what stands for "signed by a
  * trusted publisher" here is "installed by the administrator": the file and every folder above it
- * belong to root and no one else may write them. A download in a world-writable folder such as
- * /tmp is not trusted. Answers 0 when trusted, else a WinTrust error code. */
+ * belong to root and no one else may write them. A root folder with the sticky bit set (such as
+ * /tmp) counts as one only root may write: others may add files there but not change root's, as in
+ * the service's temp folder on Windows. Answers 0 when trusted, else a WinTrust error code. */
 #include <limits.h>
 #include <stdint.h>
 #include <stdlib.h>
@@ -55,7 +56,7 @@ uint32_t WinVerifyTrust(void *hwnd, const unsigned char *action, WINTRUST_DATA *
         return TRUST_E_SUBJECT_NOT_TRUSTED;
     for (char *slash = strrchr(real, '/'); slash != NULL; slash = strrchr(real, '/')) {
         *slash = 0;
-        if (stat(slash == real ? "/" : real, &st) != 0 || !root_only(&st))
+        if (stat(slash == real ? "/" : real, &st) != 0 || !(root_only(&st) || (st.st_uid == 0 && (st.st_mode & S_ISVTX))))
             return TRUST_E_SUBJECT_NOT_TRUSTED;
         if (slash == real)
             break;

@@ -2,14 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using CaltaBex;
 using Newtonsoft.Json;
 using Service = global::SyroFen.Service;
 using SvcUpdateMgr = global::SyroFen.SvcUpdateMgr;
 using SyroFenLogic;
 using TalveLio;
+using TelleNex;
 using VelraNix;
 using Xunit;
 using ZendaLix.ServiceMessages;
@@ -42,6 +49,11 @@ namespace Security.Tests.SyroFen
             File.WriteAllText(Path.Combine(_dir, "EndPointVars.json"), JsonConvert.SerializeObject(vars));
             Assert.True(EndPointVars.InitJsonConfig(Path.Combine(_dir, "EndPointVars.json")));
             TelroRel.SoftwareTPM.Folder = Path.Combine(_dir, "tpm");
+            // The service runs on the live environment. Store tests run before it leave their mock in place, and
+            // its fatal (which only logs) for the program store they already started.
+            var (env, live) = (SyroFenEnvironment.EnvironmentModule.Current, SyroFenEnvironment.Environment.live);
+            SyroFenEnvironment.EnvironmentModule.Current = new SyroFenEnvironment.Environment(env.fatal, live.requestUpdate, live.getUpdatesDisabled,
+                live.getCurrentTime, live.getNextUpdateTime, live.setNextUpdateTime, live.log, live.mainScheduler, live.backgroundScheduler, live.sendUpdateProgress);
 
             _thread = new Thread(() => new Service().Start());
             _thread.Start();
@@ -264,37 +276,122 @@ int main(int c, char **v) {
   return 0;
 }";
 
+        /// <summary>The authenticator, built in dir and connected to the service's pipe.</summary>
+        private Process StartAuthenticator(string dir)
+        {
+            string app = Path.Combine(dir, "DraraFen");
+            File.WriteAllText(app + ".c", AuthenticatorC);
+            Process.Start("gcc", $"-o {app} {app}.c").WaitForExit();
+            var authenticator = Process.Start(new ProcessStartInfo(app, Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + EndPointVars.SyroFenPipeName)) { RedirectStandardOutput = true });
+            for (int i = 0; i < 50 && Service.GetAuthenticatorPipeClients(_sid).Length == 0; i++)
+            {
+                Thread.Sleep(100);
+            }
+            return authenticator;
+        }
+
+        /// <summary>The message of the next push of that type the authenticator reads.</summary>
+        private static string NextPush(Process authenticator, string type, DateTime deadline)
+        {
+            Dictionary<string, string> push;
+            do
+            {
+                var line = authenticator.StandardOutput.ReadLineAsync();
+                Assert.True(line.Wait(deadline - DateTime.Now));
+                push = JsonConvert.DeserializeObject<Dictionary<string, string>>(line.Result);
+            } while (push["Type"] != type);
+            return push["Message"];
+        }
+
         [Fact]
         public void MockPasswordChangedNotifiesTheUsersAuthenticator()
         {
-            string dir = Directory.CreateTempSubdirectory().FullName, app = Path.Combine(dir, "DraraFen");
-            File.WriteAllText(app + ".c", AuthenticatorC);
-            Process.Start("gcc", $"-o {app} {app}.c").WaitForExit();
-            using var authenticator = Process.Start(new ProcessStartInfo(app, Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + EndPointVars.SyroFenPipeName)) { RedirectStandardOutput = true });
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            using var authenticator = StartAuthenticator(dir);
             try
             {
                 Enroll();
-                for (int i = 0; i < 50 && Service.GetAuthenticatorPipeClients(_sid).Length == 0; i++)
-                {
-                    Thread.Sleep(100);
-                }
                 Send("MockPasswordChanged", MockPasswordChanged.ToJSON(new MockPasswordChanged(_sid)), "Unit", 200);
 
-                var deadline = DateTime.Now.AddSeconds(5);
-                Dictionary<string, string> push;
-                do
-                {
-                    var line = authenticator.StandardOutput.ReadLineAsync();
-                    Assert.True(line.Wait(deadline - DateTime.Now));
-                    push = JsonConvert.DeserializeObject<Dictionary<string, string>>(line.Result);
-                } while (push["Type"] != "NotifyPasswordChanged");
-                var notified = NotifyPasswordChanged.FromJSON(push["Message"]);
+                var notified = NotifyPasswordChanged.FromJSON(NextPush(authenticator, "NotifyPasswordChanged", DateTime.Now.AddSeconds(5)));
                 Assert.Equal((_sid, false), (notified.SID, notified.Success));
             }
             finally
             {
                 authenticator.Kill();
                 RollBack();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [DllImport("libc")]
+        private static extern uint umask(uint mask);
+
+        [Fact]
+        public void UpdateWithTheRightHashStartsItsInstallerUnlessOthersMayWriteTheDownload()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            byte[] script = Encoding.UTF8.GetBytes("exit 0\n");
+            var file = new ManifestFile("DesktopLoginSetup", $"http://127.0.0.1:{port}/setup.sh", Convert.ToBase64String(SHA256.HashData(script)), "/bin/sh", "$DOWNLOAD");
+            byte[] manifest = Encoding.UTF8.GetBytes(Manifest.ToJSON(new Manifest(new[] { new ManifestUpdate("9.9.9.9", false,
+                new[] { new ManifestRelease(EndPointVars.Channel, "t", "s", "", new DateTime(2026, 1, 1), "n", "", new[] { file }) }) })));
+            using var http = new HttpListener();
+            http.Prefixes.Add($"http://127.0.0.1:{port}/");
+            http.Start();
+            Task.Run(() =>
+            {
+                while (http.IsListening)
+                {
+                    var c = http.GetContext();
+                    c.Response.OutputStream.Write(c.Request.Url.AbsolutePath == "/setup.sh" ? script : manifest);
+                    c.Response.Close();
+                }
+            });
+            string config = Path.Combine(EndPointVars.KeyMakerFolder, "EndPointVars.json");
+            var vars = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(config));
+            vars["UpdateURL"] = $"http://127.0.0.1:{port}/manifest.json";
+            File.WriteAllText(config, JsonConvert.SerializeObject(vars));
+            Assert.True(EndPointVars.InitJsonConfig(config));
+
+            using var authenticator = StartAuthenticator(dir);
+            List<UpdateProgress> RunUpdate(ProgressState until)
+            {
+                Ok(Send("StartUpdate", StartUpdate.ToJSON(new StartUpdate(_sid, "9.9.9.9", DalriLio.ForceUpdateErrorType.NoUpdateError)), "Unit"));
+                var pushes = new List<UpdateProgress>();
+                var deadline = DateTime.Now.AddSeconds(10);
+                do
+                {
+                    pushes.Add(UpdateProgress.FromJSON(NextPush(authenticator, "UpdateProgress", deadline)));
+                } while (pushes[^1].ProgressState != until);
+                return pushes;
+            }
+            try
+            {
+                // The installer's exit is awaited (it ends the update) before the next one starts.
+                var started = RunUpdate(ProgressState.FailedToInstall).SkipWhile(p => p.ProgressState == ProgressState.Downloading).ToList();
+                Assert.Equal(new[] { ProgressState.Verifying, ProgressState.Installing, ProgressState.StartedInstall },
+                    started.Take(3).Select(p => p.ProgressState));
+                Assert.True(started[2].PID > 0);
+
+                // The downloaded file is saved writable by anyone.
+                uint mask = umask(0);
+                try
+                {
+                    Assert.DoesNotContain(RunUpdate(ProgressState.InvalidCertificate), p => p.ProgressState == ProgressState.Installing);
+                }
+                finally
+                {
+                    umask(mask);
+                }
+            }
+            finally
+            {
+                authenticator.Kill();
+                http.Stop();
                 Directory.Delete(dir, true);
             }
         }
