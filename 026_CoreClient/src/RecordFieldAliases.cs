@@ -104,7 +104,7 @@ namespace CoreClient
 
         partial class VerifyPivPinResponse
         {
-            internal string abl { get => value; set => value = value; }
+            internal string abl { get => value; set => this.value = value; }
         }
 
         partial class UsedFactor

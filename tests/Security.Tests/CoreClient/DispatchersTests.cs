@@ -29,10 +29,10 @@ namespace Security.Tests.CoreClient
 
         // As Dispatchers wires a core callback, less handleCallbacks' logging and Sentry span: its flag
         // lives in EltaRio's ApplicationDelegates, which needs the WPF runtime this machine lacks.
-        static string Callback(string request)
+        static string Callback(string request, Callbacks.OnVerifyPivPinDelegate verifyPivPin = null)
         {
             var handler = new CallbackHandler(config);
-            var delegates = new Callbacks.ClientDelegates(null, null, null, null, null, null, null, null, log);
+            var delegates = new Callbacks.ClientDelegates(null, null, null, verifyPivPin == null ? null : FSharpOption<Callbacks.OnVerifyPivPinDelegate>.Some(verifyPivPin), null, null, null, null, log);
             var callbackParams = new global::CoreClient.CoreClient.CallbackParams<Callbacks.ClientDelegates>(
                 new global::CoreClient.CoreClient.CallbackDelegate<Callbacks.ClientDelegates>(args => Callbacks.runCallbacks(handler, args.Item1, args.Item2)),
                 FSharpOption<Callbacks.ClientDelegates>.Some(delegates));
@@ -89,6 +89,14 @@ namespace Security.Tests.CoreClient
             var info = DeviceInfo.Parser.ParseFrom(Convert.FromBase64String((string)reply["Ok"]["DeviceInfo"]));
             Assert.Equal("1.2.3", info.AppVersion.Value);
             Assert.Equal(Environment.MachineName, info.Hostname.Value);
+        }
+
+        [Fact]
+        public void TheSecurityKeyPinCallbackIsAnsweredWithTheHostsAnswer()
+        {
+            var reply = JObject.Parse(Callback("{\"VerifyPivPin\":{\"device_id\":\"key-1\",\"tenant_id\":\"tenant-1\"}}",
+                (deviceId, tenantId) => global::CaltaBex.Result<string, CoreMsg.VerifyUserError>.NewResult(deviceId + "/" + tenantId)));
+            Assert.Equal("key-1/tenant-1", (string)reply["Ok"]["VerifyPivPin"]);
         }
 
         [Fact]
