@@ -90,6 +90,7 @@ namespace EltaRio
         /// life of the process.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CoreConfig : IEquatable<CoreConfig>, IStructuralEquatable, IComparable<CoreConfig>, IComparable, IStructuralComparable
         {
             internal string _Channel;
@@ -100,18 +101,25 @@ namespace EltaRio
             internal string _SecureStoreDbPath;
             internal string _ClientStoreDbPath;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string Channel => _Channel;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string DeviceGatewayUrl => _DeviceGatewayUrl;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string OsQueryPath => _OsQueryPath;
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public string ProductVersion => _ProductVersion;
 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public string KeyMakerRegistry => _KeyMakerRegistry;
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public string SecureStoreDbPath => _SecureStoreDbPath;
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public string ClientStoreDbPath => _ClientStoreDbPath;
 
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields
@@ -901,6 +909,7 @@ namespace EltaRio
         /// ordering, so it cannot be sorted or used with ordered collections.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class WebServerRequest : IEquatable<WebServerRequest>, IStructuralEquatable
         {
             private string _url;
@@ -911,10 +920,13 @@ namespace EltaRio
             private FSharpOption<WebServerRequestSuccessDelegate> _success;
             private FSharpOption<WebServerRequestFailureDelegate> _failure;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string url => _url;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpOption<WebServerRequestSuccessDelegate> success => _success;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public FSharpOption<WebServerRequestFailureDelegate> failure => _failure;
 
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields
@@ -1064,13 +1076,16 @@ namespace EltaRio
         /// ordinally.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class PromptDetails : IEquatable<PromptDetails>, IStructuralEquatable, IComparable<PromptDetails>, IComparable, IStructuralComparable
         {
             private string _label;
             private string _detail;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string label => _label;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string detail => _detail;
 
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields

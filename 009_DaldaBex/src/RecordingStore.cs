@@ -22,9 +22,12 @@ namespace DaldaBex
     {
         /// <summary>Record capturing one dispatched action and the state that resulted from it.</summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ActionRecord<State, Action> : IEquatable<ActionRecord<State, Action>>, IStructuralEquatable, IComparable<ActionRecord<State, Action>>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public Action action { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public State state { get; }
             public ActionRecord(Action action, State state) { this.action = action; this.state = state; }
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<ActionRecord<State, Action>, string>>(new PrintfFormat<FSharpFunc<ActionRecord<State, Action>, string>, Unit, string, string, ActionRecord<State, Action>>("%+A")).Invoke(this);
@@ -67,9 +70,12 @@ namespace DaldaBex
 
         /// <summary>Snapshot of a recording store: its initial state and the full action history.</summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class StateRecord<State, Action> : IEquatable<StateRecord<State, Action>>, IStructuralEquatable, IComparable<StateRecord<State, Action>>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public State initialState { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpList<ActionRecord<State, Action>> history { get; }
             public StateRecord(State initialState, FSharpList<ActionRecord<State, Action>> history) { this.initialState = initialState; this.history = history; }
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<StateRecord<State, Action>, string>>(new PrintfFormat<FSharpFunc<StateRecord<State, Action>, string>, Unit, string, string, StateRecord<State, Action>>("%+A")).Invoke(this);

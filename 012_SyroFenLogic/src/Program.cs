@@ -6,6 +6,7 @@ namespace SyroFenLogic
 {
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract class ApplicationAction : IEquatable<ApplicationAction>, IComparable<ApplicationAction>, IComparable, System.Collections.IStructuralEquatable, System.Collections.IStructuralComparable
     {
         /// <summary>
@@ -18,8 +19,9 @@ namespace SyroFenLogic
         /// Callers get the single shared instance instead of constructing one; the constructor is
         /// internal.
         /// </summary>
-        public static ApplicationAction Initialize { get { return _unique_Initialize; } }
+        public static ApplicationAction Initialize { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get { return _unique_Initialize; } }
         public bool IsInitialize { get { return this is _Initialize; } }
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static ApplicationAction NewUpdate(UpdateAction item) { return new Update(item); }
         public bool IsUpdate { get { return this is Update; } }
         /// <summary>
@@ -77,6 +79,7 @@ namespace SyroFenLogic
         {
             internal readonly UpdateAction item;
             internal Update(UpdateAction item) { this.item = item; }
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public UpdateAction Item { get { return item; } }
         }
         [System.Runtime.CompilerServices.SpecialName]

@@ -161,6 +161,7 @@ namespace CoreClient
         /// it on every core callback.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CallbackParams<T> : IEquatable<CallbackParams<T>>, IStructuralEquatable
         {
             [DebuggerBrowsable(state: DebuggerBrowsableState.Never)]
@@ -168,6 +169,7 @@ namespace CoreClient
             [DebuggerBrowsable(state: DebuggerBrowsableState.Never)]
             internal FSharpOption<T> clientArgField;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CallbackDelegate<T> callbackDelegate
             {
                 [DebuggerNonUserCode]
@@ -177,6 +179,7 @@ namespace CoreClient
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpOption<T> clientArg
             {
                 [DebuggerNonUserCode]

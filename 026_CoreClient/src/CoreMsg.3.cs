@@ -92,6 +92,7 @@ namespace CoreClient
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class HandleUrl : IEquatable<HandleUrl>, IStructuralEquatable, IComparable<HandleUrl>, IComparable, IStructuralComparable
         {
             internal string _url;
@@ -109,10 +110,15 @@ namespace CoreClient
                 _returnCredentialType = return_credential_type;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string url { get { return this._url; } }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string allowed_domains { get { return this._allowedDomains; } }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public TrustedSource trusted { get { return this._trusted; } }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public FlowType flow_type { get { return this._flowType; } }
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public bool return_credential_type { get { return this._returnCredentialType; } }
 
             public override string ToString()
@@ -268,6 +274,7 @@ namespace CoreClient
         /// inner value, so two requests match exactly when their HandleUrl values do.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class HandleUrlRequest : IEquatable<HandleUrlRequest>, IStructuralEquatable, IComparable<HandleUrlRequest>, IComparable, IStructuralComparable
         {
             internal CoreMsg.HandleUrl _handleUrl;
@@ -281,6 +288,7 @@ namespace CoreClient
                 _handleUrl = handleUrl;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CoreMsg.HandleUrl HandleUrl { get { return this._handleUrl; } }
 
             public override string ToString()

@@ -237,10 +237,12 @@ namespace CoreClient
         /// it.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CreateCredentialV2Request : IEquatable<CoreMsg.CreateCredentialV2Request>, IStructuralEquatable, IComparable<CoreMsg.CreateCredentialV2Request>, IComparable, IStructuralComparable
         {
             internal readonly CoreMsg.CreateCredentialV2 _createCredentialV2;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CoreMsg.CreateCredentialV2 CreateCredentialV2
             {
                 get { return _createCredentialV2; }
@@ -342,10 +344,12 @@ namespace CoreClient
         /// Holds a single string. Ordering is ordinal, and equality is exact and case-sensitive.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class DeleteProfileRequest : IEquatable<CoreMsg.DeleteProfileRequest>, IStructuralEquatable, IComparable<CoreMsg.DeleteProfileRequest>, IComparable, IStructuralComparable
         {
             internal readonly string _deleteProfileV2;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string DeleteProfileV2
             {
                 get { return _deleteProfileV2; }
@@ -444,10 +448,12 @@ namespace CoreClient
         /// equality.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class DeleteCredentialRequest : IEquatable<CoreMsg.DeleteCredentialRequest>, IStructuralEquatable, IComparable<CoreMsg.DeleteCredentialRequest>, IComparable, IStructuralComparable
         {
             internal readonly string _deleteCredential;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string DeleteCredential
             {
                 get { return _deleteCredential; }
@@ -541,6 +547,7 @@ namespace CoreClient
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class DeleteAllProfilesRequest : IEquatable<CoreMsg.DeleteAllProfilesRequest>, IStructuralEquatable, IComparable<CoreMsg.DeleteAllProfilesRequest>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -548,6 +555,7 @@ namespace CoreClient
             /// </summary>
             internal readonly CoreMsg.CredentialType _deleteAllProfiles;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CoreMsg.CredentialType DeleteAllProfiles
             {
                 get { return _deleteAllProfiles; }

@@ -99,11 +99,16 @@ namespace CoreClient
         /// ordering cannot change after it is built.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class DlUnenroll : IEquatable<DlUnenroll>, IStructuralEquatable, IComparable<DlUnenroll>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string credential_id { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string upn { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string domain { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public string dl_base_url { get; }
 
             /// <summary>
@@ -254,8 +259,10 @@ namespace CoreClient
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class DlUnenrollRequest : IEquatable<DlUnenrollRequest>, IStructuralEquatable, IComparable<DlUnenrollRequest>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CoreMsg.DlUnenroll DlUnenroll { get; }
 
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(DlUnenrollRequest))]
@@ -350,17 +357,28 @@ namespace CoreClient
         /// the order of Values.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class ModernWDLEnroll : IEquatable<ModernWDLEnroll>, IStructuralEquatable, IComparable<ModernWDLEnroll>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string enroll_type { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string device_type { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string device_id { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public string subject_id { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public string upn { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public string pin { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public string initiator_id { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public string tenant_id { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public string realm_id { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public string display_name { get; }
 
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(ModernWDLEnroll))]

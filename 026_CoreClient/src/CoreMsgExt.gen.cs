@@ -99,10 +99,12 @@ namespace CoreClient
         /// Wraps one ExportV3 and delegates ordering, hashing and equality to it.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ExportV3Request : IEquatable<CoreMsg.ExportV3Request>, IStructuralEquatable, IComparable<CoreMsg.ExportV3Request>, IComparable, IStructuralComparable
         {
             internal CoreMsg.ExportV3 _exportV3;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CoreMsg.ExportV3 ExportV3
             {
                 get { return _exportV3; }
@@ -188,6 +190,7 @@ namespace CoreClient
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [JsonConverter(typeof(EltaRio.CustomJsonConverter.UnionTypeConverter))]
         [RequireQualifiedAccess]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class VerifyUserError : IEquatable<CoreMsg.VerifyUserError>, IStructuralEquatable, IComparable<CoreMsg.VerifyUserError>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -211,22 +214,22 @@ namespace CoreClient
                 this._tag = _tag;
             }
 
-            public static CoreMsg.VerifyUserError VerificationCanceled => _unique_VerificationCanceled;
+            public static CoreMsg.VerifyUserError VerificationCanceled { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_VerificationCanceled; }
             /// <summary>
             /// Tests the tag rather than comparing references.
             /// </summary>
             public bool IsVerificationCanceled => Tag == 0;
 
-            public static CoreMsg.VerifyUserError VerificationTimedOut => _unique_VerificationTimedOut;
+            public static CoreMsg.VerifyUserError VerificationTimedOut { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_VerificationTimedOut; }
             public bool IsVerificationTimedOut => Tag == 1;
 
-            public static CoreMsg.VerifyUserError BiometricNotSupported => _unique_BiometricNotSupported;
+            public static CoreMsg.VerifyUserError BiometricNotSupported { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_BiometricNotSupported; }
             public bool IsBiometricNotSupported => Tag == 2;
 
-            public static CoreMsg.VerifyUserError BiometricNotEnrolled => _unique_BiometricNotEnrolled;
+            public static CoreMsg.VerifyUserError BiometricNotEnrolled { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_BiometricNotEnrolled; }
             public bool IsBiometricNotEnrolled => Tag == 3;
 
-            public static CoreMsg.VerifyUserError BiometricNotAvailable => _unique_BiometricNotAvailable;
+            public static CoreMsg.VerifyUserError BiometricNotAvailable { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get => _unique_BiometricNotAvailable; }
             public bool IsBiometricNotAvailable => Tag == 4;
 
             public int Tag => _tag;

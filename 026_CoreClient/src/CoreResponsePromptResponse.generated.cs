@@ -9,6 +9,7 @@ namespace CoreClient
 			/// Returns the stored array itself, not a copy. Changing its elements changes this
 			/// instance's equality, ordering and hash.
 			/// </summary>
+			[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
 			public global::EltaRio.Basic.PromptDetails[] detail_list
 			{
 				[global::System.Diagnostics.DebuggerNonUserCode]
@@ -277,8 +278,10 @@ namespace CoreClient
 		/// Wraps a single AuthenticationPrompt. Equality, ordering and hashing all delegate to it.
 		/// </summary>
 		[global::System.Serializable]
+		[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 		public sealed partial class AuthenticationPromptRequest : global::System.IEquatable<global::CoreClient.HostMsg.AuthenticationPromptRequest>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.AuthenticationPromptRequest>, global::System.IComparable, global::System.Collections.IStructuralComparable
 		{
+			[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
 			public global::CoreClient.HostMsg.AuthenticationPrompt authenticationPrompt { get; }
 			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::CoreClient.HostMsg.AuthenticationPromptRequest))]
 			public AuthenticationPromptRequest(global::CoreClient.HostMsg.AuthenticationPrompt authenticationPrompt)
@@ -439,6 +442,7 @@ namespace CoreClient
 		[Newtonsoft.Json.JsonConverter(typeof(global::EltaRio.CustomJsonConverter.UnionTypeConverter))]
 		[global::System.Serializable]
 		[global::System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
+		[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
 		public sealed class FeatureFlags : global::System.IEquatable<global::CoreClient.HostMsg.FeatureFlags>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.FeatureFlags>, global::System.IComparable, global::System.Collections.IStructuralComparable
 		{
 			/// <summary>
@@ -611,12 +615,14 @@ namespace CoreClient
 		/// over the array contents.
 		/// </summary>
 		[global::System.Serializable]
+		[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 		public sealed partial class CheckFeatureFlags : global::System.IEquatable<global::CoreClient.HostMsg.CheckFeatureFlags>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.CheckFeatureFlags>, global::System.IComparable, global::System.Collections.IStructuralComparable
 		{
 			/// <summary>
 			/// The array is kept as given, not copied. Changing it afterwards changes this
 			/// message's equality and hash.
 			/// </summary>
+			[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
 			public global::CoreClient.HostMsg.FeatureFlags[] checkFeatureFlags { get; }
 			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::CoreClient.HostMsg.CheckFeatureFlags))]
 			public CheckFeatureFlags(global::CoreClient.HostMsg.FeatureFlags[] checkFeatureFlags)
@@ -771,8 +777,10 @@ namespace CoreClient
 		/// Wraps one PathType. Every comparison, hash and equality check delegates to that value.
 		/// </summary>
 		[global::System.Serializable]
+		[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 		public sealed class GetFilePath : global::System.IEquatable<global::CoreClient.HostMsg.GetFilePath>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::CoreClient.HostMsg.GetFilePath>, global::System.IComparable, global::System.Collections.IStructuralComparable
 		{
+			[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
 			public global::EltaRio.Basic.PathType getFilePath { get; }
 			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::CoreClient.HostMsg.GetFilePath))]
 			public GetFilePath(global::EltaRio.Basic.PathType getFilePath)

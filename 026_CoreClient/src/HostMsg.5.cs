@@ -30,6 +30,7 @@ namespace CoreClient
         /// changes the serialized shape.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class ExportRequestReceivedRequest : IEquatable<ExportRequestReceivedRequest>, IStructuralEquatable, IComparable<ExportRequestReceivedRequest>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -39,6 +40,7 @@ namespace CoreClient
             /// </summary>
             internal Tuple<string, byte[]> exportRequestReceived;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public Tuple<string, byte[]> ExportRequestReceived
             {
                 get { return exportRequestReceived; }
@@ -177,10 +179,12 @@ namespace CoreClient
         /// ordinal rules on that one string.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ImportStartedRequest : IEquatable<ImportStartedRequest>, IStructuralEquatable, IComparable<ImportStartedRequest>, IComparable, IStructuralComparable
         {
             internal string importStarted;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string ImportStarted
             {
                 get { return importStarted; }
@@ -281,10 +285,12 @@ namespace CoreClient
         /// equality, ordering and hashing rules as ImportStartedRequest.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ImportManifestReceivedRequest : IEquatable<ImportManifestReceivedRequest>, IStructuralEquatable, IComparable<ImportManifestReceivedRequest>, IComparable, IStructuralComparable
         {
             internal string importManifestReceived;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string ImportManifestReceived
             {
                 get { return importManifestReceived; }
@@ -378,10 +384,12 @@ namespace CoreClient
         /// same: ordinal equality and ordering, with null sorting first.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ImportRequestsToSignRequest : IEquatable<ImportRequestsToSignRequest>, IStructuralEquatable, IComparable<ImportRequestsToSignRequest>, IComparable, IStructuralComparable
         {
             internal string importRequestsToSign;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string ImportRequestsToSign
             {
                 get { return importRequestsToSign; }
@@ -473,10 +481,12 @@ namespace CoreClient
         /// hashing follow the same ordinal rules as the other import messages.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ImportReceivedSignedRequest : IEquatable<ImportReceivedSignedRequest>, IStructuralEquatable, IComparable<ImportReceivedSignedRequest>, IComparable, IStructuralComparable
         {
             internal string importReceivedSigned;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string ImportReceivedSigned
             {
                 get { return importReceivedSigned; }
@@ -564,6 +574,7 @@ namespace CoreClient
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class AuthenticationPrompt : IEquatable<AuthenticationPrompt>, IStructuralEquatable, IComparable<AuthenticationPrompt>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -576,11 +587,13 @@ namespace CoreClient
 
             internal EltaRio.Basic.PromptDetails[] args;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string app_name
             {
                 get { return appName; }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string correlation_id
             {
                 get { return correlationId; }

@@ -66,6 +66,7 @@ public static partial class HostMsg
     [Serializable]
     [JsonConverter(typeof(EltaRio.CustomJsonConverter.UnionTypeConverter))]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class PolicyDenialReason : IEquatable<PolicyDenialReason>, IStructuralEquatable, IComparable<PolicyDenialReason>, IComparable, IStructuralComparable
     {
         /// <summary>
@@ -108,7 +109,7 @@ public static partial class HostMsg
         /// <summary>
         /// Unverified
         /// </summary>
-        public static PolicyDenialReason Unverified => _unique_Unverified;
+        public static PolicyDenialReason Unverified { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Unverified; }
 
         /// <summary>
         /// Unverified
@@ -118,7 +119,7 @@ public static partial class HostMsg
         /// <summary>
         /// Canceled
         /// </summary>
-        public static PolicyDenialReason Canceled => _unique_Canceled;
+        public static PolicyDenialReason Canceled { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_Canceled; }
 
         /// <summary>
         /// Canceled
@@ -128,7 +129,7 @@ public static partial class HostMsg
         /// <summary>
         /// Expired
         /// </summary>
-        public static PolicyDenialReason Expired => _unique_Expired;
+        public static PolicyDenialReason Expired { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_Expired; }
 
         /// <summary>
         /// Expired
@@ -138,7 +139,7 @@ public static partial class HostMsg
         /// <summary>
         /// Requirements not satisfied
         /// </summary>
-        public static PolicyDenialReason RequirementsNotSatisfied => _unique_RequirementsNotSatisfied;
+        public static PolicyDenialReason RequirementsNotSatisfied { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_RequirementsNotSatisfied; }
 
         /// <summary>
         /// Requirements not satisfied
@@ -148,7 +149,7 @@ public static partial class HostMsg
         /// <summary>
         /// Authenticator not supported
         /// </summary>
-        public static PolicyDenialReason AuthenticatorNotSupported => _unique_AuthenticatorNotSupported;
+        public static PolicyDenialReason AuthenticatorNotSupported { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get => _unique_AuthenticatorNotSupported; }
 
         /// <summary>
         /// Authenticator not supported
@@ -158,7 +159,7 @@ public static partial class HostMsg
         /// <summary>
         /// BiometricNotSupported
         /// </summary>
-        public static PolicyDenialReason BiometricNotSupported => _unique_BiometricNotSupported;
+        public static PolicyDenialReason BiometricNotSupported { [CompilationMapping(SourceConstructFlags.UnionCase, 5)] get => _unique_BiometricNotSupported; }
 
         /// <summary>
         /// BiometricNotSupported
@@ -168,7 +169,7 @@ public static partial class HostMsg
         /// <summary>
         /// BiometricNotEnrolled
         /// </summary>
-        public static PolicyDenialReason BiometricNotEnrolled => _unique_BiometricNotEnrolled;
+        public static PolicyDenialReason BiometricNotEnrolled { [CompilationMapping(SourceConstructFlags.UnionCase, 6)] get => _unique_BiometricNotEnrolled; }
 
         /// <summary>
         /// BiometricNotEnrolled
@@ -178,7 +179,7 @@ public static partial class HostMsg
         /// <summary>
         /// BiometricNotAvailable
         /// </summary>
-        public static PolicyDenialReason BiometricNotAvailable => _unique_BiometricNotAvailable;
+        public static PolicyDenialReason BiometricNotAvailable { [CompilationMapping(SourceConstructFlags.UnionCase, 7)] get => _unique_BiometricNotAvailable; }
 
         /// <summary>
         /// BiometricNotAvailable
@@ -188,7 +189,7 @@ public static partial class HostMsg
         /// <summary>
         /// Failed
         /// </summary>
-        public static PolicyDenialReason Failed => _unique_Failed;
+        public static PolicyDenialReason Failed { [CompilationMapping(SourceConstructFlags.UnionCase, 8)] get => _unique_Failed; }
 
         /// <summary>
         /// Failed
@@ -247,6 +248,7 @@ public static partial class HostMsg
     }
 
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed partial class PolicyOutcome : IEquatable<PolicyOutcome>, IStructuralEquatable, IComparable<PolicyOutcome>, IComparable, IStructuralComparable
     {
         internal PolicyDecision _decision;
@@ -257,8 +259,10 @@ public static partial class HostMsg
         /// </summary>
         internal FSharpOption<PolicyDenialReason> _reason;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public PolicyDecision decision => _decision;
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public FSharpOption<PolicyDenialReason> reason => _reason;
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace CoreClient
         /// equal could hash differently.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class BiAuthenticate : IEquatable<BiAuthenticate>, IStructuralEquatable, IComparable<BiAuthenticate>, IComparable, IStructuralComparable
         {
             internal string _operation;
@@ -22,18 +23,25 @@ namespace CoreClient
             internal string _passkeyBindingToken;
             internal PolicyOutcome _policyOutcome;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string operation => _operation;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public CoreCredentialContext credential_context => _credentialContext;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string redirect_url => _redirectUrl;
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public string redirect_bundle => _redirectBundle;
 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public string message => _message;
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public string passkey_binding_token => _passkeyBindingToken;
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public PolicyOutcome policy_outcome => _policyOutcome;
 
             public BiAuthenticate(string operation, CoreCredentialContext credential_context, string redirect_url, string redirect_bundle, string message, string passkey_binding_token, PolicyOutcome policy_outcome)

@@ -11,10 +11,12 @@ namespace CoreClient
         /// hash alike.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class MigrateDatabase : IEquatable<MigrateDatabase>, IStructuralEquatable, IComparable<MigrateDatabase>, IComparable, IStructuralComparable
         {
             internal string _appInstanceId;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string app_instance_id => _appInstanceId;
 
             public MigrateDatabase(string app_instance_id)

@@ -11,10 +11,12 @@ namespace CoreClient
         /// request's equality, ordering and hash.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class SelectCredentialRequest : IEquatable<SelectCredentialRequest>, IStructuralEquatable, IComparable<SelectCredentialRequest>, IComparable, IStructuralComparable
         {
             internal CoreCredentialV0[] _selectCredential;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public CoreCredentialV0[] SelectCredential => _selectCredential;
 
             public SelectCredentialRequest(CoreCredentialV0[] selectCredential)

@@ -15,6 +15,7 @@ public static Microsoft.FSharp.Core.FSharpOption<EltaRio.Basic.CoreConfig> CoreC
 }
 
 [Serializable]
+[Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 public sealed partial class KMCEnvironment
 {
   /// <summary>
@@ -61,60 +62,86 @@ public sealed partial class KMCEnvironment
   /// Each getter returns the same instance stored at construction and runs nothing. Side effects
   /// happen only when the caller runs the returned Effect or applies the function.
   /// </summary>
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
   public Microsoft.FSharp.Core.FSharpFunc<string, DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Tuple<EltaRio.BindCredentialType, Microsoft.FSharp.Core.FSharpOption<QuavaLin.CredentialV0>, Microsoft.FSharp.Core.FSharpOption<string>>, Tuple<Microsoft.FSharp.Core.FSharpOption<string>, string>>>> bindCredential => bindCredentialBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
   public Microsoft.FSharp.Core.FSharpFunc<string, DaldaBex.Effect.Effect<Microsoft.FSharp.Core.Unit>> exportCredential => exportCredentialBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
   public DaldaBex.Effect.Effect<Nothing> cancelExport => cancelExportBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpOption<global::QuavaLin.ICredential[]>> updateCredentials => updateCredentialsBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<EltaRio.Basic.RetirementResponse, string>> updateAllCredentialInfo => updateAllCredentialInfoBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpOption<Dictionary<string, global::QuavaLin.GPGKey[]>>> getPgpKeys => getPgpKeysBacking;
 
   /// <summary>
   /// The public name is handleURL but the backing field is handleUrlBacking. A rename by pattern
   /// has to cover both spellings.
   /// </summary>
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
   public Microsoft.FSharp.Core.FSharpFunc<EltaRio.Basic.WebServerRequest, Microsoft.FSharp.Core.FSharpFunc<EltaRio.Basic.FlowType, Microsoft.FSharp.Core.FSharpFunc<EltaRio.Basic.TrustedSource, DaldaBex.Effect.Effect<Nothing>>>> handleURL => handleUrlBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7)]
   public Microsoft.FSharp.Core.FSharpFunc<EltaRio.Basic.RetirementResponse, DaldaBex.Effect.Effect<Nothing>> handleRetirement => handleRetirementBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 8)]
   public DaldaBex.Effect.Effect<Nothing> continuousAuth => continuousAuthBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, string>> secureFleetInit => secureFleetInitBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 10)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<CoreClient.HostMsg.SecureFleetCredential[], string>> secureFleetAllCredentials => secureFleetAllCredentialsBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 11)]
   public Microsoft.FSharp.Core.FSharpFunc<string, DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, string>>> secureFleetDeleteCredential => secureFleetDeleteCredentialBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 12)]
   public Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<string[], DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, string>>>>> publishRecoveryKeys => publishRecoveryKeysBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 13)]
   public Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<CoreClient.CoreMsg.AuthLibConfiguration, Microsoft.FSharp.Core.FSharpFunc<string, DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<string, string>>>>> migrateDatabase => migrateDatabaseBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 14)]
   public Microsoft.FSharp.Core.FSharpFunc<EltaRio.Notifications.Toast, DaldaBex.Effect.Effect<Nothing>> externalToast => externalToastBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 15)]
   public DaldaBex.Effect.Effect<Nothing> mockPasswordChanged => mockPasswordChangedBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 16)]
   public Microsoft.FSharp.Core.FSharpFunc<Tuple<string, DalriLio.ForceUpdateErrorType>, DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, string>>> startUpdate => startUpdateBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 17)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, string>> cancelUpdate => cancelUpdateBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 18)]
   public Microsoft.FSharp.Core.FSharpFunc<string, DaldaBex.Effect.Effect<Nothing>> updateProgress => updateProgressBacking;
   
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 19)]
   public Microsoft.FSharp.Core.FSharpFunc<string, DaldaBex.Effect.Effect<Nothing>> setCoreAppInstanceId => setCoreAppInstanceIdBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 20)]
   public DaldaBex.Effect.Effect<Nothing> generateLogs => generateLogsBacking;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 21)]
   public Microsoft.FSharp.Core.FSharpFunc<Dictionary<string, object>, DaldaBex.Effect.Effect<Nothing>> generateLogsWithInfo => generateLogsWithInfoBacking;
   
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 22)]
   public DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Tuple<QuavaLin.CredentialV1, Microsoft.FSharp.Core.FSharpOption<string>>, string>> importV3 => importV3Backing;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 23)]
   public DaldaBex.Effect.Effect<Nothing> cancelImportV3 => cancelImportV3Backing;
   
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 24)]
   public Microsoft.FSharp.Core.FSharpFunc<Tuple<string, string>, DaldaBex.Effect.Effect<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpOption<string>, string>>> exportCredentialV3 => exportCredentialV3Backing;
 
+  [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 25)]
   public DaldaBex.Effect.Effect<Nothing> cancelExportV3 => cancelExportV3Backing;
 
   /// <summary>

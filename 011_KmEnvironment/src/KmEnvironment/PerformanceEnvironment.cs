@@ -13,6 +13,7 @@ namespace KmEnvironment
     /// Environment for tracking Performance metrics (particularly Auth)
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class PerformanceEnvironment
     {
         /// <summary>
@@ -46,30 +47,41 @@ namespace KmEnvironment
         /// These properties only read the fields, which are set once in the constructor, so a set
         /// never changes its hooks after it is built.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public Effect<Nothing> startAuth => startAuthEffect;
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public Effect<Nothing> finishAuth => finishAuthEffect;
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public Effect<bool> isAuthRunning => isAuthRunningEffect;
         /// <summary>
         /// The curried hooks take their arguments one at a time. startAuthSpanWithDescription takes
         /// the span name and then the description, before the effect is produced.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public FSharpFunc<string, Effect<FSharpOption<PerformanceEvent>>> startAuthSpan => startAuthSpanFunc;
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public FSharpFunc<string, FSharpFunc<string, Effect<FSharpOption<PerformanceEvent>>>> startAuthSpanWithDescription => startAuthSpanWithDescriptionFunc;
         /// <summary>
         /// Finish and data hooks take the optional event from a span start, so a span that was
         /// never opened can still be passed through without a separate check.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public FSharpFunc<FSharpOption<PerformanceEvent>, Effect<Nothing>> finishAuthSpan => finishAuthSpanFunc;
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public FSharpFunc<string, FSharpFunc<FSharpOption<PerformanceEvent>, Effect<Nothing>>> finishAuthSpanWithError => finishAuthSpanWithErrorFunc;
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public FSharpFunc<Exception, FSharpFunc<FSharpOption<PerformanceEvent>, Effect<Nothing>>> finishAuthSpanWithException => finishAuthSpanWithExceptionFunc;
         /// <summary>
         /// Takes a key, then a value, then the target span, in that order.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public FSharpFunc<string, FSharpFunc<string, FSharpFunc<FSharpOption<PerformanceEvent>, Effect<Nothing>>>> addAuthSpanData => addAuthSpanDataFunc;
         /// <summary>
         /// Attaches a key and a value to the auth flow as a whole rather than to a single span.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 9)]
         public FSharpFunc<string, FSharpFunc<string, Effect<Nothing>>> addAuthData => addAuthDataFunc;
+        [CompilationMapping(SourceConstructFlags.Field, 10)]
         public FSharpFunc<Breadcrumb, Effect<Nothing>> addAuthBreadcrumb => addAuthBreadcrumbFunc;
 
         /// <summary>

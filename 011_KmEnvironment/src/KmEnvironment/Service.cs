@@ -21,12 +21,15 @@ namespace KmEnvironment{
         new PipeMessageCallback(cb)
       );
     }
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public sealed class ServiceEnvironment {
     internal DaldaBex.Effect.Effect<ServicePipeAction> initializeEffect;
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public DaldaBex.Effect.Effect<ServicePipeAction> initialize {
       get { return initializeEffect; }
     }
     internal DaldaBex.Effect.Effect<Nothing> connectEffect;
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public DaldaBex.Effect.Effect<Nothing> connect {
       get { return connectEffect; }
     }

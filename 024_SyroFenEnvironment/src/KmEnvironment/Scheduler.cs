@@ -9,6 +9,7 @@ public static partial class Scheduler {
     /// runs.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class Dispatcher {
         /// <summary>
         /// The field and the perform property return the same function. Internal helpers call the
@@ -16,6 +17,7 @@ public static partial class Scheduler {
         /// </summary>
         internal FSharpFunc<Tuple<When, FSharpFunc<Unit, Unit>>, Unit> performFunction;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public FSharpFunc<Tuple<When, FSharpFunc<Unit, Unit>>, Unit> perform => performFunction;
 
         public Dispatcher(FSharpFunc<Tuple<When, FSharpFunc<Unit, Unit>>, Unit> perform) {

@@ -9,6 +9,7 @@ namespace JalriTro;
 /// one.
 /// </summary>
 [Serializable]
+[Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 public sealed class CoreState : IEquatable<CoreState>, System.Collections.IStructuralEquatable, IComparable<CoreState>, IComparable, System.Collections.IStructuralComparable
 {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -19,6 +20,7 @@ public sealed class CoreState : IEquatable<CoreState>, System.Collections.IStruc
     internal readonly Microsoft.FSharp.Core.FSharpOption<EltaRio.Basic.CoreConfig> coreConfig;
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     internal readonly Microsoft.FSharp.Core.FSharpOption<CoreClient.CoreMsg.AuthLibConfiguration> authLibConfig;
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
     public CoreMode Mode
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -28,6 +30,7 @@ public sealed class CoreState : IEquatable<CoreState>, System.Collections.IStruc
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
     public Microsoft.FSharp.Core.FSharpOption<CorePaths> Paths
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -37,6 +40,7 @@ public sealed class CoreState : IEquatable<CoreState>, System.Collections.IStruc
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
     public Microsoft.FSharp.Core.FSharpOption<EltaRio.Basic.CoreConfig> CoreConfig
     {
         [System.Diagnostics.DebuggerNonUserCode]
@@ -46,6 +50,7 @@ public sealed class CoreState : IEquatable<CoreState>, System.Collections.IStruc
         }
     }
 
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
     public Microsoft.FSharp.Core.FSharpOption<CoreClient.CoreMsg.AuthLibConfiguration> AuthLibConfig
     {
         [System.Diagnostics.DebuggerNonUserCode]

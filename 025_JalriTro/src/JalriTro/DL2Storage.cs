@@ -13,6 +13,7 @@ namespace JalriTro;
 /// Used for displaying information to provision the device.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class DLEnrollPayload : IEquatable<DLEnrollPayload>, IStructuralEquatable, IComparable<DLEnrollPayload>, IComparable, IStructuralComparable
 {
     internal FSharpOption<string> PinValue;
@@ -27,33 +28,43 @@ public sealed class DLEnrollPayload : IEquatable<DLEnrollPayload>, IStructuralEq
     internal string CorrelationIdValue;
 
     [JsonProperty("pin")]
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public FSharpOption<string> Pin => PinValue;
 
     [JsonProperty("display_name")]
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string DisplayName => DisplayNameValue;
 
     [JsonProperty("tenant_id")]
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string TenantId => TenantIdValue;
 
     [JsonProperty("realm_id")]
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string RealmId => RealmIdValue;
 
     [JsonProperty("issuance_type")]
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public string IssuanceType => IssuanceTypeValue;
 
     [JsonProperty("upn")]
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public string Upn => UpnValue;
 
     [JsonProperty("target")]
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public string Target => TargetValue;
 
     [JsonProperty("initiator_id")]
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public string InitiatorId => InitiatorIdValue;
 
     [JsonProperty("subject_id")]
+    [CompilationMapping(SourceConstructFlags.Field, 8)]
     public string SubjectId => SubjectIdValue;
 
     [JsonProperty("correlation_id")]
+    [CompilationMapping(SourceConstructFlags.Field, 9)]
     public string CorrelationId => CorrelationIdValue;
 
     /// <summary>
@@ -193,6 +204,7 @@ public sealed class DLEnrollPayload : IEquatable<DLEnrollPayload>, IStructuralEq
 /// Represents the state of a DL2 Scheme.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class DL2State : IEquatable<DL2State>, IStructuralEquatable
 {
     /// <summary>
@@ -203,10 +215,13 @@ public sealed class DL2State : IEquatable<DL2State>, IStructuralEquatable
     internal FSharpOption<string> IdentityIdValue;
     internal FSharpOption<DLEnrollPayload> SchemeEnrollValue;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public FSharpMap<string, PivSecurityKeyData> Keys => KeyEntries;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpOption<string> IdentityID => IdentityIdValue;
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpOption<DLEnrollPayload> SchemeEnroll => SchemeEnrollValue;
 
     public DL2State(

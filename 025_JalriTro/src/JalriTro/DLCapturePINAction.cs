@@ -8,6 +8,7 @@ namespace JalriTro
 {
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public class DLCapturePINAction : IEquatable<DLCapturePINAction>, IStructuralEquatable
     {
         public static class Tags { public const int Navigate = 0, SetPIN = 1, ResetPIN = 2, CancelPINCapture = 3, PINCaptured = 4, CapturePIN = CancelPINCapture, CapturePINComplete = PINCaptured; }
@@ -47,6 +48,7 @@ namespace JalriTro
             _tag = tag;
         }
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static DLCapturePINAction NewNavigate(DLCapturePINView item)
         {
             return new Navigate(item);
@@ -55,6 +57,7 @@ namespace JalriTro
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public bool IsNavigate => Tag == NavigateTag;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static DLCapturePINAction NewSetPIN(SecureString item)
         {
             return new SetPIN(item);
@@ -64,18 +67,21 @@ namespace JalriTro
         public bool IsSetPIN => Tag == SetPINTag;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static DLCapturePINAction ResetPIN => _unique_ResetPIN;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public bool IsResetPIN => Tag == ResetPINTag;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static DLCapturePINAction CancelPINCapture => _unique_CancelPINCapture;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public bool IsCancelPINCapture => Tag == CancelPINCaptureTag;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static DLCapturePINAction PINCaptured => _unique_PINCaptured;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -207,6 +213,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public DLCapturePINView Item => item;
         }
 
@@ -223,6 +230,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public SecureString Item => item;
         }
 

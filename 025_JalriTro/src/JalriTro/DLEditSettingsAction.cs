@@ -12,6 +12,7 @@ namespace JalriTro
     /// action is immutable once built and compares by value.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public class DLEditSettingsAction : IEquatable<DLEditSettingsAction>, IStructuralEquatable
     {
         public static class Tags { public const int Begin = 0, BeginEditPIN = 1, RetryVerifyPIN = 2, VerifyPIN = 3, VerifyPINResult = 4, CapturePIN = 5, ChangePIN = 6, ChangePINResult = 7, BeginEditFingerprints = 8, CaptureFingerprints = 9, FingerprintsInitialized = 10, FingerprintsCheck = 11, Cancel = 12, Navigate = 13, EditPIN = BeginEditPIN, RequestVerifyPIN = RetryVerifyPIN, EditFingerprints = BeginEditFingerprints, CancelEditFingerprints = Cancel; }
@@ -44,33 +45,43 @@ namespace JalriTro
 
         public int Tag => _tag;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static DLEditSettingsAction NewBegin(string item1, CoreConfig item2) => new Begin(item1, item2);
         public bool IsBegin => Tag == 0;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static DLEditSettingsAction BeginEditPIN => _unique_BeginEditPIN;
         public bool IsBeginEditPIN => Tag == 1;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static DLEditSettingsAction RetryVerifyPIN => _unique_RetryVerifyPIN;
         public bool IsRetryVerifyPIN => Tag == 2;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static DLEditSettingsAction NewVerifyPIN(SecureString item) => new VerifyPIN(item);
         public bool IsVerifyPIN => Tag == 3;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static DLEditSettingsAction NewVerifyPINResult(string item1, FSharpResult<VerifyPINResponse, string> item2) => new VerifyPINResult(item1, item2);
         public bool IsVerifyPINResult => Tag == 4;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
         public static DLEditSettingsAction NewCapturePIN(DLCapturePINAction item) => new CapturePIN(item);
         public bool IsCapturePIN => Tag == 5;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
         public static DLEditSettingsAction ChangePIN => _unique_ChangePIN;
         public bool IsChangePIN => Tag == 6;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
         public static DLEditSettingsAction NewChangePINResult(string item1, FSharpResult<Unit, string> item2) => new ChangePINResult(item1, item2);
         public bool IsChangePINResult => Tag == 7;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
         public static DLEditSettingsAction BeginEditFingerprints => _unique_BeginEditFingerprints;
         public bool IsBeginEditFingerprints => Tag == 8;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 9)]
         public static DLEditSettingsAction NewCaptureFingerprints(DLCaptureFingerprintsAction item) => new CaptureFingerprints(item);
         public bool IsCaptureFingerprints => Tag == 9;
 
@@ -78,6 +89,7 @@ namespace JalriTro
         /// The three flags are compared and hashed by position, so swapping arguments gives a
         /// different action.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 10)]
         public static DLEditSettingsAction NewFingerprintsInitialized(bool item1, bool item2, bool item3) => new FingerprintsInitialized(item1, item2, item3);
         public bool IsFingerprintsInitialized => Tag == 10;
 
@@ -85,12 +97,15 @@ namespace JalriTro
         /// The integer is used directly as the field hash, for example Combine(11, 5) = 5 + 704 + 2
         /// - 1640531527.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 11)]
         public static DLEditSettingsAction NewFingerprintsCheck(int item) => new FingerprintsCheck(item);
         public bool IsFingerprintsCheck => Tag == 11;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
         public static DLEditSettingsAction Cancel => _unique_Cancel;
         public bool IsCancel => Tag == 12;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 13)]
         public static DLEditSettingsAction NewNavigate(DLEditSettingsView item) => new Navigate(item);
         public bool IsNavigate => Tag == 13;
 
@@ -300,7 +315,9 @@ namespace JalriTro
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public string Item1 => item1;
+            [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
             public CoreConfig Item2 => item2;
         }
 
@@ -318,6 +335,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
             public SecureString Item => item;
         }
 
@@ -333,7 +351,9 @@ namespace JalriTro
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
             public string Item1 => item1;
+            [CompilationMapping(SourceConstructFlags.Field, 4, 1)]
             public FSharpResult<VerifyPINResponse, string> Item2 => item2;
         }
 
@@ -350,6 +370,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
             public DLCapturePINAction Item => item;
         }
 
@@ -365,7 +386,9 @@ namespace JalriTro
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
             public string Item1 => item1;
+            [CompilationMapping(SourceConstructFlags.Field, 7, 1)]
             public FSharpResult<Unit, string> Item2 => item2;
         }
 
@@ -382,6 +405,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
             public DLCaptureFingerprintsAction Item => item;
         }
 
@@ -399,8 +423,11 @@ namespace JalriTro
                 this.item3 = item3;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
             public bool Item1 => item1;
+            [CompilationMapping(SourceConstructFlags.Field, 10, 1)]
             public bool Item2 => item2;
+            [CompilationMapping(SourceConstructFlags.Field, 10, 2)]
             public bool Item3 => item3;
         }
 
@@ -414,6 +441,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
             public int Item => item;
         }
 
@@ -427,6 +455,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 13, 0)]
             public DLEditSettingsView Item => item;
         }
     }

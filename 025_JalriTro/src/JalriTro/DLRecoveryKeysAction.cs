@@ -8,10 +8,12 @@ namespace JalriTro{
     /// tags must stay distinct and keep these values.
     /// </summary>
     [Serializable, System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public class DLRecoveryKeysAction: IEquatable<DLRecoveryKeysAction>, System.Collections.IStructuralEquatable, IComparable<DLRecoveryKeysAction>, IComparable, System.Collections.IStructuralComparable {
         public static class Tags { public const int RecoveryKeysMessage = 0, Timer = 1, ApplyKeys = 2, PublishKeysResult = 3; }
 
         internal readonly int _tag;
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static DLRecoveryKeysAction NewRecoveryKeysMessage(string item) {
             return new DLRecoveryKeysAction.RecoveryKeysMessage(item);
         }
@@ -28,16 +30,19 @@ namespace JalriTro{
         /// </summary>
         internal readonly static DLRecoveryKeysAction _unique_Timer = new DLRecoveryKeysAction(1);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static DLRecoveryKeysAction Timer => DLRecoveryKeysAction._unique_Timer;
 
         public new bool IsTimer => Tag == 1;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static DLRecoveryKeysAction NewApplyKeys(string item1, string item2, string[] item3) {
             return new DLRecoveryKeysAction.ApplyKeys(item1, item2, item3);
         }
 
         public new bool IsApplyKeys => Tag == 2;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static DLRecoveryKeysAction NewPublishKeysResult(FSharpResult<Microsoft.FSharp.Core.Unit, string> item1, FSharpResult<bool, string> item2) {
             return new DLRecoveryKeysAction.PublishKeysResult(item1, item2);
         }
@@ -147,6 +152,7 @@ namespace JalriTro{
             /// keeps the tag consistent with the subclass.
             /// </summary>
             internal RecoveryKeysMessage(string item) : base(0) => this.item = item;
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public string Item => item;
         }
 
@@ -165,8 +171,11 @@ namespace JalriTro{
                 this.item2 = item2;
                 this.item3 = item3;
             }
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public string Item1 => item1;
+            [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
             public string Item2 => item2;
+            [CompilationMapping(SourceConstructFlags.Field, 2, 2)]
             public string[] Item3 => item3;
         }
 
@@ -185,8 +194,10 @@ namespace JalriTro{
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
             public FSharpResult<Microsoft.FSharp.Core.Unit, string> Item1 => item1;
 
+            [CompilationMapping(SourceConstructFlags.Field, 3, 1)]
             public FSharpResult<bool, string> Item2 => item2;
         }
 

@@ -14,11 +14,14 @@ namespace JalriTro
     /// these two fields.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class ADUserInfo : IEquatable<ADUserInfo>, IStructuralEquatable, IComparable<ADUserInfo>, IComparable, IStructuralComparable
     {
         internal string userPrincipalName;
         internal string hostDomain;
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string UPN => userPrincipalName;
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string HostDomain => hostDomain;
         [DynamicDependency(
             DynamicallyAccessedMemberTypes.PublicFields
@@ -156,6 +159,7 @@ namespace JalriTro
     /// it cannot serve as a sorted key.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class DLUnenrollState : IEquatable<DLUnenrollState>, IStructuralEquatable
     {
         internal FSharpOption<string> enrollmentId;
@@ -169,16 +173,24 @@ namespace JalriTro
         /// </summary>
         internal FSharpList<string> warningList;
         internal FSharpOption<IEventLogger> eventLogger;
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public FSharpOption<string> ID => enrollmentId;
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public FSharpOption<string> Handle => handle;
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public FSharpOption<CoreConfig> Config => config;
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public FSharpOption<DirectoryUserJoinType>
             UserJoinType => joinType;
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public FSharpOption<DirectoryUser>
             EnrollmentUser => enrollmentUser;
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public FSharpOption<string> Error => errorMessage;
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public FSharpList<string>
             Warnings => warningList;
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public FSharpOption<IEventLogger>
             EventLogger => eventLogger;
         [DynamicDependency(
@@ -290,6 +302,7 @@ namespace JalriTro
     /// instance identified by its tag.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class DLCapturePINView : IEquatable<DLCapturePINView>, IStructuralEquatable, IComparable<DLCapturePINView>, IComparable, IStructuralComparable
     {
         internal readonly int _tag;
@@ -310,7 +323,7 @@ namespace JalriTro
             typeof(DLCapturePINView)
         )]
         internal DLCapturePINView(int _tag) => this._tag = _tag;
-        public static DLCapturePINView DLViewCreatePIN => _unique_DLViewCreatePIN;
+        public static DLCapturePINView DLViewCreatePIN { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_DLViewCreatePIN; }
         public bool IsDLViewCreatePIN => _tag == 0;
         /// <summary>
         /// Tag 1 is the confirm screen, which sorts after create.
@@ -318,7 +331,7 @@ namespace JalriTro
         internal static readonly DLCapturePINView _unique_DLViewConfirmPIN =
             new DLCapturePINView(
                1);
-        public static DLCapturePINView DLViewConfirmPIN => _unique_DLViewConfirmPIN;
+        public static DLCapturePINView DLViewConfirmPIN { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_DLViewConfirmPIN; }
         public bool IsDLViewConfirmPIN => _tag == 1;
         public int Tag => _tag;
         /// <summary>

@@ -6,6 +6,7 @@ using Microsoft.FSharp.Core;
 namespace JalriTro
 {
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public class ImportCredentialsMode : IEquatable<ImportCredentialsMode>, IStructuralEquatable
     {
         internal readonly int _tag;
@@ -25,6 +26,7 @@ namespace JalriTro
         }
 
         public static class Tags { public const int CameraMode = 0, CodeMode = 1, ProgressView = 2, Success = 3; }
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static ImportCredentialsMode CameraMode => _unique_CameraMode;
 
         public bool IsCameraMode => Tag == 0;
@@ -32,6 +34,7 @@ namespace JalriTro
         /// <summary>
         /// A None item means code entry without any entry state yet.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static ImportCredentialsMode NewCodeMode(FSharpOption<ImportCodeState> item)
         {
             return new CodeMode(item);
@@ -39,6 +42,7 @@ namespace JalriTro
 
         public bool IsCodeMode => Tag == 1;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static ImportCredentialsMode NewProgressView(ImportType item)
         {
             return new ProgressView(item);
@@ -49,6 +53,7 @@ namespace JalriTro
         /// <summary>
         /// A None item means the import finished without an imported credential to show.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static ImportCredentialsMode NewSuccess(FSharpOption<CredentialV0> item)
         {
             return new Success(item);
@@ -178,6 +183,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public FSharpOption<ImportCodeState> Item => item;
         }
 
@@ -191,6 +197,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public ImportType Item => item;
         }
 
@@ -204,6 +211,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
             public FSharpOption<CredentialV0> Item => item;
         }
     }

@@ -9,6 +9,7 @@ namespace JalriTro
     /// <summary>
     ///     Secure Fleet action message.
     /// </summary>
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public class SecureFleetAction : IEquatable<SecureFleetAction>, IStructuralEquatable, IComparable<SecureFleetAction>, IComparable, IStructuralComparable
     {
         #region Variables
@@ -44,13 +45,14 @@ namespace JalriTro
         /// <summary>
         ///     The initialize action request.
         /// </summary>
-        public static SecureFleetAction Initialize => _unique_Initialize;
+        public static SecureFleetAction Initialize { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Initialize; }
 
         public bool IsInitialize => Tag == 0;
 
         /// <summary>
         ///     The initialize response message.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static SecureFleetAction NewInitializeResponse(FSharpResult<Unit, string> item) => new InitializeResponse(item);
 
         public bool IsInitializeResponse => Tag == 1;
@@ -58,6 +60,7 @@ namespace JalriTro
         /// <summary>
         ///     The set secure fleet enable action request.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static SecureFleetAction NewSetEnabled(bool item) => new SetEnabled(item);
 
         public bool IsSetEnabled => Tag == 2;
@@ -65,13 +68,14 @@ namespace JalriTro
         /// <summary>
         ///     The all credentials action request.
         /// </summary>
-        public static SecureFleetAction AllCredentials => _unique_AllCredentials;
+        public static SecureFleetAction AllCredentials { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_AllCredentials; }
 
         public bool IsAllCredentials => Tag == 3;
 
         /// <summary>
         ///     The all credentials response message.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static SecureFleetAction NewAllCredentialsResponse(FSharpResult<SecureFleetCredential[], string> item) => new AllCredentialsResponse(item);
 
         public bool IsAllCredentialsResponse => Tag == 4;
@@ -79,6 +83,7 @@ namespace JalriTro
         /// <summary>
         ///     The set credentials updated action request.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
         public static SecureFleetAction NewSetCredentialsUpdated(bool item) => new SetCredentialsUpdated(item);
 
         public bool IsSetCredentialsUpdated => Tag == 5;
@@ -86,6 +91,7 @@ namespace JalriTro
         /// <summary>
         ///     The delete credential action request.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
         public static SecureFleetAction NewDeleteCredential(string item) => new DeleteCredential(item);
 
         public bool IsDeleteCredential => Tag == 6;
@@ -93,6 +99,7 @@ namespace JalriTro
         /// <summary>
         ///     The delete credential response message.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
         public static SecureFleetAction NewDeleteCredentialResponse(FSharpResult<Unit, string> item) => new DeleteCredentialResponse(item);
 
         public bool IsDeleteCredentialResponse => Tag == 7;
@@ -212,6 +219,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public FSharpResult<Unit, string> Item => item;
         }
 
@@ -230,6 +238,7 @@ namespace JalriTro
             /// <summary>
             ///     Whether enable the secure fleet or not
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public bool Item => item;
         }
 
@@ -249,6 +258,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
             public FSharpResult<SecureFleetCredential[], string> Item => item;
         }
 
@@ -264,6 +274,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
             public bool Item => item;
         }
 
@@ -282,6 +293,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
             public string Item => item;
         }
 
@@ -297,6 +309,7 @@ namespace JalriTro
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
             public FSharpResult<Unit, string> Item => item;
         }
         #endregion

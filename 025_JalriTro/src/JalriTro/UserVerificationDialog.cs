@@ -78,6 +78,7 @@ namespace JalriTro {
   }
 
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public sealed class UserVerificationInternalRequest :
     IEquatable<UserVerificationInternalRequest>, IStructuralEquatable,
     IComparable<UserVerificationInternalRequest>, IComparable, IStructuralComparable {
@@ -90,7 +91,9 @@ namespace JalriTro {
       contextId = ctx;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public UserVerificationRequest request => wrappedRequest;
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public UInt64 ctx => contextId;
 
     /// <summary>

@@ -5,6 +5,8 @@ using Xunit;
 using global::JalriTro;
 using global::KmEnvironment;
 using Effect = global::DaldaBex.Effect;
+using CoreMsg = global::CoreClient.CoreMsg;
+using HostMsg = global::CoreClient.HostMsg;
 using BindResult = Microsoft.FSharp.Core.FSharpResult<System.Tuple<global::EltaRio.BindCredentialType, Microsoft.FSharp.Core.FSharpOption<global::QuavaLin.CredentialV0>, Microsoft.FSharp.Core.FSharpOption<string>>, System.Tuple<Microsoft.FSharp.Core.FSharpOption<string>, string>>;
 
 namespace Security.Tests.JalriTro
@@ -244,6 +246,44 @@ namespace Security.Tests.JalriTro
             Settle();
             Assert.Equal(new[] { Tuple.Create(new Version(99, 0, 0, 0), release, true, false) }, offered);
             Assert.True(NetMap.updateIStore.State.status.IsIdle);
+        }
+
+        /// <summary>
+        /// Every ToString here prints through F#'s "%+A", which calls ToString again on a value whose
+        /// type it doesn't know as a union or record, until the stack overflows.
+        /// </summary>
+        [Fact]
+        public void StatesActionsAndMessagesPrintThroughFSharpsFormat()
+        {
+            var app = new MockApp();
+            var config = new global::EltaRio.Basic.CoreConfig("testing", "https://localhost", "", "9.9.9", "registry", "", "");
+            var prompt = new HostMsg.AuthenticationPrompt("app", "id", new[] { new global::EltaRio.Basic.PromptDetails("label", "detail") });
+            var outcome = new HostMsg.PolicyOutcome(null, FSharpOption<HostMsg.PolicyDenialReason>.Some(HostMsg.PolicyDenialReason.Failed));
+            object[] values =
+            {
+                ImportCredentialsMode.CameraMode, DLEditSettingsAction.NewFingerprintsCheck(2), SecureFleetAction.NewSetEnabled(true),
+                DLRecoveryKeysAction.NewRecoveryKeysMessage("keys"), DLCapturePINAction.ResetPIN, DLCapturePINView.DLViewCreatePIN,
+                new CoreState(CoreMode.CoreReady, null, FSharpOption<global::EltaRio.Basic.CoreConfig>.Some(config), null),
+                new ADUserInfo("ada@localhost", "localhost"), new DLUnenrollState(null, null, null, null, null, null, Microsoft.FSharp.Collections.FSharpList<string>.Empty, null),
+                new DLEnrollPayload(null, "Ada", "tenant", "realm", "issuance", "ada@localhost", "target", "initiator", "subject", "correlation"),
+                new DL2State(null, FSharpOption<string>.Some("identity"), null), new UserVerificationInternalRequest(new UserVerificationRequest("caption", "message", false), 1),
+                app.Kmc, PerformanceEnvironment.mock, app.Service, Scheduler.Dispatcher.main(AsyncEnvironment.mock),
+                new global::CoreClient.CoreClient.CallbackParams<Unit>(null, null), new CoreMsg.CreateCredentialV2Request(null),
+                new CoreMsg.DeleteProfileRequest("profile"), new CoreMsg.DeleteCredentialRequest("credential"), new CoreMsg.DeleteAllProfilesRequest(null),
+                new CoreMsg.DlUnenrollRequest(new CoreMsg.DlUnenroll("credential", "ada@localhost", "localhost", "https://localhost")),
+                new CoreMsg.ModernWDLEnroll("type", "device", "id", "subject", "ada@localhost", "pin", "initiator", "tenant", "realm", "Ada"),
+                new CoreMsg.ExportV3Request(null), new CoreMsg.HandleUrlRequest(new CoreMsg.HandleUrl("https://localhost", "", null, null, false)),
+                CoreMsg.VerifyUserError.VerificationCanceled, new HostMsg.AuthenticationPromptRequest(prompt),
+                new HostMsg.BiAuthenticate("operation", null, "https://localhost", "", "message", "", outcome), new HostMsg.CheckFeatureFlags(new[] { HostMsg.FeatureFlags.IsInternalBuild }),
+                new HostMsg.GetFilePath(null), new HostMsg.ExportRequestReceivedRequest(Tuple.Create("request", new byte[] { 1 })),
+                new HostMsg.ImportStartedRequest("started"), new HostMsg.ImportManifestReceivedRequest("manifest"), new HostMsg.ImportRequestsToSignRequest("requests"),
+                new HostMsg.ImportReceivedSignedRequest("signed"), new HostMsg.MigrateDatabase("id"), new HostMsg.SelectCredentialRequest(new HostMsg.CoreCredentialV0[0]),
+                new global::EltaRio.Basic.WebServerRequest("https://localhost", null, null),
+                new global::DaldaBex.RecordingStore.StateRecord<int, string>(0, Microsoft.FSharp.Collections.FSharpList<global::DaldaBex.RecordingStore.ActionRecord<int, string>>.Cons(new global::DaldaBex.RecordingStore.ActionRecord<int, string>("add", 1), Microsoft.FSharp.Collections.FSharpList<global::DaldaBex.RecordingStore.ActionRecord<int, string>>.Empty)),
+                global::SyroFenLogic.ApplicationAction.Initialize,
+            };
+            Assert.All(values, v => Assert.False(string.IsNullOrEmpty(v.ToString())));
+            Assert.Equal("CameraMode", ImportCredentialsMode.CameraMode.ToString());
         }
     }
 
