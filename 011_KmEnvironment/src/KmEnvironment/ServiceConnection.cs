@@ -86,10 +86,10 @@ public static partial class ServiceConnection
           {
             Log.Write("Service Pipe Input Exception: " + x);
           }
+          continue;
         }
 
-        // Only one body is handled per call; any further frame already buffered waits for the next
-        // read callback.
+        // An incomplete body waits for the next read callback.
         return;
       }
 

@@ -92,5 +92,25 @@ namespace Security.Tests.KmEnvironment
 
             Assert.Equal(FSharpResult<string, string>.NewError("Service not running."), signature);
         }
+
+        /// <summary>A push and a reply can come in one read: each frame is handled, none waits for the next read.</summary>
+        [Fact]
+        public void FramesReadTogetherAreEachHandled()
+        {
+            var types = new List<string>();
+            var pipe = new ServiceConnection.ServicePipe(new ServiceConnection.ServicePipeEvents<ServiceConnection.ServicePipe>(
+                FuncConvert.FromAction<ServiceConnection.ServicePipe>(_ => { }), FuncConvert.FromAction<FSharpResult<Unit, string>>(_ => { }),
+                FuncConvert.FromAction<Unit>(_ => { }), FuncConvert.FromAction<uint>(_ => { }), FuncConvert.FromAction<Unit>(_ => { }),
+                FuncConvert.FromAction<FSharpResult<ServiceConnection.PipeMessage, string>>(m => types.Add(m.ResultValue.Type))));
+            static byte[] Frame(string type)
+            {
+                byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new Dictionary<string, string> { ["Type"] = type, ["Message"] = "" }));
+                return BitConverter.GetBytes((ulong)body.Length).Concat(body).ToArray();
+            }
+
+            pipe.OnRead(Frame("UpdateRecoveryKeys").Concat(Frame("NotifyPasswordChanged")).ToArray());
+
+            Assert.Equal(new[] { "UpdateRecoveryKeys", "NotifyPasswordChanged" }, types);
+        }
     }
 }
