@@ -61,6 +61,22 @@ namespace KmEnvironment
             return sent(ApplicationDelegates.dlEnroll.Invoke(Convert.ToBase64String(cert.PubKey), credentialId, user.Upn, user.Domain?.Value ?? "", EndPointVars.DesktopLoginUrl));
         }
 
+        /// <summary>
+        /// A credential may be enrolled when the service holds no enrolment for the user (the user
+        /// environment's SID) or holds it with this credential; an enrolment with another
+        /// credential, or no answer, refuses it.
+        /// </summary>
+        static void validateCredential(QuavaLin.ICredential credential, FSharpFunc<bool, Unit> cb) =>
+            Environment.Current.user.getSID.run.Invoke(FSharpFunc<FSharpResult<string, string>, Unit>.FromConverter(sid =>
+            {
+                if (sid.IsError || ServiceConnection.servicePipe == null)
+                    return cb.Invoke(false);
+                ServiceConnection.servicePipe.Value.SendWithCallback(new ServiceConnection.ServiceMessage("QueryEnrollment", QueryEnrollment.ToJSON(new QueryEnrollment(credential.Handle, credential.ID, sid.ResultValue))),
+                    new ServiceMessages.QueryEnrollmentReplyHandler(credential.ID, FSharpFunc<Tuple<string, FSharpResult<QueryEnrollmentResponse, string>>, Unit>.FromConverter(r =>
+                        cb.Invoke(r.Item2.IsOk && r.Item2.ResultValue.Enrollment is BIEnrollmentState.NotEnrolled or BIEnrollmentState.EnrolledWithThisProfile))));
+                return null;
+            }));
+
         static FSharpResult<T, string> noAzure<T>() => FSharpResult<T, string>.NewError("Azure AD is not available on this device");
 
         [Serializable]
@@ -140,7 +156,7 @@ namespace KmEnvironment
                 effectFunc((DirectoryUser _) => noAzure<Unit>()),
                 effectFunc((Tuple<AzureToken, string> _) => noAzure<Tuple<string, string>>()),
                 effectFunc((Tuple<AzureToken, string, string, string> _) => noAzure<AzureToken>()),
-                effectFunc((QuavaLin.ICredential credential) => ApplicationDelegates.isCredentialEnrolled.Invoke(credential.ID)),
+                pipeFunc<QuavaLin.ICredential, bool>(DLEnroll.validateCredential),
                 pipeFunc<string, Tuple<string, Sent>>(ServiceMessages.rollback),
                 effectFunc((Tuple<string, string, string> a) => sent(ApplicationDelegates.dlUnenroll.Invoke(a.Item1, a.Item2, a.Item3, EndPointVars.DesktopLoginUrl))));
 

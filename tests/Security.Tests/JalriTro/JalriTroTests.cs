@@ -25,10 +25,10 @@ namespace Security.Tests.JalriTro
     [Collection("JalriTro")]
     public class JalriTroTests
     {
-        static JalriTroTests() => global::DorraFen.EndPointVars.EndPointVars.InitJsonConfig();
+        public JalriTroTests() => global::DorraFen.EndPointVars.EndPointVars.InitJsonConfig();
 
         /// <summary>Lets the mock scheduler run what was queued, and what is due within ms.</summary>
-        static void Settle(int ms = 0)
+        internal static void Settle(int ms = 0)
         {
             MockScheduler.addTime(TimeSpan.FromMilliseconds(ms));
             for (int i = 0; i < 20; i++)
@@ -36,7 +36,7 @@ namespace Security.Tests.JalriTro
         }
 
         /// <summary>Starts the app as App.xaml.cs does, over this environment.</summary>
-        static ApplicationState Start(MockApp app = null)
+        internal static ApplicationState Start(MockApp app = null)
         {
             MockScheduler.mockScheduler = MockScheduler.makeMockScheduler;
             global::KmEnvironment.Environment.Current = (app ?? new MockApp()).Build();
@@ -47,7 +47,7 @@ namespace Security.Tests.JalriTro
             return NetMap.applicationIStore.State;
         }
 
-        static MockApp WithCredentials(params global::QuavaLin.ICredential[] credentials)
+        internal static MockApp WithCredentials(params global::QuavaLin.ICredential[] credentials)
         {
             var app = new MockApp();
             app.Kmc = MockApp.With(app.Kmc, "updateCredentialsBacking", Effect.pureEffect(FSharpOption<global::QuavaLin.ICredential[]>.Some(credentials)));

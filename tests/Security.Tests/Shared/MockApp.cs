@@ -21,6 +21,7 @@ namespace Security.Tests
         public Env.KMCEnvironment Kmc = Env.KMCEnvironment.Mock;
         public DLEnroll.DLEnrollEnvironment DLEnroll = global::KmEnvironment.DLEnroll.DLEnrollEnvironment.mock;
         public User.UserEnvironment User = global::KmEnvironment.User.UserEnvironment.mock;
+        public Biometric.BioEnvironment Bio = Biometric.BioEnvironment.mock;
         public Eventing.EventEnvironment Events = Eventing.EventEnvironment.mock;
         public Service.ServiceEnvironment Service = new(None<ServiceConnection.ServicePipeAction>(), None<Nothing>());
         public AsyncEnvironment Async = AsyncEnvironment.mock;
@@ -67,7 +68,7 @@ namespace Security.Tests
             Set("beepEffect", None<Nothing>());
             Set("actionFn", F<FSharpFunc<Unit, Unit>, Nothing>(f => { f.Invoke(null); return None<Nothing>(); }));
             Set("kmcEnvironment", Kmc);
-            Set("bioEnvironment", Biometric.BioEnvironment.mock);
+            Set("bioEnvironment", Bio);
             Set("dlEnrollEnvironment", DLEnroll);
             Set("serviceEnvironment", Service);
             Set("userEnvironment", User);
