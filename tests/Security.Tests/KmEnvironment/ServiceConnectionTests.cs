@@ -97,18 +97,18 @@ namespace Security.Tests.KmEnvironment
         [Fact]
         public void FramesReadTogetherAreEachHandled()
         {
-            var types = new List<string>();
+            var types = new System.Collections.Generic.List<string>();
             var pipe = new ServiceConnection.ServicePipe(new ServiceConnection.ServicePipeEvents<ServiceConnection.ServicePipe>(
                 FuncConvert.FromAction<ServiceConnection.ServicePipe>(_ => { }), FuncConvert.FromAction<FSharpResult<Unit, string>>(_ => { }),
                 FuncConvert.FromAction<Unit>(_ => { }), FuncConvert.FromAction<uint>(_ => { }), FuncConvert.FromAction<Unit>(_ => { }),
                 FuncConvert.FromAction<FSharpResult<ServiceConnection.PipeMessage, string>>(m => types.Add(m.ResultValue.Type))));
             static byte[] Frame(string type)
             {
-                byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new Dictionary<string, string> { ["Type"] = type, ["Message"] = "" }));
-                return BitConverter.GetBytes((ulong)body.Length).Concat(body).ToArray();
+                byte[] body = Encoding.UTF8.GetBytes("{\"Type\":\"" + type + "\",\"Message\":\"\"}");
+                return [.. BitConverter.GetBytes((ulong)body.Length), .. body];
             }
 
-            pipe.OnRead(Frame("UpdateRecoveryKeys").Concat(Frame("NotifyPasswordChanged")).ToArray());
+            pipe.OnRead([.. Frame("UpdateRecoveryKeys"), .. Frame("NotifyPasswordChanged")]);
 
             Assert.Equal(new[] { "UpdateRecoveryKeys", "NotifyPasswordChanged" }, types);
         }
