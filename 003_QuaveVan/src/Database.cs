@@ -130,7 +130,7 @@ namespace QuaveVan
             // The index is unique over (tpm_info_id, algorithm), so inserting the same algorithm
             // twice for one tpm_info row fails.
             var createSQL =
-                "CREATE UNIQUE INDEX tpm_algorithms_index ON tpm_algorithms (tpm_info_id, algorithm)";
+                "CREATE UNIQUE INDEX IF NOT EXISTS tpm_algorithms_index ON tpm_algorithms (tpm_info_id, algorithm)";
 
             return bindFSResult(executeNonQuery, dbCommand(conn, createSQL));
         }
@@ -250,9 +250,9 @@ namespace QuaveVan
                     var result = bindFSResult(_ => createKeyInfo(conn), createMetaTable(conn));
                     result = bindFSResult(_ => createTPMInfo(conn), result);
                     result = bindFSResult(_ => createTPMAlgorithms(conn), result);
-                    // The index statement has no IF NOT EXISTS, so this chain must only run while
-                    // the "schema" row is absent. Once that row is written, later opens skip this
-                    // block and the index is not created a second time.
+                    // The index statement uses IF NOT EXISTS, so this chain can run again after a
+                    // partial failure. Once the "schema" row is written, later opens skip this
+                    // block.
                     result = bindFSResult(_ => createTPMAlgorithmsIndex(conn), result);
                     // The schema version is written last. If any earlier step fails, no "schema"
                     // row exists, and the next open runs initialization again.
