@@ -11,6 +11,9 @@ namespace TalveLio
     {
         private ThreadMessageQueue _destinationThread;
 
+		[ThreadStatic]
+		private static ThreadMessageQueue _runningQueue;
+
 		/// <summary>
 		/// Creates a context with its own message queue.
 		/// </summary>
@@ -52,8 +55,13 @@ namespace TalveLio
 				throw new Exception("destination thread not set");
 			}
 
-			// Blocks the caller until the queued call has run, so calling Send from the thread
-			// running the queue never returns.
+			// On the thread running the queue the call runs inline; otherwise blocks the caller
+			// until the queued call has run.
+			if (_runningQueue == destinationThread)
+			{
+				d(state);
+				return;
+			}
 			destinationThread.Add(d, state, true);
         }
 
@@ -86,7 +94,16 @@ namespace TalveLio
         public void Run()
         {
             // Blocks the calling thread until Stop is called on the queue.
-            DestinationThread.RunQueue();
+            ThreadMessageQueue previousQueue = _runningQueue;
+            _runningQueue = DestinationThread;
+            try
+            {
+                DestinationThread.RunQueue();
+            }
+            finally
+            {
+                _runningQueue = previousQueue;
+            }
         }
     }
 }
