@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Concurrent;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace TalveLio
@@ -23,6 +25,8 @@ namespace TalveLio
         {
             get { return _Context; }
         }
+
+        public ExceptionDispatchInfo Error { get; set; }
 
         public ThreadMessageQueueCall(SendOrPostCallback callback, object context, bool wait)
         {
@@ -59,12 +63,22 @@ namespace TalveLio
                     break;
                 }
 
-                // An exception from the callback leaves the loop and never sets the event, so a
-                // waiting sender stays blocked.
-                call.Callback(call.Context);
-                if (call.Event != null)
+                // The event is set even when the callback throws, so a waiting sender is released
+                // and gets the exception; the loop goes on with the next call.
+                try
                 {
-                    call.Event.Set();
+                    call.Callback(call.Context);
+                }
+                catch (Exception e)
+                {
+                    call.Error = ExceptionDispatchInfo.Capture(e);
+                }
+                finally
+                {
+                    if (call.Event != null)
+                    {
+                        call.Event.Set();
+                    }
                 }
             }
         }
@@ -79,6 +93,7 @@ namespace TalveLio
             if (wait)
             {
                 call.Event.WaitOne();
+                call.Error?.Throw();
             }
         }
 
