@@ -28,15 +28,11 @@ namespace GalreTo
         protected ThemedIconUserControl() : base()
         {
             Loaded += OnLoaded;
-            // Changing must be handled before Changed so the handler detaches from the outgoing
-            // theme while Current still points to it.
-            Themes.Instance.PropertyChanging += OnThemesPropertyChanging;
-            Themes.Instance.PropertyChanged += OnThemesPropertyChanged;
-            Themes.Instance.Current.PropertyChanged += OnCurrentThemePropertyChanged;
+            Unloaded += OnUnloaded;
         }
         /// <summary>
-        /// Handlers on the static Themes keep this control reachable, so this finalizer only runs
-        /// if nothing else roots it.
+        /// Handlers on the static Themes are removed on Unloaded; this finalizer detaches any that
+        /// remain.
         /// </summary>
         ~ThemedIconUserControl()
         {
@@ -58,7 +54,23 @@ namespace GalreTo
         #endregion
 
         #region Events
-        private void OnLoaded(object sender, RoutedEventArgs e) => LoadImage();
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            DetachThemeHandlers();
+            // Changing must be handled before Changed so the handler detaches from the outgoing
+            // theme while Current still points to it.
+            Themes.Instance.PropertyChanging += OnThemesPropertyChanging;
+            Themes.Instance.PropertyChanged += OnThemesPropertyChanged;
+            Themes.Instance.Current.PropertyChanged += OnCurrentThemePropertyChanged;
+            LoadImage();
+        }
+        private void OnUnloaded(object sender, RoutedEventArgs e) => DetachThemeHandlers();
+        private void DetachThemeHandlers()
+        {
+            Themes.Instance.PropertyChanging -= OnThemesPropertyChanging;
+            Themes.Instance.PropertyChanged -= OnThemesPropertyChanged;
+            Themes.Instance.Current.PropertyChanged -= OnCurrentThemePropertyChanged;
+        }
         private void OnThemesPropertyChanging(object sender, PropertyChangingEventArgs e)
         {
             // Current still holds the old theme here, because Themes raises PropertyChanging
