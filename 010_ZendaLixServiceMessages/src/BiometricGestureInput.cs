@@ -44,6 +44,7 @@ namespace ZendaLix.ServiceMessages
         /// Used when Json.NET deserializes; BioType and VerificationState stay null if the JSON
         /// omits them.
         /// </summary>
+        [JsonConstructor]
         private BiometricGestureInput()
         {
             SID = "";
