@@ -54,15 +54,14 @@ namespace KmEnvironment
                 // Due tick = current ticks + delay. With currentTicks 1000 and a delay of 250, the
                 // action is due at 1250 and runs on any addTime that brings the ticks to 1250 or
                 // more. Ticks and date are carried over unchanged.
-                MockScheduler.SchedulerState i_3 = new MockScheduler.SchedulerState(Microsoft.FSharp.Collections.ListModule.Append<MockScheduler.MockAction>(Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Cons(new MockScheduler.MockAction(MockScheduler.MockWhen.NewAfter(mockScheduler.currentTicks + (ulong)i), cb, background), Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Empty), i_2), i_1.currentTicks, i_1.currentDate); mockScheduler = i_3;
+                MockScheduler.SchedulerState i_3 = new MockScheduler.SchedulerState(Microsoft.FSharp.Collections.ListModule.Append<MockScheduler.MockAction>(i_2, Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Cons(new MockScheduler.MockAction(MockScheduler.MockWhen.NewAfter(mockScheduler.currentTicks + (ulong)i), cb, background), Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Empty)), i_1.currentTicks, i_1.currentDate); mockScheduler = i_3;
             }
             else
             {
                 MockScheduler.SchedulerState i = mockScheduler;
-                // Appending onto the one-element list puts the new action ahead of everything
-                // already queued. Within one pass, later-queued actions therefore run before
-                // earlier ones.
-                MockScheduler.SchedulerState i_1 = new MockScheduler.SchedulerState(Microsoft.FSharp.Collections.ListModule.Append<MockScheduler.MockAction>(Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Cons(new MockScheduler.MockAction(MockScheduler.MockWhen.Immediately, cb, background), Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Empty), mockScheduler.scheduledActions), i.currentTicks, i.currentDate); mockScheduler = i_1;
+                // Appending the one-element list puts the new action after everything already
+                // queued. Within one pass, actions therefore run in the order they were queued.
+                MockScheduler.SchedulerState i_1 = new MockScheduler.SchedulerState(Microsoft.FSharp.Collections.ListModule.Append<MockScheduler.MockAction>(mockScheduler.scheduledActions, Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Cons(new MockScheduler.MockAction(MockScheduler.MockWhen.Immediately, cb, background), Microsoft.FSharp.Collections.FSharpList<MockScheduler.MockAction>.Empty)), i.currentTicks, i.currentDate); mockScheduler = i_1;
             }
         }
 
