@@ -25,6 +25,7 @@ namespace KeyMaker
             IProgress<(ulong downloadedBytes, ulong totalBytes)>? progress = null)
         {
             CancellationToken cancellationToken;
+            CancellationTokenSource cts;
             lock (_lockObject)
             {
                 // A second call while busy returns false at once instead of queuing, and it leaves
@@ -39,7 +40,7 @@ namespace KeyMaker
                 _downloadFilePath = file;
                 _progress = progress;
 
-                _cancellationTokenSource = new CancellationTokenSource();
+                cts = _cancellationTokenSource = new CancellationTokenSource();
                 cancellationToken = _cancellationTokenSource.Token;
             }
 
@@ -85,20 +86,20 @@ namespace KeyMaker
             }
             finally
             {
-                // Runs even after Cancel has already cleared the state. The null check keeps the
-                // source from being disposed twice.
+                // Runs even after Cancel has already cleared the state. Only the call that still
+                // owns the current source clears the state, so a newer download is left alone.
                 lock (_lockObject)
                 {
-                    if (_cancellationTokenSource != null)
+                    if (_cancellationTokenSource == cts)
                     {
-                        _cancellationTokenSource.Dispose();
+                        cts.Dispose();
                         _cancellationTokenSource = null;
+
+                        _downloadFilePath = null;
+                        _downloadURL = null;
+
+                        IsDownloading = false;
                     }
-
-                    _downloadFilePath = null;
-                    _downloadURL = null;
-
-                    IsDownloading = false;
                 }
             }
         }
