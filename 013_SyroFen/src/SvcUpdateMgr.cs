@@ -65,7 +65,7 @@ namespace SyroFen
             _UpdateSubscription = NetMap.updateIStore
                 .SubscribeSkippingRepeats((state) =>
                 {
-                    if (state is not null && state.PendingUpdate is not null && state.PendingUpdate.Exists())
+                    if (state is not null && state.PendingUpdate is not null && state.PendingUpdate.Exists() && !_FileDownloader.IsDownloading)
                     {
                         SID = state.SID.DefaultValue(string.Empty);
                         ForceUpdateError = state.ForceUpdateError;
@@ -330,13 +330,13 @@ namespace SyroFen
                     var psi = new ProcessStartInfo(commandLine);
                     if (!string.IsNullOrEmpty(commandArgs))
                     {
-                        // The arguments are added as a single element, so they reach the process
-                        // as one quoted argument rather than being split.
-                        psi.ArgumentList.Add(commandArgs);
+                        // The arguments are passed as a raw string, so the installer splits the
+                        // switches itself.
+                        psi.Arguments = commandArgs;
                     }
                     if (_isAutomatic)
                     {
-                        psi.ArgumentList.Add("/silent");
+                        psi.Arguments = string.IsNullOrEmpty(psi.Arguments) ? "/silent" : psi.Arguments + " /silent";
                     }
                     psi.Verb = "runAs";
 
