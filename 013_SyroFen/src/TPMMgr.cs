@@ -60,7 +60,7 @@ public class TPMMgr
         }
 
         // A null EKCert or SRKPub is only logged; IsValid still becomes true, and CheckIntegrity
-        // then passes these nulls to Convert.ToBase64String.
+        // then reports the missing key as an error.
         if (_Info.EKCert == null)
         {
             Log.Write("Error: EKCert is null.");
@@ -77,12 +77,16 @@ public class TPMMgr
     }
 
     /// <summary>
-    /// Returns null on success or a database error string. Expects Init to have succeeded, because
-    /// it reads _DB and the captured keys.
+    /// Returns null on success or an error string. Expects Init to have succeeded, because it
+    /// reads _DB and the captured keys.
     /// </summary>
     public static string? CheckIntegrity()
     {
         Log.Write("Checking TPM Integrity.");
+        if (_EKPub == null || _SRKPub == null)
+        {
+            return "TPM EKCert or SRKPub is null.";
+        }
         // Stored values are compared as Base64 strings, so both sides must be encoded the same way
         // as when they were written.
         var encodedEK = Convert.ToBase64String(_EKPub);
