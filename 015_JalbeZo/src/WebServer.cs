@@ -235,11 +235,12 @@ namespace JalbeZo
 		/// <param name="allowedOrigins"></param>
 		protected void StartServer(short[] ports, string[] allowedOrigins, ServerType serverType, string coreAppInstanceId)
 		{
-			// Only logs; the chosen server type is not changed here, and isFemto is passed as
-			// false for every port.
+			// On ARM64 the chosen server type is switched to Femto, and isFemto follows the
+			// chosen server type for every port.
 			if (RuntimeInformation.ProcessArchitecture == Architecture.Arm64)
 			{
 				Log.Write($"JalbeZo::StartServer ARM64 defaulting to Femto since Actix not supported.");
+				serverType = ServerType.Femto;
 			}
 
 			IntPtr serverHandle = IntPtr.Zero;
@@ -251,7 +252,7 @@ namespace JalbeZo
 					port: port,
 					allowedOrigins: allowedOrigins,
 					numAllowedOrigin: (UIntPtr)allowedOrigins.Length,
-					isFemto: false,
+					isFemto: serverType == ServerType.Femto,
 					appInstanceId: coreAppInstanceId,
 					requestHandler: _requestHandler,
 					requestState: (IntPtr)0,
