@@ -288,13 +288,12 @@ namespace QuavaLin
             {
                 try
                 {
-                    if (imageBytes != null)
+                    // load up bitmap
+                    System.Windows.Media.Imaging.BitmapImage bitmap = imageBytes != null ? LoadBitmapFromBytes(imageBytes) : null;
+                    if (bitmap != null)
                     {
                         // save downloaded bytes in database
                         WriteToDatabase(credImage.Url, imageBytes);
-
-                        // load up bitmap
-                        System.Windows.Media.Imaging.BitmapImage bitmap = LoadBitmapFromBytes(imageBytes);
 
                         credImage.OnNotify(bitmap);
                     }
@@ -316,11 +315,10 @@ namespace QuavaLin
                 {
                     Log.Write(LogMode.Debug, "Exception while updating passkey image. " + ex.Message);
                 }
+                // The entry is removed under the same lock as notifying, so no later request can
+                // join a download whose notification has already fired.
+                RemoveDownloadingEntry(credImage);
             }
-
-            // The entry is removed only after notifying, so late joiners during the callback still
-            // share this download.
-            RemoveDownloadingEntry(credImage);
         }
 
         private void RemoveDownloadingEntry(CredentialImage credImage)
