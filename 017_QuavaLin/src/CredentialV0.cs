@@ -248,8 +248,26 @@ namespace QuavaLin
 
         public override int GetHashCode()
         {
-            // Arrays hash by reference here while Equals compares their contents.
-            return (ID, TenantDisplayName, Handle, KeyHandle, Created, LogoURL, LoginUri, RootFingerprint, DeviceCredentialID, State, ImageLight, ImageDark, Chain, SSIDs, IdentityID, IdentityDisplayName, IdentityUserName, IdentityEmailAddress, IdentityExternalID).GetHashCode();
+            // Arrays hash by their contents, matching how Equals compares them.
+            return (ID, TenantDisplayName, Handle, KeyHandle, Created, LogoURL, LoginUri, RootFingerprint, DeviceCredentialID, State, ImageLight, ImageDark, GetArrayHashCode(Chain), GetArrayHashCode(SSIDs), IdentityID, IdentityDisplayName, IdentityUserName, IdentityEmailAddress, IdentityExternalID).GetHashCode();
+        }
+
+        private static int GetArrayHashCode<T>(T[] a)
+        {
+            if (a == null)
+            {
+                return 0;
+            }
+
+            unchecked
+            {
+                int hash = 17;
+                foreach (T item in a)
+                {
+                    hash = hash * 31 + EqualityComparer<T>.Default.GetHashCode(item);
+                }
+                return hash;
+            }
         }
 
         public static bool operator ==(CredentialV0 lhs, CredentialV0 rhs)
