@@ -45,8 +45,11 @@ namespace App.Behaviors
 
             public override Unit Invoke(Adorner adorner)
             {
-                // Removes one adorner from the layer captured when this function was created.
-                adornerLayer.Remove(adorner);
+                // Removes one focus marker from the layer captured when this function was created.
+                if (adorner is FocusAdorner)
+                {
+                    adornerLayer.Remove(adorner);
+                }
                 // Unit is represented as null, so every FSharpFunc<_, Unit> here returns null.
                 return null;
             }
@@ -106,8 +109,8 @@ namespace App.Behaviors
                     }
                 }
                 // This is reached when focus is lost, and also when focus arrived from a
-                // non-keyboard device. Either way, every adorner on this element in the layer is
-                // removed, not only FocusAdorner instances.
+                // non-keyboard device. Either way, only FocusAdorner instances on this element in
+                // the layer are removed.
                 Adorner[] adornerArray = adornerLayer.GetAdorners(elem);
                 // GetAdorners returns null, not an empty array, when the element has no adorners.
                 // That null maps to None so nothing is iterated.
