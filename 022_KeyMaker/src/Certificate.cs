@@ -43,8 +43,8 @@ namespace KeyMaker
 
         public static string? CreateCertificate(string handle)
         {
-            // This key exists only in memory; the certificate carries it, and the store keeps the
-            // pair after Add.
+            // This key starts in memory; the certificate is reloaded with a persisted key set, so
+            // the store keeps a usable pair after Add.
             ECDsa tempKey = ECDsa.Create();
             tempKey.KeySize = 256;
 
@@ -63,8 +63,9 @@ namespace KeyMaker
             };
             // Starting two seconds in the past keeps the certificate valid for a check made right
             // after issue, even with small clock differences.
-            X509Certificate2 c = certReq.CreateSelfSigned(DateTimeOffset.UtcNow.AddSeconds(-2),
-                                            DateTimeOffset.UtcNow.AddYears(15));
+            X509Certificate2 c = X509CertificateLoader.LoadPkcs12(certReq.CreateSelfSigned(DateTimeOffset.UtcNow.AddSeconds(-2),
+                                            DateTimeOffset.UtcNow.AddYears(15)).Export(X509ContentType.Pfx),
+                                     null, X509KeyStorageFlags.PersistKeySet | X509KeyStorageFlags.UserKeySet);
 
             // The handle becomes the friendly name, which is how the certificate can be found
             // again in the store.
