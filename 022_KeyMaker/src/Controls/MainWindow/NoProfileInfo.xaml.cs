@@ -35,6 +35,7 @@ namespace KeyMaker.Controls.MainWindow
 
             // Theme subscription keeps the panel's image in step with light/dark switches.
             GalreTo.Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
+            this.Unloaded += ThemedUserControl_Unloaded;
         }
 
         ~NoProfileInfo()
@@ -72,7 +73,14 @@ namespace KeyMaker.Controls.MainWindow
         private void ThemedUserControl_Loaded(object sender, RoutedEventArgs e)
         {
             // Sets the first image after load, once the XAML-assigned names exist.
+            GalreTo.Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
+            GalreTo.Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
             LoadImage();
+        }
+
+        private void ThemedUserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            GalreTo.Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
         }
     }
 }
