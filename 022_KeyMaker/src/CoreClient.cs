@@ -142,8 +142,8 @@ namespace KeyMaker
             var performanceEvent = PerformanceAuth.startAuthSpan(nameof(CreateCredentialV2));
             try
             {
-                // tenantId is passed for both leading identity fields, and realmID is not used.
-                CoreMsg.CreateCredentialV2 cred = new(type, tenantId, tenantId, FallbackProfileImage, upn, userDisplayName, userId, deviceId, null, null, null, null, null, null);
+                // tenantId and realmID are passed as the two leading identity fields.
+                CoreMsg.CreateCredentialV2 cred = new(type, tenantId, realmID, FallbackProfileImage, upn, userDisplayName, userId, deviceId, null, null, null, null, null, null);
                 Log.Write($"{nameof(CoreClient)}:{nameof(CreateCredentialV2)} Started");
 
                 // Task.Run moves the await off any captured synchronization context before
@@ -1219,11 +1219,10 @@ namespace KeyMaker
                             }
 
                             Log.Write($"CoreClient:HandleURL Policy Outcome decision: {policyOutcome.decision} reason: {reasonString}");
-                            // Every decision other than Allow, including Report and Failopen,
-                            // reaches this branch and replaces the success result with an error.
-                            // Only Deny and Canceled also set a toast, and every other decision
-                            // keeps the tag "UnknownError".
-                            if (policyOutcome.decision != (HostMsg.PolicyDecision.Allow))
+                            // Allow, Report and Failopen keep the success result. Every other
+                            // decision replaces it with an error; only Deny and Canceled also set
+                            // a toast, and Error keeps the tag "UnknownError".
+                            if (!(policyOutcome.decision.IsAllow || policyOutcome.decision.IsReport || policyOutcome.decision.IsFailopen))
                             {
                                 // Log this as an error
                                 string errorTag = "UnknownError";
