@@ -50,7 +50,7 @@ namespace KeyMaker
         {
             if (e.Cancelled)
             {
-                // A cancellation from the button or from closing reports false to the caller.
+                // A cancellation from the button reports false to the caller.
                 DialogResult = false;
 
                 return;
@@ -97,6 +97,7 @@ namespace KeyMaker
         private void Window_Closed(object sender, EventArgs e)
         {
             // Closing the window by any route cancels a transfer that is still running.
+            _WebClient.DownloadFileCompleted -= DownloadComplete;
             CancelDownload();
         }
 
