@@ -346,7 +346,11 @@ namespace KeyMaker
                     string guid = "";
 
                     // Select User Or Machine Mode Notification Icon Guid
-                    if (App.Globals.InstallMode == TelleNex.InstallMode.UserMode)
+                    if (!useGuid)
+                    {
+                        // Channels other than staging and production use no GUID
+                    }
+                    else if (App.Globals.InstallMode == TelleNex.InstallMode.UserMode)
                     {
                         guid = EndPointVars.EndPointVars.GetValue("ZEROENV_WINDOWS_USER_NOTIFY_ICON");
                     }
