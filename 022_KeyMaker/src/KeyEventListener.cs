@@ -23,6 +23,7 @@ namespace KeyMaker
         static ConcurrentDictionary<string, int> _commitErrorsPerFingerprint;
         private const int _toastDelayInMillisecoonds = 1000;
         private const int _taskWaitMilliseconds = 250;
+        private static readonly object _countLock = new object();
         #endregion
         #region Interface
 
@@ -84,6 +85,8 @@ namespace KeyMaker
                     if (responseData.ToString().Contains("Err"))
                     {
                         // It is an error of some kind so send it.
+                        lock (_countLock)
+                        {
                         int commitErrorCount = GetCommitErrorCount(fingerprint);
                         // The first result in a burst schedules the toast 1000 ms later; results
                         // arriving in that window only raise the count, so the toast reports the
@@ -92,18 +95,22 @@ namespace KeyMaker
                         {
                             Task.Delay(_toastDelayInMillisecoonds).ContinueWith(_ => SendErrorToast(fingerprint));
                         }
-                        // The read and the write here are separate steps rather than one atomic
-                        // update on the dictionary.
+                        // The read and the write here are separate steps, so they are done
+                        // together under _countLock.
                         _commitErrorsPerFingerprint[fingerprint] = ++commitErrorCount;
+                        }
                     }
                     else
                     {
+                        lock (_countLock)
+                        {
                         int commitCount = GetCommitCount(fingerprint);
                         if (commitCount == 0)
                         {
                             Task.Delay(_toastDelayInMillisecoonds).ContinueWith(_ => SendSuccessToast(fingerprint));
                         }
                         _commitsPerFingerprint[fingerprint] = ++commitCount;
+                        }
                        
                     }
                 }
@@ -137,7 +144,13 @@ namespace KeyMaker
         }
         static void SendSuccessToast(string fingerprint)
         {
-            int commitCount = GetCommitCount(fingerprint);
+            int commitCount;
+            lock (_countLock)
+            {
+                commitCount = GetCommitCount(fingerprint);
+                // Resetting to 0 lets the next result start a new burst and schedule its own toast.
+                _commitsPerFingerprint[fingerprint] = 0;
+            }
             string message;
             var key = GPGKeys.FindKey(fingerprint);
             if (key != null)
@@ -150,12 +163,15 @@ namespace KeyMaker
                 message = string.Format(Localization.pgpKeysLabelCommitFingerprintSigned, fingerprint);
             }
             NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewInfo(message)));
-            // Resetting to 0 lets the next result start a new burst and schedule its own toast.
-            _commitsPerFingerprint[fingerprint] = 0;
         }
         static void SendErrorToast(string fingerprint)
         {
-            int commitErrorCount = GetCommitErrorCount(fingerprint);
+            int commitErrorCount;
+            lock (_countLock)
+            {
+                commitErrorCount = GetCommitErrorCount(fingerprint);
+                _commitErrorsPerFingerprint[fingerprint] = 0;
+            }
             // The commits label is built from the count so that singular and plural wording stays
             // with the localization.
             string commitsLabel = Localization.pgpKeysLabelCommits.Invoke(commitErrorCount);
@@ -171,7 +187,6 @@ namespace KeyMaker
                 message = string.Format(Localization.pgpKeysLabelCommitFingerprintError, commitsLabel, fingerprint);
             }
             NetMap.toastIStore.Send(ToastAction.NewShowToast(EltaRio.Notifications.Toast.NewError(message)));
-            _commitErrorsPerFingerprint[fingerprint] = 0;
         }
         private const string signWithPgpKeyRequest = "SignWithPgpKey";
         #endregion
