@@ -745,7 +745,7 @@ namespace KeyMaker
 			else if (result.ResultType == ResultType.Success)
 			{
 				var credentialInfo = result.CredentialInfo;
-				var newCredName = App.CurrentApplication.GetCredentialName(credentialInfo.ID);
+				var newCredName = credentialInfo != null ? App.CurrentApplication.GetCredentialName(credentialInfo.ID) : null;
 				// The popup flag is set only for registrations, and cleared for any other URL type
 				// that succeeds.
 				App.IsRegistrationPopupNeeded = 
@@ -755,10 +755,9 @@ namespace KeyMaker
 					result.URLType == HandleURLType.Refresh
 					)
 				{
-					Log.Write("MainWindow:HandleURLRegistration Registered Credential with ID: " + credentialInfo.ID + ", Name: " + newCredName);
+					Log.Write("MainWindow:HandleURLRegistration Registered Credential with ID: " + credentialInfo?.ID + ", Name: " + newCredName);
 					NetMap.mainWindowIStore.Send(MainWindowAction.NavigateHome);
-					// credentialInfo.ID was already read above, so a null value fails before this
-					// test is reached.
+					// A credential is only selected when credential info was returned.
 					if (credentialInfo != null)
 					{
 						NetMap.credentialsIStore.Send(CredentialsAction.NewSelectCredential(credentialInfo.ID.ToOption()));
