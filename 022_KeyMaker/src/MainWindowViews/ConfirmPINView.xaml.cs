@@ -141,9 +141,9 @@ namespace KeyMaker.MainWindowViews
 
         private void Next_Clicked(object sender, RoutedEventArgs e)
         {
-            // Next is rechecked on every click and Enter; an invalid PIN only beeps and sends no
-            // action.
-            if (!PinValid())
+            // Next is rechecked on every click and Enter; an invalid or unmatched PIN only beeps
+            // and sends no action.
+            if (!PinValid() || _State == null || !_State.IsSuccess || !CompareSecureStrings(PIN.SecurePassword, _State.Success))
             {
                 SystemSounds.Beep.Play();
                 return;
