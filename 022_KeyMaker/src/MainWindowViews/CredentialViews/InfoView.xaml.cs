@@ -63,6 +63,7 @@ namespace KeyMaker.MainWindowViews.CredentialViews
         /// </summary>
         private IEnumerable<InfoItem> GetExtensionsDetails()
         {
+            _EnrollStatus = EnrollmentStatus.Undefined;
             var extensionsState = NetMap.credentialsIStore.State;
             if (OptionExtensions.Exists(extensionsState) && OptionExtensions.Exists(extensionsState.Value.Selected) &&
                 OptionExtensions.TryGetValue(extensionsState.Value.Selected.Value.Enrollment, out EnrollmentStatus status))
@@ -75,7 +76,7 @@ namespace KeyMaker.MainWindowViews.CredentialViews
                 }
 
                 // Stored only for a defined status; an undefined or absent status leaves the
-                // previous value in place.
+                // value reset to Undefined above.
                 _EnrollStatus = status;
 
                 if (status == EnrollmentStatus.NotEnrolled)
@@ -114,8 +115,8 @@ namespace KeyMaker.MainWindowViews.CredentialViews
             var deviceInfo = ClientInfo.GetDeviceInfo(EndPointVars.ProductVersion, EndPointVars.KeyMakerRegistry);
 
             var deviceDetails = deviceInfo?.GetInfo().ToArray() ?? Array.Empty<InfoItem>();
-            // OsVersion is read without a null check, unlike deviceInfo?.GetInfo() above.
-            int winMajor = deviceInfo.OsVersion.Major.Value;
+            // Without device info there are no rows, so the major version is unused then.
+            int winMajor = deviceInfo?.OsVersion.Major.Value ?? 0;
             // Windows 11 still reports major version 10; builds from 22000 up are shown as 11. For
             // example, 10 with build 22631 becomes "Windows 11", while build 19045 stays "Windows
             // 10". A build that does not parse keeps 10.
