@@ -286,6 +286,7 @@ namespace KeyMaker.MainWindowViews {
                 parentWindow.PropertyChanging -= ParentPropertyChanging;
                 parentWindow.PropertyChanged -= ParentPropertyChanged;
             }
+            DetachEvents();
             if (Mode == ViewMode.Export)
             {
                 NetMap.exportCredentialIStore.Send(ExportCredentialAction.CancelExport);
