@@ -38,9 +38,10 @@ namespace KeyMaker.MainWindowViews
         }
 
         /// <summary>
-        /// Maps a digit to its column. Digits 0-4 fill columns 4 down to 0, and digits 5-9 fill
-        /// columns 9 down to 5, so digit 0 sits in column 4 and digit 9 in column 5, side by side
-        /// in the middle. Returns false for anything outside 0-9.
+        /// Maps a digit to its control. The XAML puts digits 4 down to 0 (left little finger to
+        /// left thumb) in columns 0-4 and digits 5-9 (right thumb to right little finger) in
+        /// columns 5-9, so the thumbs 0 and 5 sit side by side in the middle. Returns false for
+        /// anything outside 0-9.
         /// </summary>
         private bool TryGetDigitControl(int digit, out ContentControl control)
         {
@@ -51,11 +52,11 @@ namespace KeyMaker.MainWindowViews
                 2 => Fingerprint2State,
                 3 => Fingerprint3State,
                 4 => Fingerprint4State,
-                5 => Fingerprint9State,
-                6 => Fingerprint8State,
+                5 => Fingerprint5State,
+                6 => Fingerprint6State,
                 7 => Fingerprint7State,
-                8 => Fingerprint6State,
-                9 => Fingerprint5State,
+                8 => Fingerprint8State,
+                9 => Fingerprint9State,
                 _ => null
             };
             return control != null;
