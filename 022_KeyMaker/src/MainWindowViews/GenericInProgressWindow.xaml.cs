@@ -6,7 +6,9 @@ using ALLATIA.WinApp.UIUtilities;
 using KmLocalization;
 using JalriTro;
 using Microsoft.FSharp.Core;
+using System;
 using System.Diagnostics;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -134,7 +136,16 @@ namespace KeyMaker.MainWindowViews
 
                 // Runs on a thread-pool thread, so the action must not touch UI objects. A null
                 // action gives a null result, and the minimum display time still applies.
-                object? result = onAction?.Invoke();
+                object? result = null;
+                Exception? error = null;
+                try
+                {
+                    result = onAction?.Invoke();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
 
                 stopwatch.Stop();
 
@@ -157,9 +168,17 @@ namespace KeyMaker.MainWindowViews
                     Owner.Focus();
                     Owner.Activate();
 
-                    onCompleted?.Invoke(result);
+                    if (error == null)
+                    {
+                        onCompleted?.Invoke(result);
+                    }
                     Close();
                 });
+
+                if (error != null)
+                {
+                    ExceptionDispatchInfo.Capture(error).Throw();
+                }
             });
         }
 
