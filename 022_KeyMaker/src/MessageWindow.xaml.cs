@@ -187,8 +187,13 @@ namespace KeyMaker
                 // Get the rectangle object that represents the Working Area for the Current Screen
                 System.Drawing.Rectangle workingRectangle = CurrentScreen().WorkingArea;
 
-                x = (workingRectangle.Right + workingRectangle.Left) / 2;  // X center
-                y = (workingRectangle.Bottom + workingRectangle.Top) / 2;  // Y center
+                // The working area is in device pixels; convert its centre to WPF units.
+                System.Windows.Point center = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(
+                    new System.Windows.Point((workingRectangle.Right + workingRectangle.Left) / 2.0,
+                                             (workingRectangle.Bottom + workingRectangle.Top) / 2.0));
+
+                x = (int)center.X;  // X center
+                y = (int)center.Y;  // Y center
             }
             // Shifts from the centre to the top-left corner using this window's measured size.
             x = (int)(x - (this.ActualWidth / 2));
