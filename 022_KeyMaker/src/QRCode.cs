@@ -45,7 +45,10 @@ namespace KeyMaker
 
 
                 OpenCvSharp.Mat unblurCommand = new Mat();
-                Cv2.PyrMeanShiftFiltering(bwCommand, unblurCommand, 100, 30);
+                OpenCvSharp.Mat bwColorCommand = new Mat();
+                Cv2.CvtColor(bwCommand, bwColorCommand, ColorConversionCodes.GRAY2BGR);
+                Cv2.PyrMeanShiftFiltering(bwColorCommand, unblurCommand, 100, 30);
+                Cv2.CvtColor(unblurCommand, unblurCommand, ColorConversionCodes.BGR2GRAY);
 
 
                 OpenCvSharp.Mat blurCommand = new Mat();
