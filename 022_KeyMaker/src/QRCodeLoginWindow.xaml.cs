@@ -115,9 +115,8 @@ namespace KeyMaker
 				return;
 			}
 
-			// The success flag is not passed on; true is always sent whether the user scanned or
-			// cancelled.
-			if (!LayeredAuth.CloseQRCodeWindow(true))
+			// Only a cancel counts as closed by the user, so a scan sends no cancel reply.
+			if (!LayeredAuth.CloseQRCodeWindow(!success))
 				Close();
 		}
 
