@@ -63,6 +63,7 @@ namespace KeyMaker
             _timeOutTimer = new Timer(_timeOutMsec);
             _timeOutTimer.Elapsed += TimerElapsed;
             _timeOutTimer.Start();
+            Closed += (s, args) => _timeOutTimer.Stop();
         }
 
         //-------------------------------------------------------------------------
