@@ -233,13 +233,13 @@ namespace KeyMaker
 				ProcessStartInfo startInfo = new ProcessStartInfo(commandLine);
 				if (!string.IsNullOrEmpty(commandArgs))
 				{
-					// The whole argument string is added as a single ArgumentList entry, so it
-					// reaches the installer as one quoted argument, not split on spaces.
-					startInfo.ArgumentList.Add(commandArgs);
+					// The whole argument string is passed as the command-line arguments, so the
+					// installer receives each space-separated switch separately.
+					startInfo.Arguments = commandArgs;
 				}
 				if (_isAutomatic)
 				{
-					startInfo.ArgumentList.Add("/silent");
+					startInfo.Arguments = string.IsNullOrEmpty(startInfo.Arguments) ? "/silent" : startInfo.Arguments + " /silent";
 				}
 
 				var process = Process.Start(startInfo);
