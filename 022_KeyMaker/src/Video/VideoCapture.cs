@@ -74,6 +74,10 @@ namespace KeyMaker.Video {
             // The fields are published together under the lock so that StopAsync and the capture
             // loop never see half-initialised state.
             lock (this._LockObject) {
+                if (started && this._IsDisposed) {
+                    device!.Dispose();
+                    device = null;
+                    started = false; }
                 if (started) {
                     this._CaptureCompletionSource = new TaskCompletionSource();
                     this._CancellationTokenSource = new CancellationTokenSource();
@@ -129,10 +133,10 @@ namespace KeyMaker.Video {
                 this._MatImage = null;
                 this._VideoCapture!.Dispose();
                 this._VideoCapture = null;
-                // A loop that ends while a new start is still pending reports Unavailable; every
-                // other ending reports Paused.
-                this.Status = this.Status == VideoCaptureStatus.Pending ? VideoCaptureStatus.Unavailable :
-                    VideoCaptureStatus.Paused;
+                // A loop that ends while a new start is still pending leaves the status Pending;
+                // every other ending reports Paused.
+                if (this.Status != VideoCaptureStatus.Pending) {
+                    this.Status = VideoCaptureStatus.Paused; }
                 this._CancellationTokenSource?.Dispose();
                 this._CancellationTokenSource = null;
                 // Completing last lets a waiting StopAsync or StartAsync continue only after every
