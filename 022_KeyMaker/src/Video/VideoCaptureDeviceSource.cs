@@ -61,17 +61,24 @@ namespace KeyMaker.Video {
                 await task;
                 return; }
             // Enumerating devices is slow COM work, so it runs off the UI thread.
-            var operation = await Task.Run(() => {
-                var devices = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
-                var deviceNames = devices.Select(x => x.Name).ToList();
-                return (Devices: devices, DeviceNames: deviceNames); });
-            var newDevices = operation.Devices;
-            var newDeviceNames = operation.DeviceNames;
+            IReadOnlyList<DsDevice> newDevices;
+            IReadOnlyList<string> newDeviceNames;
+            try {
+                var operation = await Task.Run(() => {
+                    var devices = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
+                    var deviceNames = devices.Select(x => x.Name).ToList();
+                    return (Devices: devices, DeviceNames: deviceNames); });
+                newDevices = operation.Devices;
+                newDeviceNames = operation.DeviceNames;
+            } catch (Exception ex) {
+                lock (this._LockObject) {
+                    this._RefreshCompletionSource!.TrySetException(ex);
+                    this._RefreshCompletionSource = null;
+                    this.IsRefreshing = false; }
+                throw; }
             lock (this._LockObject) {
-                // Waiters are released before the selection is updated. SelectedDeviceChanged
+                // Waiters are released after the selection is updated. SelectedDeviceChanged
                 // handlers run synchronously inside this lock.
-                this._RefreshCompletionSource!.TrySetResult();
-                this._RefreshCompletionSource = null;
                 this._Devices = newDevices;
                 this.DeviceNames = newDeviceNames;
                 // The selection falls back in order: -1 when there are no devices, then the
@@ -82,7 +89,9 @@ namespace KeyMaker.Video {
                     this.SelectedIndex = LastSelectedIndex;
                 } else {
                     this.SelectedIndex = 0; }
-                this.IsRefreshing = false; } }
+                this.IsRefreshing = false;
+                this._RefreshCompletionSource!.TrySetResult();
+                this._RefreshCompletionSource = null; } }
 
         /// <summary>
         /// Completes at once when no refresh is in progress.
