@@ -75,10 +75,9 @@ namespace JalriTro
                 }
                 
             }
-            // The incoming state is returned unchanged, which may be None. In that case the error
-            // result dispatched next reaches ReducePublishAction with no state, and its Value read
-            // throws.
-            return  new Tuple<Microsoft.FSharp.Core.FSharpOption<DLAzurePublishState>, Microsoft.FSharp.Collections.FSharpList<DaldaBex.Effect.Effect<DLAzurePublishAction>>> (state, 
+            // As with a missing token, the state is set to Some so that the error result
+            // dispatched next reaches ReducePublishAction with a state, which resets it to None.
+            return  new Tuple<Microsoft.FSharp.Core.FSharpOption<DLAzurePublishState>, Microsoft.FSharp.Collections.FSharpList<DaldaBex.Effect.Effect<DLAzurePublishAction>>> (Microsoft.FSharp.Core.FSharpOption<DLAzurePublishState>.Some(new DLAzurePublishState(user, cert, "")), 
                 Microsoft.FSharp.Collections.FSharpList<DaldaBex.Effect.Effect<DLAzurePublishAction>>.Cons(Environment.Current.log.Invoke("DL Enrollment: User is not Hybrid or Azure AD joined").map<DLAzurePublishAction>(UnsupportedJoinLogMapper.UnsupportedJoinLogMapperInstance), 
                     Microsoft.FSharp.Collections.FSharpList<DaldaBex.Effect.Effect<DLAzurePublishAction>>.Cons(pureEffect(DLAzurePublishAction.NewPublishAzureCertResult(FSharpResult<Microsoft.FSharp.Core.Unit, string>.NewError(Localization.errorDLAzureADEnroll))),
                         Microsoft.FSharp.Collections.FSharpList<DaldaBex.Effect.Effect<DLAzurePublishAction>>.Empty
