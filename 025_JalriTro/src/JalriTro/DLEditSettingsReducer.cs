@@ -422,11 +422,11 @@ namespace JalriTro
                                 }
                             case DLCaptureFingerprintsAction.Tags.CancelFingerprintsCapture:
                                 {
-                                    DaldaBex.Effect.Effect<DLEditSettingsAction> cancelEffect = DaldaBex.Effect.pureEffect<DLEditSettingsAction>(DLEditSettingsAction.NewCaptureFingerprints(DLCaptureFingerprintsAction.CancelFingerprintsCapture));
+                                    DLEditSettingsState cancelledState = new DLEditSettingsState(state.handle, state.config, null, state.pinVerified, state.pin, state.fingerprintReaderCount, state.fingerprints);
 
                                     DaldaBex.Effect.Effect<DLEditSettingsAction> navigateEffect = DaldaBex.Effect.pureEffect<DLEditSettingsAction>(DLEditSettingsAction.NewNavigate(DLEditSettingsView.DLViewEnrollEdit));
 
-                                    return new ReduceResult(state, EffectList.Cons(cancelEffect, EffectList.Cons(navigateEffect, EffectList.Empty)));
+                                    return new ReduceResult(cancelledState, EffectList.Cons(navigateEffect, EffectList.Empty));
                                 }
                             default:
                                 return new ReduceResult(state, EffectList.Empty);
