@@ -502,12 +502,12 @@ namespace CoreClient
                 cb = new CoreCallback<T>(EmptyDispatchCallback<T>.Instance, null);
             }
 
-            // The span name embeds the full serialized request; when no span is started the same
-            // JSON is written to the debug log instead, so the request is recorded exactly once
+            // The span name carries only the request type name; when no span is started the same
+            // name is written to the debug log instead, so the request is recorded exactly once
             // either way.
-            var perfSpan = PerformanceAuth.startAuthSpan($"coreMsg::{json_request}");
+            var perfSpan = PerformanceAuth.startAuthSpan($"coreMsg::{data.GetType().Name}");
             if (perfSpan is null)
-                BILogging.Log.WriteDebug($"CoreMsg: {json_request}");
+                BILogging.Log.WriteDebug($"CoreMsg: {data.GetType().Name}");
 
             // The call blocks until the core returns; during it the core may call back through cb,
             // which routes each host request to processHostMsgRequest and the caller's delegate.
@@ -548,9 +548,9 @@ namespace CoreClient
                 cb = new CoreCallback<T>(EmptyDispatchUnparsedCallback<T>.Instance, null);
             }
 
-            var perfSpan = PerformanceAuth.startAuthSpan($"CoreMsg::{json_request}");
+            var perfSpan = PerformanceAuth.startAuthSpan($"CoreMsg::{data.GetType().Name}");
             if (perfSpan is null)
-                BILogging.Log.WriteDebug($"CoreMsg: {json_request}");
+                BILogging.Log.WriteDebug($"CoreMsg: {data.GetType().Name}");
             var respJson = KMCDispatch.DispatchRust(json_request, cb);
 
             // As in dispatch, queued events are drained on a started, unawaited async after the
