@@ -14,10 +14,10 @@ public static class Exceptions {
     }
 
     catch (System.Exception e) {
-      // Non-Exception objects thrown from other languages arrive wrapped; unwrapping returns the
-      // thrown value itself as the error.
+      // Non-Exception objects thrown from other languages arrive wrapped; the wrapper, which keeps
+      // the thrown value, is returned as the error.
       if (e is System.Runtime.CompilerServices.RuntimeWrappedException re) {
-        var ex = (System.Exception)re.WrappedException;
+        var ex = re.WrappedException as System.Exception ?? re;
         return Microsoft.FSharp.Core.FSharpResult<T, System.Exception>.NewError(ex);
       }
       else {
