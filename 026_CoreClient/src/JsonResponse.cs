@@ -101,7 +101,7 @@ namespace CoreClient
         public static FSharpResult<HostMsg.DLEnroll, Json.JsonError> parseDLEnroll(JToken json)
         {
             var builder = NewValidBuilder(json);
-            builder = Json.tryRead("request", Parser<string>(Json.parseAs<string>), builder);
+            builder = Json.read("request", Parser<string>(Json.parseAs<string>), builder);
             return Json.toResult(
                 Construct(b => new HostMsg.DLEnroll(
                     Json.retrieve<string>("request", b))),
@@ -123,7 +123,7 @@ namespace CoreClient
         public static FSharpResult<HostMsg.ExportV3Response, Json.JsonError> parseExportV3Response(JToken json)
         {
             var builder = NewValidBuilder(json);
-            builder = Json.read("custom_match_msg", Parser<string>(Json.parseAs<string>), builder);
+            builder = Json.tryRead("custom_match_msg", Parser<string>(Json.parseAs<string>), builder);
             return Json.toResult(
                 Construct(b => new HostMsg.ExportV3Response(
                     Json.tryRetrieve<string>("custom_match_msg", b))),
@@ -317,7 +317,7 @@ namespace CoreClient
         {
             var builder = NewValidBuilder(json);
             builder = Json.read("profile", Parser<HostMsg.CoreCredentialV1>(JsonCredential.parseCoreCredentialV1), builder);
-            builder = Json.read("custom_match_msg", Parser<string>(Json.parseAs<string>), builder);
+            builder = Json.tryRead("custom_match_msg", Parser<string>(Json.parseAs<string>), builder);
             return Json.toResult(
                 Construct(b => new HostMsg.ImportV3Response(
                     Json.retrieve<HostMsg.CoreCredentialV1>("profile", b),
