@@ -8,8 +8,8 @@ internal class CroatProvider : IPluralProvider
     {
         if (n.IsInt())
         {
-            // The cast to int limits this path to values that fit in an int.
-            long v = (int)n;
+            // Only the last two digits matter, so the value is reduced before the cast.
+            long v = (long)(n % 100);
 
             if (v % 10 == 1 && v % 100 != 11)
                 return PluralTypeEnum.ONE;
