@@ -8,8 +8,8 @@ internal class HebrewProvider : IPluralProvider
     {
         if (n.IsInt())
         {
-            // The cast limits this switch to values that fit in an int.
-            switch ((int)n)
+            // The switch compares the decimal value directly, so any integer count is accepted.
+            switch (n)
             {
                 case 1:
                     return PluralTypeEnum.ONE;
