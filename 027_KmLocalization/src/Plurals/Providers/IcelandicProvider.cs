@@ -8,7 +8,7 @@ internal class IcelandicProvider : IPluralProvider
     {
         if (n.IsInt())
         {
-            int v = (int)n;
+            decimal v = n;
 
             // 21 is ONE, 11 is OTHER.
             return v % 10 == 1 && v % 100 != 11
