@@ -11,10 +11,10 @@ internal class MalteseProvider : IPluralProvider
             if (n == 1)
                 return PluralTypeEnum.ONE;
 
-            int v = (int)n;
+            int v = (int)(n % 100);
 
             // Zero falls into FEW along with last two digits 2 to 10, e.g. 105.
-            if (v == 0 || (v % 100).IsBetween(2, 10))
+            if (n == 0 || (v % 100).IsBetween(2, 10))
                 return PluralTypeEnum.FEW;
 
             // 111 is MANY because only the last two digits are compared.
