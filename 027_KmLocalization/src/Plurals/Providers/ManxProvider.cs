@@ -7,8 +7,8 @@ internal class ManxProvider : IPluralProvider
     public PluralTypeEnum ComputePlural(decimal n)
     {
         var i = n.IsInt();
-        // The cast runs before the integer check, so it also runs for fractional input.
-        var v = (int)n;
+        // The value stays a decimal, so fractional and very large input are both handled.
+        var v = n;
 
         if (i)
         {
