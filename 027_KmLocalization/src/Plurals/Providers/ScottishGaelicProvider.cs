@@ -22,8 +22,8 @@ internal class ScottishGaelicProvider : IPluralProvider
                     return PluralTypeEnum.TWO;
 
                 default:
-                    // Covers 0 and 3 to 19 except 11 and 12, plus any negative value.
-                    if (v <= 19)
+                    // Covers 3 to 19 except 11 and 12, plus any negative value; 0 is OTHER.
+                    if (v != 0 && v <= 19)
                         return PluralTypeEnum.FEW;
 
                     break;
