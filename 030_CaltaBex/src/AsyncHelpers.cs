@@ -40,11 +40,15 @@ namespace CaltaBex
           synch.EndMessageLoop();
         }
       }, null);
-      synch.BeginMessageLoop();
-
-      // The old context is restored only when the loop returns normally; if the loop throws, this
-      // thread keeps the exclusive context.
-      SynchronizationContext.SetSynchronizationContext(oldContext);
+      try
+      {
+        synch.BeginMessageLoop();
+      }
+      finally
+      {
+        // The old context is restored whether the loop returns normally or throws.
+        SynchronizationContext.SetSynchronizationContext(oldContext);
+      }
     }
 
     /// <summary>
@@ -123,9 +127,14 @@ namespace CaltaBex
           synch.EndMessageLoop();
         }
       }, null);
-      synch.BeginMessageLoop();
-
-      SynchronizationContext.SetSynchronizationContext(oldContext);
+      try
+      {
+        synch.BeginMessageLoop();
+      }
+      finally
+      {
+        SynchronizationContext.SetSynchronizationContext(oldContext);
+      }
       return ret;
     }
 
