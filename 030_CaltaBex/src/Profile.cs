@@ -216,7 +216,7 @@ namespace CaltaBex
 
         public static bool CompareNotEquals(Profile a, Profile b)
         {
-            return a != b;
+            return !CompareEquals(a, b);
         }
 
         public static bool CompareArray(Profile[] a, Profile[] b)
