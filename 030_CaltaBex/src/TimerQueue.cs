@@ -149,7 +149,7 @@ namespace CaltaBex
                     {
                         // Any gap between now and the earliest due time is the wait; an entry
                         // added later with a sooner time sets the event and shortens it.
-                        Int32 timeout = (Int32)(time.Value - now);
+                        Int32 timeout = (Int32)Math.Min(time.Value - now, (ulong)Int32.MaxValue);
                         i = WaitHandle.WaitAny(events, timeout);
                     }
                 }
@@ -206,6 +206,7 @@ namespace CaltaBex
                 // Only one worker at a time; a second Start returns false.
                 if (_Thread != null)
                     return false;
+                _Stop.Reset();
                 _Thread = new System.Threading.Thread(TheadProc);
                 _Thread.Start(this);
             }
@@ -219,8 +220,7 @@ namespace CaltaBex
             {
                 if (_Thread == null)
                     return;
-                // The stop handle is never reset here, so a worker started after a stop would see
-                // it still set and end at its first wait.
+                // The stop handle stays set until the next Start resets it for a new worker.
                 _Stop.Set();
                 thread = _Thread;
             }
