@@ -789,7 +789,7 @@ namespace SelleTia
         /// <summary>
         /// Runs every query one after another inside a Sentry scope tagged source=device_info, and
         /// logs how long each step takes. Not every step is guarded, so an exception from an
-        /// unguarded query leaves the background run without filling its waiters.
+        /// unguarded query ends the background run early and its waiters keep their placeholders.
         /// </summary>
         private static DeviceInfo GetDeviceInfoThread(string productVersion, string keyMakerRegistry)
         {
@@ -1121,8 +1121,9 @@ namespace SelleTia
         /// <summary>
         /// Lets concurrent callers share one collection run. The first caller to find
         /// _isDeviceInfoRunning at 0 sets it to 1 and starts the background run; later callers only
-        /// enqueue a waiter. When the run ends, every queued waiter gets the same DeviceInfo and
-        /// its handle is signalled. A caller that times out gets back the placeholder DeviceInfo
+        /// enqueue a waiter. When the run ends, every queued waiter gets the same DeviceInfo (or
+        /// keeps its placeholder if the run threw) and its handle is signalled. A caller that
+        /// times out gets back the placeholder DeviceInfo
         /// built in the DeviceInfoData constructor, which holds only Platform, Core and
         /// IsHalEnabled.
         /// </summary>
@@ -1147,7 +1148,16 @@ namespace SelleTia
                     // through the starter's entry in _deviceInfoList like any other waiter's.
                     Task.Run(() =>
                     {
-                        DeviceInfo deviceInfo = GetDeviceInfoThread(productVersion, keyMakerRegistry);
+                        DeviceInfo? deviceInfo = null;
+                        try
+                        {
+                            deviceInfo = GetDeviceInfoThread(productVersion, keyMakerRegistry);
+                        }
+                        catch (Exception e)
+                        {
+                            Log.Write(LogMode.Critical, $"Device Info: GetDeviceInfo Exception: {e.Message}");
+                            SentrySdk.CaptureException(e);
+                        }
 
                         // The task takes the lock before it reads the queue, and the starter
                         // enqueues its entry inside the same lock block that started the task. So
@@ -1159,7 +1169,10 @@ namespace SelleTia
                             // that caller even though the handles are auto-reset.
                             foreach (DeviceInfoData d in _deviceInfoList)
                             {
-                                d.deviceInfo = deviceInfo;
+                                if (deviceInfo != null)
+                                {
+                                    d.deviceInfo = deviceInfo;
+                                }
                                 d.eventWaitHandle.Set();
                             }
 
