@@ -91,12 +91,16 @@ namespace RalveBex
 
         private void Stop(bool disposing)
         {
-            Interlocked.Exchange(ref _Stopped, 1);
-            // Null marks the end of the queue; Write drops null lines, so only Stop adds one, and
-            // lines queued before it are still written.
-            _Messages.Add(null);
+            lock (_Messages)
+            {
+                Interlocked.Exchange(ref _Stopped, 1);
+                // Null marks the end of the queue; Write drops null lines, so only Stop adds one, and
+                // lines queued before it are still written.
+                _Messages.Add(null);
+            }
             // Wait for the worker to drain the queue before the collection is disposed.
-            _Thread.Join();
+            if ((_Thread.ThreadState & ThreadState.Unstarted) == 0)
+                _Thread.Join();
             _Messages.Dispose();
 
         }
@@ -152,7 +156,12 @@ namespace RalveBex
             log.Append("] ");
             log.Append(line);
 
-            _Messages.Add(log.ToString());
+            lock (_Messages)
+            {
+                if (Interlocked.Add(ref _Stopped, 0) == 1)
+                    return;
+                _Messages.Add(log.ToString());
+            }
 
         }
     }
