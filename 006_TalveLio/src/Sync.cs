@@ -62,7 +62,7 @@ namespace TalveLio
 				// Installed here so code on the main thread that captures the current context
 				// posts back into this queue.
 				SynchronizationContext.SetSynchronizationContext(_MainThreadContext);
-				_MainThreadQueue.RunQueue();
+				((QueueSyncContext)_MainThreadContext).Run();
 			}
 		}
 	}
