@@ -98,5 +98,20 @@ namespace Security.Tests.BIDB
             db.DeleteRepositoryInfo("r1");
             Assert.Empty(db.ReadRepositoryInfos().Success);
         }
+
+        [Fact]
+        public void KeyDatabaseWithoutItsSchemaRowOpensAgain()
+        {
+            var path = Path.Combine(_dir, "SecureStore.db");
+            using (var db = new KeyDatabase())
+            {
+                Assert.True(db.Open(path).IsSuccess);
+                // As after an initialization that stopped before the schema row was written.
+                Assert.True(db.DeleteMetaValue("schema").IsSuccess);
+            }
+            using var reopened = new KeyDatabase();
+            Assert.True(reopened.Open(path).IsSuccess);
+            Assert.Equal("1", reopened.QueryMetaValue("schema").Success);
+        }
     }
 }
