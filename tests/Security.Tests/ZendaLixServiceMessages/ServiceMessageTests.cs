@@ -22,5 +22,14 @@ namespace Security.Tests.ZendaLixServiceMessages
             Assert.Null(VerifyPIN.FromJSON("{not json"));
             Assert.Null(VerifyPINResponse.FromJSON(null));
         }
+
+        [Fact]
+        public void GestureWithoutAStateReadsAsNoState()
+        {
+            var input = BiometricGestureInput.FromJSON("{\"SID\":\"S-1-5-21-1\",\"UserPIN\":\"123456\"}");
+
+            Assert.Equal("S-1-5-21-1", input.SID);
+            Assert.Null(input.VerificationState);
+        }
     }
 }
