@@ -21,5 +21,22 @@ namespace Security.Tests.CaltaBex
             Assert.Equal(-2, AsyncHelpers.RunSync(() => Task.FromException<int>(expired), -2, 1000));
             Assert.True(AsyncHelpers.IsPINExpired);
         }
+
+        [Fact]
+        public void RunSyncPutsBackTheCallersContextWhenTheTaskThrows()
+        {
+            var before = SynchronizationContext.Current;
+            try
+            {
+                Assert.Throws<AggregateException>(() => AsyncHelpers.RunSync(() => Task.FromException(new InvalidOperationException())));
+                Assert.Same(before, SynchronizationContext.Current);
+                Assert.Throws<AggregateException>(() => AsyncHelpers.RunSync(() => Task.FromException<int>(new InvalidOperationException())));
+                Assert.Same(before, SynchronizationContext.Current);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(before);
+            }
+        }
     }
 }
