@@ -31,5 +31,48 @@ namespace Security.Tests.CaltaBex
                 queue.Stop(true);
             }
         }
+
+        [Fact]
+        public void ItemFiresAfterAStopAndAStart()
+        {
+            var fired = new BlockingCollection<string>();
+            var queue = new TimerQueue<string>();
+            Assert.True(queue.Start());
+            queue.Stop(true);
+            Assert.True(queue.Start());
+            try
+            {
+                queue.Add(10, "after restart", (id, obj) => fired.Add(obj));
+                Assert.True(fired.TryTake(out var obj, 5000), "nothing fired after the restart");
+                Assert.Equal("after restart", obj);
+            }
+            finally
+            {
+                queue.Stop(true);
+            }
+        }
+
+        [Fact]
+        public void ItemFiresWhileAnotherWaitsLongerThanInt32MaxValue()
+        {
+            var fired = new BlockingCollection<string>();
+            var queue = new TimerQueue<string>();
+            TimerQueueDelegate<string> proc = (id, obj) => fired.Add(obj);
+            queue.Add(uint.MaxValue, "far", proc);
+            queue.Add(10, "first", proc);
+            Assert.True(queue.Start());
+            try
+            {
+                Assert.True(fired.TryTake(out var first, 5000));
+                Assert.Equal("first", first);
+                queue.Add(10, "second", proc);
+                Assert.True(fired.TryTake(out var second, 5000), "the worker stopped");
+                Assert.Equal("second", second);
+            }
+            finally
+            {
+                queue.Stop(true);
+            }
+        }
     }
 }
