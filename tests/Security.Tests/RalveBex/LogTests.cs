@@ -21,5 +21,11 @@ namespace Security.Tests.RalveBex
                 global::RalveBex.Log.Shutdown();
             }
         }
+
+        [Fact]
+        public void LoggerNeverStartedCanBeDisposed()
+        {
+            new global::RalveBex.Logger(line => { }).Dispose();
+        }
     }
 }
