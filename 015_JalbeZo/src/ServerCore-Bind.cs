@@ -145,7 +145,7 @@ namespace JalbeZo
 				}
 
 				// Note dispose immediately sets the local value to zero before resolving here.
-				bool foundServerToStop = Bindings.kmc_web_stop_server(handle, false) == ResultValue.Ok;
+				bool foundServerToStop = Bindings.kmc_web_stop_server(handle, ServerType == ServerType.Femto) == ResultValue.Ok;
 				// Zeroing the handle after one stop makes later calls, including ReleaseHandle,
 				// return true without calling native stop again.
 				handle = IntPtr.Zero;
