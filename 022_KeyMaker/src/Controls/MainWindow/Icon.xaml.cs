@@ -64,6 +64,7 @@ namespace KeyMaker.Controls.MainWindow
 
             // Catch theme changed event notifier
             Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
+            this.Unloaded += ThemedUserControl_Unloaded;
         }
 
         ~Icon()
@@ -132,8 +133,15 @@ namespace KeyMaker.Controls.MainWindow
 
         private void ThemedUserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
+            Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
             // Update image
             LoadImage();
+        }
+
+        private void ThemedUserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
         }
 
         #endregion

@@ -36,6 +36,7 @@ namespace KeyMaker.Controls.MainWindow
             this.DataContext = this;
 
             GalreTo.Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
+            this.Unloaded += ThemedUserControl_Unloaded;
         }
 
         ~IconButton()
@@ -73,8 +74,15 @@ namespace KeyMaker.Controls.MainWindow
 
         private void ThemedUserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            GalreTo.Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
+            GalreTo.Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
             // Sets the icon once loaded, after XAML has assigned the image names.
             LoadImage();
+        }
+
+        private void ThemedUserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            GalreTo.Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
         }
     }
 }

@@ -69,9 +69,10 @@ namespace KeyMaker.Controls.MainWindow
             DataContext = this;
 
             // Theme.Current lives for the application, so its event holds a reference to this
-            // control and keeps it reachable; the finalizer's removal cannot run while that
-            // subscription stands.
+            // control and keeps it reachable until Unloaded removes the subscription; Loaded adds
+            // it back.
             Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
+            this.Unloaded += ThemedUserControl_Unloaded;
         }
 
         ~IconTextButton()
@@ -124,8 +125,15 @@ namespace KeyMaker.Controls.MainWindow
         /// </summary>
         private void ThemedUserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
+            Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
             // Update button image
             LoadImage();
+        }
+
+        private void ThemedUserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
         }
 
         #endregion

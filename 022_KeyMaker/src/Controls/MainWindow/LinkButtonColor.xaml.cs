@@ -69,8 +69,9 @@ namespace KeyMaker.Controls.MainWindow
             DataContext = this;
 
             // Subscribes to the application-wide theme, which then holds a reference to this
-            // control.
+            // control until Unloaded removes the subscription; Loaded adds it back.
             Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
+            this.Unloaded += ThemedUserControl_Unloaded;
         }
 
         ~LinkButtonColor()
@@ -93,7 +94,13 @@ namespace KeyMaker.Controls.MainWindow
 
         private void ThemedUserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // Left blank, no code needed
+            Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
+            Theme.Current.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
+        }
+
+        private void ThemedUserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Theme.Current.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
         }
 
         #endregion
