@@ -8,7 +8,7 @@ internal class ScottishGaelicProvider : IPluralProvider
     {
         if (n.IsInt())
         {
-            int v = (int)n;
+            decimal v = n;
 
             // 11 and 12 share the forms of 1 and 2.
             switch (v)

@@ -4,8 +4,8 @@ internal class TachelhitProvider : IPluralProvider
 {
     public PluralTypeEnum ComputePlural(decimal n)
     {
-        // The int cast truncates, so every value from 0 up to below 1 is ONE.
-        if ((int)n == 0 || n == 1)
+        // Truncate drops the fraction, so every value from 0 up to below 1 is ONE.
+        if (decimal.Truncate(n) == 0 || n == 1)
             return PluralTypeEnum.ONE;
 
         // Whole numbers up to 10 are FEW.
