@@ -20,6 +20,9 @@ namespace Security.Tests.KmLocalization
         [InlineData("cs", 1.5, PluralTypeEnum.MANY)]
         [InlineData("fr", 1.5, PluralTypeEnum.ONE)]
         [InlineData("xx", 1, PluralTypeEnum.OTHER)]
+        [InlineData("gd", 0, PluralTypeEnum.OTHER)]
+        [InlineData("si", 1.1, PluralTypeEnum.OTHER)]
+        [InlineData("hr", 3000000021, PluralTypeEnum.ONE)]
         public void PluralChooserFollowsTheLanguageRules(string lang, double n, PluralTypeEnum expected)
         {
             Assert.Equal(expected, PluralHelper.GetPluralChooser(lang).ComputePlural((decimal)n));
