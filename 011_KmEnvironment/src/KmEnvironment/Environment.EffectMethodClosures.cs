@@ -10,7 +10,7 @@ using Unit = Microsoft.FSharp.Core.Unit;
 namespace KmEnvironment;
 
 /// <summary>
-/// The closures live names, over the effects Environment.6.cs writes as methods.
+/// The closures live names, over the effects Environment.EffectMethods.cs writes as methods.
 /// </summary>
 public static partial class Environment
 {
