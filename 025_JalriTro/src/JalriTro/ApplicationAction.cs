@@ -5,7 +5,7 @@ namespace JalriTro
 {
     /// <summary>
     /// Every action the app sends. The tag numbers are the ones the switch in
-    /// ApplicationReducer.2.cs dispatches on.
+    /// ApplicationReducer.Dispatch.cs dispatches on.
     /// </summary>
     [Serializable]
     public abstract record ApplicationAction(int Tag) : FRecord
