@@ -988,11 +988,11 @@ public static class Notifications
                     }
 
                     comparer = LanguagePrimitives.GenericComparer;
-                    bool isOpend = _open;
+                    bool isOpen = _open;
                     bool obj5 = obj._open;
                     // A false flag counts as 0 and a true flag as 1, so a closed toast sorts
                     // before an open one. The result is always -1, 0 or 1.
-                    int num5 = (isOpend ? 1 : 0) - (obj5 ? 1 : 0);
+                    int num5 = (isOpen ? 1 : 0) - (obj5 ? 1 : 0);
                     if (num5 < 0)
                     {
                         return num5;
@@ -1101,9 +1101,9 @@ public static class Notifications
                         return num4;
                     }
 
-                    bool isOpend = _open;
+                    bool isOpen = _open;
                     bool obj5 = toast._open;
-                    int num5 = (isOpend ? 1 : 0) - (obj5 ? 1 : 0);
+                    int num5 = (isOpen ? 1 : 0) - (obj5 ? 1 : 0);
                     if (num5 < 0)
                     {
                         return num5;

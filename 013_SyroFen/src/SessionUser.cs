@@ -35,11 +35,11 @@ namespace SyroFen
         /// <summary>
         /// The arguments are stored as given, with no null checks.
         /// </summary>
-        public SessionUser(string providerGuid, string privderName, WTSSession session)
+        public SessionUser(string providerGuid, string providerName, WTSSession session)
         {
             _Session = session;
             _ProviderGUID = providerGuid;
-            _ProviderName = privderName;
+            _ProviderName = providerName;
         }
 
     }

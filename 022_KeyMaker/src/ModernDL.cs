@@ -223,15 +223,15 @@ namespace KeyMaker
 
         public static string FactoryResetKey()
         {
-            // The dictionnary can only have a single key in cached for the time being
-            var keyInDictionnary = NetMap.dl2IStore.State.Keys;
-            if (keyInDictionnary.IsEmpty || keyInDictionnary.Count > 1)
+            // The dictionary can only have a single key in cached for the time being
+            var keyInDictionary = NetMap.dl2IStore.State.Keys;
+            if (keyInDictionary.IsEmpty || keyInDictionary.Count > 1)
             {
-                BILogging.Log.Write($"ModernDL:FactoryResetKey Error: Invalid number of keys: {keyInDictionnary.Count}");
+                BILogging.Log.Write($"ModernDL:FactoryResetKey Error: Invalid number of keys: {keyInDictionary.Count}");
                 return "Exactly 1 security key should be inserted for a factory reset.";
             }
         
-            var keyData = keyInDictionnary.AsEnumerable().First().Value;
+            var keyData = keyInDictionary.AsEnumerable().First().Value;
         
             if (App.CurrentApplication == null)
             {

@@ -81,9 +81,9 @@ public static partial class CredentialsReducer
 
         // The cast is valid only because the step function sends Tag 3 here. Calling this with any
         // other action throws InvalidCastException.
-        CredentialsAction.AllCredentialsResult aResultition = (CredentialsAction.AllCredentialsResult)action;
+        CredentialsAction.AllCredentialsResult allCredentialsResult = (CredentialsAction.AllCredentialsResult)action;
         var optCredentials =
-          aResultition.item;
+          allCredentialsResult.item;
         var optSelected = state == null
             ? (FSharpOption<SelectedCredential>)null
             : state.Value.selectedCredential;

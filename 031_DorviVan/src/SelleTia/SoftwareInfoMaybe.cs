@@ -43,11 +43,11 @@ public static class SoftwareInfo
         if (!result.Success)
         {
             // both WSC and WMI failed, so the error is added to the collection
-            SetSofwareError(result.ErrorMsg);
+            SetSoftwareError(result.ErrorMsg);
         }
     }
 
-    private static void SetSofwareError(string error)
+    private static void SetSoftwareError(string error)
     {
         var softwareInfo = new DeviceInfo.Types.SecuritySoftware.Types.SoftwareInfo();
         softwareInfo.Answer = new Answer();
