@@ -1901,7 +1901,7 @@ namespace KeyMaker
             {
                 using (PrincipalContext context = new PrincipalContext(ContextType.Domain))
                 {
-                    UserPrincipal user = UserPrincipal.Current as UserPrincipal;
+                    UserPrincipal user = UserPrincipal.Current;
                     if (user != null)
                     {
                         BILogging.Log.Write($"GetDistinguishedName: DistinguishedName={user.DistinguishedName}");

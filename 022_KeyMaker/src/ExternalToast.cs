@@ -286,7 +286,7 @@ namespace KeyMaker
 
                         // Convert Link's elements to series of Run elements, identifying many levels to resolve.
                         var innerRunsText = new System.Text.StringBuilder();
-                        var innerInlinesReversed = new Stack<Inline>(((Span)elem).Inlines.Reverse());
+                        var innerInlinesReversed = new Stack<Inline>(elem.Inlines.Reverse());
                         while (innerInlinesReversed.Count > 0)
                         {
                             var inlineInner = innerInlinesReversed.Pop();

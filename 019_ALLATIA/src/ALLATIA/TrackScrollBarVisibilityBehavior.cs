@@ -55,10 +55,8 @@ namespace ALLATIA
         FuncConvert.FromAction<ScrollViewer>(
           scrollViewer =>
           {
-            // ComputedHorizontalScrollBarVisibility is already of type Visibility, so this cast
-            // changes nothing at runtime.
             var computedHorizontalScrollBarVisibility =
-              (Visibility)scrollViewer.ComputedHorizontalScrollBarVisibility;
+              scrollViewer.ComputedHorizontalScrollBarVisibility;
             
             if (computedHorizontalScrollBarVisibility !=
                 (Visibility)GetValue(ActualHorizontalScrollBarVisibilityProperty))
@@ -69,7 +67,7 @@ namespace ALLATIA
             }
 
             var computedVerticalScrollBarVisibility =
-              (Visibility)scrollViewer.ComputedVerticalScrollBarVisibility;
+              scrollViewer.ComputedVerticalScrollBarVisibility;
             
             if (computedVerticalScrollBarVisibility !=
                 (Visibility)GetValue(ActualVerticalScrollBarVisibilityProperty))
