@@ -1372,7 +1372,7 @@ namespace KeyMaker
             });
         }
 
-        public void ExportRequestRecieved(string credentialID) { }
+        public void ExportRequestReceived(string credentialID) { }
 
         public void ExportDone(string credentialID, string error)
         {

@@ -518,7 +518,7 @@ namespace KeyMaker
             {
                 Log.Write($"{nameof(CoreClient)}:{nameof(ExportCredential)} Started");
                 DispatcherQueue.Execute(() => {
-                    Dispatchers.export(Config, id, VerifyUser.AskHostMsg, VerifyUser.VerifyUserHostMsg, VerifyUser.VerifySecurityKeyPin, LayeredAuth.HandleHostMsg, App.CurrentApplication.ExportStarted, App.CurrentApplication.ExportTokenTimeout, App.CurrentApplication.ExportRequestRecieved, App.LogMessage);
+                    Dispatchers.export(Config, id, VerifyUser.AskHostMsg, VerifyUser.VerifyUserHostMsg, VerifyUser.VerifySecurityKeyPin, LayeredAuth.HandleHostMsg, App.CurrentApplication.ExportStarted, App.CurrentApplication.ExportTokenTimeout, App.CurrentApplication.ExportRequestReceived, App.LogMessage);
                 }, nameof(ExportCredential));
                 Log.Write($"{nameof(CoreClient)}:{nameof(ExportCredential)} Finished");
 
@@ -1499,7 +1499,7 @@ namespace KeyMaker
             {
                 Log.Write($"{nameof(CoreClient)}:{nameof(ModernWDLFactoryReset)} Started");
                 DispatcherQueue.Execute(() => {
-                    Dispatchers.modernWDLFactorytReset(Config, deviceId, VerifyUser.AskHostMsg, VerifyUser.VerifyUserHostMsg, VerifyUser.VerifySecurityKeyPin, LayeredAuth.HandleHostMsg, App.LogMessage);
+                    Dispatchers.modernWDLFactoryReset(Config, deviceId, VerifyUser.AskHostMsg, VerifyUser.VerifyUserHostMsg, VerifyUser.VerifySecurityKeyPin, LayeredAuth.HandleHostMsg, App.LogMessage);
                 }, nameof(ModernWDLFactoryReset));
                 Log.Write($"{nameof(CoreClient)}:{nameof(ModernWDLFactoryReset)} Finished");
                 PerformanceAuth.finishAuthSpan(performanceEvent);

@@ -21,7 +21,7 @@ namespace KeyMaker
         static Task _listenTask = null;
         static ConcurrentDictionary<string, int> _commitsPerFingerprint;
         static ConcurrentDictionary<string, int> _commitErrorsPerFingerprint;
-        private const int _toastDelayInMillisecoonds = 1000;
+        private const int _toastDelayInMilliseconds = 1000;
         private const int _taskWaitMilliseconds = 250;
         private static readonly object _countLock = new object();
         #endregion
@@ -93,7 +93,7 @@ namespace KeyMaker
                         // total. E.g. three commits within a second give one toast saying 3.
                         if (commitErrorCount == 0)
                         {
-                            Task.Delay(_toastDelayInMillisecoonds).ContinueWith(_ => SendErrorToast(fingerprint));
+                            Task.Delay(_toastDelayInMilliseconds).ContinueWith(_ => SendErrorToast(fingerprint));
                         }
                         // The read and the write here are separate steps, so they are done
                         // together under _countLock.
@@ -107,7 +107,7 @@ namespace KeyMaker
                         int commitCount = GetCommitCount(fingerprint);
                         if (commitCount == 0)
                         {
-                            Task.Delay(_toastDelayInMillisecoonds).ContinueWith(_ => SendSuccessToast(fingerprint));
+                            Task.Delay(_toastDelayInMilliseconds).ContinueWith(_ => SendSuccessToast(fingerprint));
                         }
                         _commitsPerFingerprint[fingerprint] = ++commitCount;
                         }

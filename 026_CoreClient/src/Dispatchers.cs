@@ -684,7 +684,7 @@ namespace CoreClient
             throw new Exception("unexpected host message response");
         }
 
-        public static void modernWDLFactorytReset(CoreConfig config, string device_id, Callbacks.OnAskDelegate onAsk, Callbacks.OnVerifyUserDelegate onVerifyUser, Callbacks.OnVerifyPivPinDelegate onVerifyPivPin, Callbacks.OnLayeredAuthUrlDelegate onLayeredAuthUrl, Callbacks.OnLogDelegate onLog)
+        public static void modernWDLFactoryReset(CoreConfig config, string device_id, Callbacks.OnAskDelegate onAsk, Callbacks.OnVerifyUserDelegate onVerifyUser, Callbacks.OnVerifyPivPinDelegate onVerifyPivPin, Callbacks.OnLayeredAuthUrlDelegate onLayeredAuthUrl, Callbacks.OnLogDelegate onLog)
         {
             var handler = new CallbackHandler(config);
             var delegates = new Callbacks.ClientDelegates(

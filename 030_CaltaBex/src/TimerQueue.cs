@@ -163,7 +163,7 @@ namespace CaltaBex
             }
         }
 
-        private static void TheadProc(Object data)
+        private static void ThreadProc(Object data)
         {
             TimerQueue<T> q = data as TimerQueue<T>;
 
@@ -207,7 +207,7 @@ namespace CaltaBex
                 if (_Thread != null)
                     return false;
                 _Stop.Reset();
-                _Thread = new System.Threading.Thread(TheadProc);
+                _Thread = new System.Threading.Thread(ThreadProc);
                 _Thread.Start(this);
             }
             return true;

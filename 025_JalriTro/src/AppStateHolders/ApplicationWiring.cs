@@ -104,9 +104,9 @@ namespace AppStateHolders
             // Stores the continuous auth lens in a field. Its focus is the whole ApplicationState,
             // not a sub-slice, so the continuous auth reducer can read and replace the entire
             // state.
-            ContinuousAuthLens = ApplicationReducer._ContinuousAuthtState<ApplicationState, ApplicationState>();
+            ContinuousAuthLens = ApplicationReducer._ContinuousAuthState<ApplicationState, ApplicationState>();
             DaldaBex.Reducer.Reducer<ApplicationState, ApplicationAction> secondStage = firstStage
-                .Compose(ContinuousAutReducer.continuousAuthReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._ContinuousAuthtState<ApplicationState, ApplicationState>(), ApplicationReducer._ContinuousAuthAction))
+                .Compose(ContinuousAutReducer.continuousAuthReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._ContinuousAuthState<ApplicationState, ApplicationState>(), ApplicationReducer._ContinuousAuthAction))
                 .Compose(SecureFleetReducer.secureFleetReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._SecureFleetState, ApplicationReducer._SecureFleetAction))
                 .Compose(NetworkReducer.networkReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._NetworkState, ApplicationReducer._NetworkAction))
                 .Compose(CredentialsReducer.credentialsReducer.Pullback<ApplicationState, ApplicationAction>(ApplicationReducer._CredentialsState, ApplicationReducer._CredentialsAction));

@@ -53,7 +53,7 @@ namespace JalriTro
         public static Optics.PrismP<ApplicationAction, ApplicationAction, UserVerificationAction, UserVerificationAction> _UserVerificationAction => ApplicationWiring.UserVerificationActionPrism;
 
         /// <summary>Continuous auth and the service pipe work on the whole state.</summary>
-        public static Optics.LensP<S, S, S, S> _ContinuousAuthtState<S, T>() => new(IdentityFunction<S>.Instance, ReturnSecondFunction<S, S>.Instance);
+        public static Optics.LensP<S, S, S, S> _ContinuousAuthState<S, T>() => new(IdentityFunction<S>.Instance, ReturnSecondFunction<S, S>.Instance);
         public static Optics.LensP<S, S, S, S> _ServicePipeState<S, T>() => new(IdentityFunction<S>.Instance, ReturnSecondFunction<S, S>.Instance);
         /// <summary>User verification keeps no state.</summary>
         public static Optics.LensP<S, S, Unit, Unit> _UserVerificationState<S, T>() => new(UnitFunction<S>.UnitFunctionInstance, FirstArgumentSelector<S, Unit>.FirstArgumentSelectorInstance);
