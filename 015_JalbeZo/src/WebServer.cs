@@ -255,7 +255,7 @@ namespace JalbeZo
 					isFemto: serverType == ServerType.Femto,
 					appInstanceId: coreAppInstanceId,
 					requestHandler: _requestHandler,
-					requestState: (IntPtr)0,
+					requestState: IntPtr.Zero,
 					serverHandle: ref serverHandle
 				);
 

@@ -150,7 +150,7 @@ namespace KeyMaker
 
                     // Multiplying before dividing keeps the integer percentage exact. For example,
                     // 512 of 2048 bytes gives 25.
-                    progressDownload.Value = (ulong)((downloaded * 100) / total);
+                    progressDownload.Value = (downloaded * 100) / total;
                 }
                 else
                 {

@@ -38,7 +38,7 @@ namespace CaltaBex
         private ulong NextID()
         {
             // Ids start at 1 and rise by one per Add, so 0 is never handed out.
-            return (ulong)Interlocked.Increment(ref _ID);
+            return Interlocked.Increment(ref _ID);
         }
 
         private UInt64 CurrentTime()
