@@ -6,7 +6,7 @@ using global::JalriTro;
 namespace Security.Tests.JalriTro
 {
     [Collection("JalriTro")]
-    public class DLAzurePublishMendTests
+    public class DLAzurePublishTests
     {
         /// <summary>The publish reducer fed back the actions of its own effects, as the store does.</summary>
         [Fact]

@@ -5,7 +5,7 @@ using global::JalriTro;
 
 namespace Security.Tests.JalriTro
 {
-    public class DLEditSettingsMendTests
+    public class DLEditSettingsTests
     {
         /// <summary>The edit reducer's own effects, run with a dispatch that only records.</summary>
         [Fact]

@@ -17,11 +17,11 @@ using EndPointVars = DorraFen.EndPointVars.EndPointVars;
 namespace Security.Tests.SyroFen
 {
     [Collection("SyroFen service")]
-    public class SvcUpdateMgrMendTests
+    public class SvcUpdateMgrTests
     {
         private readonly string _sid;
 
-        public SvcUpdateMgrMendTests(RunningService service)
+        public SvcUpdateMgrTests(RunningService service)
         {
             _sid = service.SID;
         }

@@ -7,7 +7,7 @@ using global::KmEnvironment;
 namespace Security.Tests.KmEnvironment
 {
     [Collection("KmEnvironment")]
-    public class MockSchedulerMendTests
+    public class MockSchedulerTests
     {
         [Fact]
         public void ActionsRunInTheOrderTheyWereQueued()

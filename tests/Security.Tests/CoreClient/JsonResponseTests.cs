@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Security.Tests.CoreClient
 {
-    public class JsonResponseMendTests
+    public class JsonResponseTests
     {
         [Fact]
         public void AnExportBindReplyWithoutACustomMatchMessageIsAccepted()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Security.Tests.SyroFen
 {
-    public class FileDownloaderMendTests
+    public class FileDownloaderTests
     {
         /// <summary>Reports the first chunk, then holds the download until let go.</summary>
         private sealed class HeldProgress : IProgress<(ulong, ulong)>

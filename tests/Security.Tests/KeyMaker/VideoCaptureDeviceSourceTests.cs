@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Security.Tests.KeyMaker
 {
-    public class KeyMakerMendTestsD
+    public class VideoCaptureDeviceSourceTests
     {
         /// <summary>A caller waiting on a refresh under way sees the devices that refresh found.</summary>
         [Fact]
