@@ -34,6 +34,39 @@ namespace Security.Tests.SyroFen
         private readonly string _dir = Directory.CreateTempSubdirectory().FullName;
         private readonly Thread _thread;
 
+        /// <summary>
+        /// Serves on a free local port a manifest offering version with one DesktopLoginSetup file
+        /// (setup, run as command with args), and points the configuration's UpdateURL at it.
+        /// </summary>
+        internal static HttpListener ServeUpdate(string version, string name, byte[] setup, string command, string args)
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var file = new ManifestFile("DesktopLoginSetup", $"http://127.0.0.1:{port}/{name}", Convert.ToBase64String(SHA256.HashData(setup)), command, args);
+            byte[] manifest = Encoding.UTF8.GetBytes(Manifest.ToJSON(new Manifest(new[] { new ManifestUpdate(version, false,
+                new[] { new ManifestRelease(EndPointVars.Channel, "t", "s", "", new DateTime(2026, 1, 1), "n", "", new[] { file }) }) })));
+            var http = new HttpListener();
+            http.Prefixes.Add($"http://127.0.0.1:{port}/");
+            http.Start();
+            Task.Run(() =>
+            {
+                while (http.IsListening)
+                {
+                    var c = http.GetContext();
+                    c.Response.OutputStream.Write(c.Request.Url.AbsolutePath == "/" + name ? setup : manifest);
+                    c.Response.Close();
+                }
+            });
+            string config = Path.Combine(EndPointVars.KeyMakerFolder, "EndPointVars.json");
+            var vars = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(config));
+            vars["UpdateURL"] = $"http://127.0.0.1:{port}/manifest.json";
+            File.WriteAllText(config, JsonConvert.SerializeObject(vars));
+            Assert.True(EndPointVars.InitJsonConfig(config));
+            return http;
+        }
+
         [DllImport("libc")]
         private static extern uint getuid();
 
@@ -332,31 +365,7 @@ int main(int c, char **v) {
         public void UpdateWithTheRightHashStartsItsInstallerUnlessOthersMayWriteTheDownload()
         {
             string dir = Directory.CreateTempSubdirectory().FullName;
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            byte[] script = Encoding.UTF8.GetBytes("exit 0\n");
-            var file = new ManifestFile("DesktopLoginSetup", $"http://127.0.0.1:{port}/setup.sh", Convert.ToBase64String(SHA256.HashData(script)), "/bin/sh", "$DOWNLOAD");
-            byte[] manifest = Encoding.UTF8.GetBytes(Manifest.ToJSON(new Manifest(new[] { new ManifestUpdate("9.9.9.9", false,
-                new[] { new ManifestRelease(EndPointVars.Channel, "t", "s", "", new DateTime(2026, 1, 1), "n", "", new[] { file }) }) })));
-            using var http = new HttpListener();
-            http.Prefixes.Add($"http://127.0.0.1:{port}/");
-            http.Start();
-            Task.Run(() =>
-            {
-                while (http.IsListening)
-                {
-                    var c = http.GetContext();
-                    c.Response.OutputStream.Write(c.Request.Url.AbsolutePath == "/setup.sh" ? script : manifest);
-                    c.Response.Close();
-                }
-            });
-            string config = Path.Combine(EndPointVars.KeyMakerFolder, "EndPointVars.json");
-            var vars = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(config));
-            vars["UpdateURL"] = $"http://127.0.0.1:{port}/manifest.json";
-            File.WriteAllText(config, JsonConvert.SerializeObject(vars));
-            Assert.True(EndPointVars.InitJsonConfig(config));
+            using var http = RunningService.ServeUpdate("9.9.9.9", "setup.sh", Encoding.UTF8.GetBytes("exit 0\n"), "/bin/sh", "$DOWNLOAD");
 
             using var authenticator = StartAuthenticator(dir);
             List<UpdateProgress> RunUpdate(ProgressState until)
