@@ -65,8 +65,16 @@ namespace SyroFen
             _UpdateSubscription = NetMap.updateIStore
                 .SubscribeSkippingRepeats((state) =>
                 {
-                    if (state is not null && state.PendingUpdate is not null && state.PendingUpdate.Exists() && !_FileDownloader.IsDownloading)
+                    if (state is not null && state.PendingUpdate is not null && state.PendingUpdate.Exists())
                     {
+                        // Only one download runs at a time; a state arriving during one leaves the
+                        // running update's values as they are.
+                        if (_FileDownloader.IsDownloading)
+                        {
+                            Log.Write($"SvcUpdateMgr:OnUpdateAvailable FileDownloader is busy downloading update. Skipping.");
+                            return;
+                        }
+
                         SID = state.SID.DefaultValue(string.Empty);
                         ForceUpdateError = state.ForceUpdateError;
                         RequestedUpdateVersion = state.RequestedVersion.DefaultValue(string.Empty);
@@ -85,18 +93,11 @@ namespace SyroFen
         }
 
         /// <summary>
-        /// Only one download runs at a time. An automatic update always proceeds. A requested
-        /// update proceeds only if the pending version equals the requested one. Anything else is
-        /// ignored.
+        /// An automatic update always proceeds. A requested update proceeds only if the pending
+        /// version equals the requested one. Anything else is ignored.
         /// </summary>
         private static void OnUpdateAvailable()
         {
-            if (_FileDownloader.IsDownloading)
-            {
-                Log.Write($"SvcUpdateMgr:OnUpdateAvailable FileDownloader is busy downloading update. Skipping.");
-                return;
-            }
-
             // Automatic Desktop Updates are userless.
             if (_isAutomatic)
             {
