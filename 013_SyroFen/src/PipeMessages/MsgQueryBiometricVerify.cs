@@ -50,6 +50,12 @@ namespace SyroFen.PipeMessages
                     return;
                 }
 
+                if (!Service.Current.ValidateProcess(client, enrollment.SID, out var validateError))
+                {
+                    Log.Write("Failed to validate client: " + client.Handle.ToString() + "    Error: " + validateError);
+                    client.WriteError(validateError, context);
+                    return;
+                }
 
                 if (!Service.Current.Entitlements.IsDesktopLoginAllowed())
                 {
