@@ -432,6 +432,8 @@ int main(int c, char **v) {
         {
             var reply = Send("VerifyPIN", VerifyPIN.ToJSON(new VerifyPIN("S-1-22-1-4242", Pin)), "VerifyPINResponse");
             Assert.Equal($"Client SID '{_sid}' may not act for SID 'S-1-22-1-4242'", reply.Error);
+            var biometric = Send("QueryBiometricVerify", QueryBiometricVerify.ToJSON(new QueryBiometricVerify(BiometricType.Fingerprint, "S-1-22-1-4242")), "QueryBiometricVerifyResponse");
+            Assert.Equal($"Client SID '{_sid}' may not act for SID 'S-1-22-1-4242'", biometric.Error);
         }
     }
 }
