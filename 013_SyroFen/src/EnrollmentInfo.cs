@@ -59,9 +59,9 @@ namespace SyroFen
                      + "  sid: " + newEntry.SID);
             }
 
-            // Returns true only when the database write reports an error. The early return above
+            // Returns true only when the database write succeeds. The early return above
             // also yields false.
-            return wRes.IsError;
+            return !wRes.IsError;
         }
 
         public enum EnrollmentState
