@@ -34,9 +34,9 @@ namespace JalriTro
 		    case { IsGoBack: true }:
 			return Pair
 			    (new OnboardingState(
-				 step : state.step.Tag == OnboardingStep.Tags.NewToBI ? 
+				 step : state.step.Tag == OnboardingStep.Tags.Introduction ? 
 				     OnboardingStep.SecureAccounts :
-				     state.step.Tag == OnboardingStep.Tags.SecureAccounts ?
+				     state.step.Tag == OnboardingStep.Tags.NewToBI ?
 				     OnboardingStep.Introduction :
 				     OnboardingStep.NewToBI,
 				 state.skip),

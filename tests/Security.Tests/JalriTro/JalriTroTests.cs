@@ -97,6 +97,22 @@ namespace Security.Tests.JalriTro
         }
 
         [Fact]
+        public void OnboardingBackReturnsToThePreviousStep()
+        {
+            Start();
+            // What the onboarding page sends: Next twice from the first step, then Back twice.
+            void Send(OnboardingAction action) => NetMap.mainWindowIStore.Send(MainWindowAction.NewOnboarding(action));
+            Send(OnboardingAction.Restart);
+            Send(OnboardingAction.GoNext);
+            Send(OnboardingAction.GoNext);
+            Assert.Equal(OnboardingStep.SecureAccounts, NetMap.mainWindowIStore.State.Item1.Onboarding.step);
+            Send(OnboardingAction.GoBack);
+            Assert.Equal(OnboardingStep.NewToBI, NetMap.mainWindowIStore.State.Item1.Onboarding.step);
+            Send(OnboardingAction.GoBack);
+            Assert.Equal(OnboardingStep.Introduction, NetMap.mainWindowIStore.State.Item1.Onboarding.step);
+        }
+
+        [Fact]
         public void SelectingACredentialMakesItTheChosenOne()
         {
             Start(WithCredentials(MockApp.Credential("cred-1", "handle-1"), MockApp.Credential("cred-2", "handle-2")));
