@@ -31,7 +31,7 @@ namespace JalbeZo
         // Queues or rejects the request on the thread pool, off the native callback thread.
         System.Threading.Tasks.Task.Run(async () =>
           {
-            if (request.Type == Bindings.RequestType.HANDLE_URL)
+            if (request.Type == RequestType.HandleUrl)
             {
               HandleUrlRequest typedRequest = request.GetHandleUrlRequest(handleUrlRequestComplete);
               if (typedRequest != null) channel.Writer.TryWrite(typedRequest);
@@ -43,13 +43,13 @@ namespace JalbeZo
 
             // The host answers with an address or an error message; if both are null, neither
             // callback runs.
-            void handleUrlRequestComplete(Uri response, string errorMessage)
+            void handleUrlRequestComplete(QuavaLin.HandleURLResponse response, string errorMessage)
             {
               if (response != null)
               {
                 IntPtr serverResponse = IntPtr.Zero;
-                // A zero return means the native response was allocated from the absolute address.
-                if (Bindings.tordavex_web_handle_url_response_new(response.AbsoluteUri, out serverResponse) == 0) successCallback(serverState, serverResponse);
+                // A zero return means the native response was allocated from the redirect address and bundle.
+                if (Bindings.kmc_web_handle_url_response_new(response.RedirectUrl.AbsoluteUri, response.RedirectBundle, out serverResponse) == 0) successCallback(serverState, serverResponse);
                 else
                 {
                   Result result = Result.GetLastResult();
@@ -67,8 +67,8 @@ namespace JalbeZo
       allowedOrigins.CopyTo(originsArray, 0);
 
       RequestHandler requestHandler = handleRequest;
-      Bindings.ServerHandle serverHandle = new Bindings.ServerHandle();
-      if (Bindings.tordavex_web_start_server(port, originsArray, (UIntPtr)originsArray.Length, requestHandler, IntPtr.Zero, out serverHandle) != 0)
+      IntPtr serverHandle = IntPtr.Zero;
+      if (Bindings.kmc_web_start_server(port, originsArray, (UIntPtr)originsArray.Length, true, string.Empty, requestHandler, IntPtr.Zero, ref serverHandle) != 0)
       {
         Result result = Result.GetLastResult();
         throw new Exception($"Unable to start local web server. Code: {result.Value}; Message: {result.Message}");
@@ -76,7 +76,7 @@ namespace JalbeZo
 
       // Keeping the delegate referenced here stops it being collected while native code may still
       // call it.
-      State = new ServerState(channel, requestHandler, serverHandle);
+      State = new ServerState(channel, requestHandler, new Bindings.ServerHandle(serverHandle, ServerType.Femto));
       return channel.Reader;
     }
 
